@@ -7,12 +7,8 @@ using System.Text;
 using System.Windows.Forms;
 
 using Nevron.UI.WinForm.Controls;
-using Nevron.GraphicsCore;
-using Nevron.GraphicsContext;
 
-using Office = Microsoft.Office.Core;
 using Excel = Microsoft.Office.Interop.Excel;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 using DradaRel.DBCtrl;
 

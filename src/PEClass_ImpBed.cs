@@ -1,14 +1,3 @@
-using DradaRel.Class_Sub;
-using DradaRel.Module_PE.Classes;
-using DradaRel.Module_PE.Classes.Bed;
-using DradaRel.Module_PE.Classes.Incidence;
-using DradaRel.Module_PE;
-using DradaRel.Module_PE.Classes.Stan;
-using DradaRel.Module_PE.Classes.Stan.Bed;
-using DradaRel.Module_PE.Classes.Stan.Inci;
-using DradaRel.Properties;
-using Microsoft.Office.Interop.PowerPoint;
-using Microsoft.Reporting.WinForms;
 using System.Windows.Forms;
 using _Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.Excel;

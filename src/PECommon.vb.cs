@@ -1,10 +1,6 @@
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Nevron.Chart;
-using Nevron.Chart.WinForm;
-using Nevron.GraphicsCore;
 using Microsoft.Office.Interop;
-using Microsoft.VisualBasic.PowerPacks.Printing.Compatibility.VB6;
 using Microsoft.VisualBasic.PowerPacks.Printing;
 using System.Management;
 

@@ -4,7 +4,6 @@ using System.Data;
 
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using DradaRel.MAIN;
 
 namespace DradaRel.DBCtrl
 {

@@ -6,11 +6,6 @@ using System.Data.OleDb;
 using System.Drawing.Printing;
 
 using DradaRel;
-using DradaRel.Info;
-using DradaRel.SAM;
-using DradaRel.MDB;
-using DradaRel.Security;
-using DradaRel.Report;
 
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Data;
-using DradaRel.Function;
 using System.Windows.Forms;
 
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.IO;
 
-using DradaRel.Definitions;
 
 namespace DradaRel.DBCtrl
 {

@@ -9,7 +9,7 @@ using System.IO;
 
 namespace DradaRel.DBCtrl
 {
-    public class MDData
+    public partial class MDData
     {
         #region 변수 정의
         public string HospitalCode;
@@ -49,32 +49,9 @@ namespace DradaRel.DBCtrl
         public bool IsUploadSAMFile_fmST;
         public bool ISUploadSAMFile_fmAR;
 
-        #region 문자열 선언
-
-        public string DBFilePath;
-        public string DBFileName;
-
-        // 테이블 명
-        public string strTableName_SAM_DB;
-        public DataTable tb_SAMData;
-
-        public string strTableName_PatientScoreCal;
-        public DataTable tb_PatientScoreCal;
-
-        public string strTableName_ST;
-        public DataTable tb_ST;
-
-        // 필드정보
-        public ClassField fieldDB = new ClassField();
-        #endregion
-        utilCSV csv = new utilCSV();
         #endregion 변수 선언
 
         #region DB처리
-        bool IsLoadedSAMDB = false;
-        // 평가점수프로그램 실행 시 이전 데이터 적용제외할 것인지 체크
-        public bool m_이전환자평가표적용제외할것인지 = false;
-        public int m_AR관련추가갯수 = 0;
         public void InitializeField()
         {
             string fileName = Environment.CurrentDirectory + "\\PreExept.XML";

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DradaRel.Translator;
 using System.Data.OleDb;
 using System.Data;
 using System.Data.SqlClient;
