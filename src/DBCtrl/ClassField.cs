@@ -697,6 +697,55 @@ namespace DradaRel.DBCtrl
             st_sw_workday,                  //사회복지사 재직일수율                                      |  st_sw_workday                  |  String      |  6  "     
             st_mrt_workday,                          //의무기록사 재직일수율                                      |  st_mrt_workday                          |  String   |  6  "     
         }
+
+        /// <summary>
+        /// 쪼갠 필드 정보 한 줄(listInfoField_*[i])의 칸 위치
+        /// </summary>
+        public enum EFieldList
+        {
+            필드명 = 1,     // DB 컬럼 이름
+        }
+
+        /// <summary>
+        /// fieldListSAM의 필드 위치 (SAM 행의 열 위치)
+        /// </summary>
+        public enum DBFieldName_SAM
+        {
+            NAME = 1,                               // 환자명
+            EVALTYPE = 5,                           // 평가구분
+            ST_STATE_COMA = 33,                     // 혼수상태
+            CG_SHORT_MEM = 35,                      // 단기기억력
+            CG_UNDER_TECH = 36,                     // 인식기술
+            CG_UNDER_ABLITY = 37,                   // 이해시키는 능력
+            CG_MIND_EXP = 38,                       // 의사표현
+            FT_CLOTHES = 62,                        // 옷벗고입기
+            FT_WASH_FACE = 63,                      // 세수하기
+            FT_BRUSH = 64,                          // 양치질하기
+            FT_BATH = 65,                           // 목욕하기
+            FT_EAT = 66,                            // 식사하기
+            FT_POS_CHANGE = 67,                     // 체위변경하기
+            FT_STAND_SIT = 68,                      // 일어나서앉기
+            FT_MOVE_PLACE = 69,                     // 옮겨앉기
+            FT_OUT_ROOM = 70,                       // 방밖으로나오기
+            FT_TOILET = 71,                         // 화장실사용하기
+            ST_STATE_BED = 72,                      // 와상상태
+            EXCRETE = 73,                           // 대변조절
+            ESTIMATION_BODY_TEMP_CHECK = 149,       // 열
+            ESTIMATION_BODY_TEMP_EXAMINATION = 151, // 발열 검사와처치
+            ESTIMATION_BODY_TEMP_DUR = 152,         // 발열일수
+            ACHE_FREQUENCY = 158,                   // 통증 발생 빈도
+            ESTIMATION_DATE = 168,                  // 체중측정여부
+            ESTIMATION_VALUE_CUR = 169,             // 체중
+            ESTIMATION_VALUE_CUR_DATE = 170,        // 체중 측정일
+            ESTIMATION_WEIGHT_REDUCE = 171,         // 체중감소여부
+            ST_FEED_IV_FLUID = 175,                 // 정맥내영양
+            ST_FEED_IV_CAD = 176,                   // 경관영양
+            ESTIMATION_CALORIES_RATIO = 178,        // 칼로리
+            ESTIMATION_WATER_DEMAND = 179,          // 수분량
+            CPR_VENTILATORS = 223,                  // 인공호흡기
+            ST_FEED_CVP = 226,                      // 중심정맥영양
+            DATE = 236,                             // SAM File명 (10번째 글자부터 yyyyMM)
+        }
         #endregion
         #region Methods
         /// <summary>

@@ -322,6 +322,28 @@ namespace DradaRel.DBCtrl
             MessageBox.Show("DB 파일이 열리지 않았습니다.", "주의");
         }
 
+        /// <summary>
+        /// SAM 파일 형식 확인: 파일명(요양기호 8자리 + "_" + 년월 6자리, 18~19번째 글자는 번호)과 레코드의 평가표 버전(091, 092)
+        /// </summary>
+        public bool CheckSamFile(string _fileName, ref string SAM_md_filename, ref string pat_code, ref string yearmonth, ref int N38)
+        {
+            string fileName = _fileName.Substring(_fileName.LastIndexOf("\\") + 1);
+            int tmp;
+
+            if (fileName.Length < 19 || fileName[8] != '_' || !int.TryParse(fileName.Substring(9, 6), out tmp) || !int.TryParse(fileName.Substring(17, 2), out N38))
+                return false;
+
+            string[] lines = File.ReadAllLines(_fileName, Encoding.Default);
+            if (lines.Length == 0 || !(lines[0].StartsWith("091") || lines[0].StartsWith("092")))
+                return false;
+
+            SAM_md_filename = fileName;
+            pat_code = fileName.Substring(0, 8);
+            yearmonth = fileName.Substring(9, 6);
+
+            return true;
+        }
+
         public List<string> GetSAMFileList(string _hospitalCode)
         {
             DataTable tb1 = new DataTable();
