@@ -739,6 +739,13 @@ namespace DradaRel
                 DlgInfo13 dlg = new DlgInfo13();
                 dlg.Show();
             }
+            else if (e.RowIndex == 11 && e.ColumnIndex == 1 && this.tb_Data != null)
+            {
+                // ADL 개선 환자분율 값: 해당 기간의 개선 환자 상세
+                DlgPE_ImpADLDetail dlg = new DlgPE_ImpADLDetail();
+                dlg.SetPEDetailList(this.myMDData.ProprietyEstimate_ImpAdLDetail(this.InitialYear, this.InitialMonth), this.InitialYear, this.InitialMonth, "분자");
+                dlg.Show();
+            }
         }
 
         private void nbtChangeExcel_Click(object sender, EventArgs e)

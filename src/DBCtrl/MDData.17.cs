@@ -168,7 +168,7 @@ namespace DradaRel.DBCtrl
 
                         // This is a whole-string ordinal comparison, so a code differing only by
                         // padding or case fails the file at the first such row.
-                        if (strCode != HospitalCode)                        
+                        if (strCode != PatManager.HospitalCode)                        
                         {
                             bRet = false;
                             break;

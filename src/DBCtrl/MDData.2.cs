@@ -323,14 +323,14 @@ namespace DradaRel.DBCtrl
         }
 
         /// <summary>
-        /// SAM 파일 형식 확인: 파일명(요양기호 8자리 + "_" + 년월 6자리, 18~19번째 글자는 번호)과 레코드의 평가표 버전(091, 092)
+        /// SAM 파일 형식 확인: 파일명(요양기호 8자리 + "_" + 년월 6자리 + ".L" + 번호 2자리)과 레코드의 평가표 버전(091, 092)
         /// </summary>
         public bool CheckSamFile(string _fileName, ref string SAM_md_filename, ref string pat_code, ref string yearmonth, ref int N38)
         {
             string fileName = _fileName.Substring(_fileName.LastIndexOf("\\") + 1);
             int tmp;
 
-            if (fileName.Length < 19 || fileName[8] != '_' || !int.TryParse(fileName.Substring(9, 6), out tmp) || !int.TryParse(fileName.Substring(17, 2), out N38))
+            if (fileName.Length < 19 || fileName[8] != '_' || !int.TryParse(fileName.Substring(9, 6), out tmp) || fileName.Substring(15, 2) != ".L" || !int.TryParse(fileName.Substring(17, 2), out N38))
                 return false;
 
             string[] lines = File.ReadAllLines(_fileName, Encoding.Default);

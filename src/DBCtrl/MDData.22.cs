@@ -87,12 +87,10 @@ namespace DradaRel.DBCtrl
             {
                 for (int k = 0; k < sums.Length; k++)
                 {
-                    // Throws if a cell is empty or not numeric.
-                    sums[k] += Convert.ToInt32(tb_SAMData.DefaultView[rowIndex][62 + k].ToString());
-                    if (sums[k] == 8)
-                        sums[k] = 5;
-                    else
-                        sums[k]++;
+                    // Throws if a cell is empty or not numeric. Code 8 scores 5; any other code one
+                    // more than itself.
+                    int code = Convert.ToInt32(tb_SAMData.DefaultView[rowIndex][62 + k].ToString());
+                    sums[k] += (code == 8) ? 5 : code + 1;
                 }
                 count++;
             }

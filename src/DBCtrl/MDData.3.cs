@@ -616,7 +616,6 @@ namespace DradaRel.DBCtrl
             }
 
 
-            // The loops below read _dec rows 0 to 6, so they need m_분류군갯수 to be at least 7.
             int[,] _dec = new int[m_분류군갯수, 12];// 이중 배열 행은 분류군 번호(m_분류군갯수)와 월(12개월)임.
             
             int _dailyNum = 0; // 월별 각 분류군의 갯수를 계산
@@ -641,7 +640,7 @@ namespace DradaRel.DBCtrl
                 }
 
                 // 계산
-                for (int i = 0; i < 7; i++)
+                for (int i = 0; i < m_분류군갯수; i++)
                 {
                     // sumP is each class's share of all counted entries in percent. For example, 5
                     // of 40 gives 12.5.
@@ -649,7 +648,7 @@ namespace DradaRel.DBCtrl
                 }
 
                 // 계산
-                for (int i = 0; i < 7; i++)
+                for (int i = 0; i < m_분류군갯수; i++)
                 {
                     for (int j = 0; j < 12; j++)
                     {
@@ -665,7 +664,7 @@ namespace DradaRel.DBCtrl
                 }
 
                 // 최종 테이블에 넣기
-                for (int i = 0; i < 7; i++)
+                for (int i = 0; i < m_분류군갯수; i++)
                 {
                     // Each of the 7 rows holds the yearly share in 전체평균 (column 0) and the shares
                     // for months 1 to 12 in columns 1 to 12.

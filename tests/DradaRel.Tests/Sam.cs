@@ -13,8 +13,8 @@ namespace DradaRel.Tests
     public class Sam
     {
         public static readonly string DataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
-        public const string July = "12345678_202407_001";
-        public const string August = "12345678_202408_001";
+        public const string July = "12345678_202407.L01";
+        public const string August = "12345678_202408.L01";
 
         public readonly string Dir;
         public readonly MDData Md;
