@@ -29,7 +29,7 @@ namespace DradaRel.Tests
         }
 
         /// <summary>Registers files as the start does: the path cut at its last backslash.</summary>
-        public string Register(string path, bool expectRightCode = true)
+        public string Register(string path)
         {
             bool right = true, exist = false;
             Md.AddPatientScoreCal(path.Replace('/', '\\'), ref right, ref exist);
@@ -43,6 +43,29 @@ namespace DradaRel.Tests
             Register(Path.Combine(DataDir, August));
             Md.GetStartYearMonth();
             return this;
+        }
+
+        /// <summary>
+        /// Writes and registers the file of a later month (yyyyMM) made from the August records: the
+        /// care start, write and weighing dates move into that month, then change(fields, patient)
+        /// edits each record (patients in file order: 0 김철수, 1 이영희, 2 박민수, 3 최순자, 4 정대호).
+        /// </summary>
+        public string RegisterMonth(string month, Action<string[], int> change, string number = "01")
+        {
+            List<string> lines = new List<string>();
+            string[] august = Lines(August);
+            for (int p = 0; p < august.Length; p++)
+            {
+                string[] fields = Fields(august[p]);
+                fields[4] = month + "01";
+                fields[6] = fields[170] = month + "26";
+                change(fields, p);
+                lines.Add(Record(fields));
+            }
+            string path = Write("12345678_" + month + ".L" + number, lines);
+            Register(path);
+            Md.GetStartYearMonth();
+            return path;
         }
 
         public static string[] Lines(string name)

@@ -17,6 +17,9 @@ namespace DradaRel.Tests
         public static readonly List<string> Messages = new List<string>();
         public static DialogResult Answer = DialogResult.OK;
 
+        /// <summary>Called on every tick while the body runs (for a form run by Application.Run).</summary>
+        public static Action Watch;
+
         static Ui()
         {
             Thread thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
@@ -35,8 +38,9 @@ namespace DradaRel.Tests
                 {
                     Messages.Clear();
                     Answer = DialogResult.OK;
+                    Watch = null;
                     System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-                    timer.Tick += (s, e) => CloseMessageBoxes();
+                    timer.Tick += (s, e) => { CloseMessageBoxes(); if (Watch != null) Watch(); };
                     timer.Start();
                     try { result = body(); }
                     catch (Exception ex) { error = ex; }
@@ -69,10 +73,26 @@ namespace DradaRel.Tests
             foreach (Form f in forms) yield return f;
         }
 
+        /// <summary>The open form of the given type, or null.</summary>
+        public static T Open<T>() where T : Form
+        {
+            foreach (Form f in Application.OpenForms.Cast())
+                if (f is T) return (T)f;
+            return null;
+        }
+
         /// <summary>Reads a private field of the program's object.</summary>
         public static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+            Type type = target.GetType();
+            while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null) type = type.BaseType;
+            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        /// <summary>Sets a private field of the program's object.</summary>
+        public static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
         }
 
         /// <summary>Calls a private method of the program's object.</summary>
