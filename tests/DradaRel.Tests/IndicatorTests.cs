@@ -81,7 +81,9 @@ namespace DradaRel.Tests
             Ui.Run(() => sam.Md.GetProprietyEstimate_diabetes("2024", "09", ref tested, ref diabetic, ref excep));
             Assert.Empty(tested);
             Assert.Equal(L("김철수", "최순자"), diabetic);
-            Assert.Equal(new[] { "김철수", "최순자" }, Names(Ui.Run(() => sam.Md.ProprietyEstimate_NonDiabetesDetail("2024", "09"))));
+            DataTable late = Ui.Run(() => sam.Md.ProprietyEstimate_NonDiabetesDetail("2024", "09"));
+            Assert.Equal(new[] { "김철수", "최순자" }, Names(late));
+            Assert.Equal(new object[] { "김철수", "450312", "계속입원평가", "20240105", "홍길동", "당뇨", "실시", "6.8", "20240501", "20240926" }, late.Rows[0].ItemArray);
             DataTable untested = Ui.Run(() => sam.Md.ProprietyEstimate_diabetesDetail("2024", "09"));
             Assert.Equal(new object[] { "최순자", "420115", "계속입원평가", "당뇨", "안함" }, untested.Rows.Cast<DataRow>().Single().ItemArray);
         }
@@ -210,9 +212,11 @@ namespace DradaRel.Tests
             Ui.Run(() => sam.Md.GetProprietyEstimate_dem_MMSE("2024", "09", ref tested, ref demented, ref excep));
             Assert.Empty(tested);
             Assert.Equal(L("이영희"), excep);
-            Assert.Equal(new[] { "이영희" }, Names(Ui.Run(() => sam.Md.ProprietyEstimate_MMSEExceptDetail("2024", "09"))));
+            DataTable except = Ui.Run(() => sam.Md.ProprietyEstimate_MMSEExceptDetail("2024", "09"));
+            Assert.Equal(new object[] { "이영희", "381102", "계속입원평가", "홍길동", "치매", "20240926", "17", "20240801", "1.0", "20240801", "0", "0" }, except.Rows.Cast<DataRow>().Single().ItemArray);
             DataTable over65 = Ui.Run(() => sam.Md.ProprietyEstimate_65OverDetail("2024", "09"));
-            Assert.Equal(new object[] { "정대호", "550505", "입원평가", "아님", "완전자립" }, over65.Rows.Cast<DataRow>().Single().ItemArray.Take(5).ToArray());
+            Assert.Equal(new object[] { "정대호", "550505", "입원평가", "아님", "완전자립", "완전자립", "완전자립", "완전자립", "완전자립", "감독필요", "감독필요", "감독필요", "감독필요", "감독필요" },
+                over65.Rows.Cast<DataRow>().Single().ItemArray);
         }
     }
 }
