@@ -97,6 +97,13 @@ namespace DradaRel.Tests
                 }, Ui.Messages);
                 Assert.Equal(10, sam.Md.tb_SAMData.Rows.Count);
                 Assert.Equal(10, sam.Md.tb_PatientScoreCal.Rows.Count);
+
+                // A record the database refuses (a quote in a number field) is reported, as the
+                // engine's error reaches the code's OleDbException handler.
+                string[] broken = Sam.Fields(Sam.Lines(Sam.August)[0]);
+                broken[9] = "1'2";
+                sam.Register(sam.Write("12345678_202409.L02", new[] { Sam.Record(broken) }));
+                Assert.StartsWith("Insert Values|", Ui.Messages.Last());
             });
         }
 
