@@ -666,7 +666,7 @@ namespace DradaRel.DBCtrl
                 // 최종 테이블에 넣기
                 for (int i = 0; i < m_분류군갯수; i++)
                 {
-                    // Each of the 7 rows holds the yearly share in 전체평균 (column 0) and the shares
+                    // Each class row holds the yearly share in 전체평균 (column 0) and the shares
                     // for months 1 to 12 in columns 1 to 12.
                     int m = 1;
                     DataRow row = returnTable.NewRow();

@@ -54,6 +54,12 @@ namespace DradaRel.Tests
                 Assert.Equal("20 + ?", grid[2, 13].Value);
                 Assert.Equal("29.7 + ?", grid[3, 13].Value);
                 Assert.Equal(5, ((DataGridViewTextBoxCellEx)grid[5, 0]).ColumnSpan);
+
+                // Resizing re-centres the table in its panel.
+                form.ClientSize = new System.Drawing.Size(1300, 896);
+                Panel panel = Ui.Field<Panel>(form, "panel2");
+                Assert.Equal((panel.Width - grid.Width) / 2, grid.Left);
+                Assert.True(grid.Left > 100);
                 form.Close();
             });
         }
