@@ -43,7 +43,7 @@ namespace System.Data.OleDb
         }
     }
 
-    public sealed class OleDbConnection : IDisposable
+    public sealed class OleDbConnection
     {
         static OleDbConnection()
         {
@@ -75,11 +75,6 @@ namespace System.Data.OleDb
         public void Close()
         {
             this.sqlite.Close();
-        }
-
-        public void Dispose()
-        {
-            this.sqlite.Dispose();
         }
 
         public OleDbCommand CreateCommand()
@@ -297,12 +292,12 @@ namespace System.Data.OleDb
 
     public sealed class OleDbCommandBuilder
     {
+        /// <summary>
+        /// 추가된 행의 INSERT는 OleDbDataAdapter.Update가 만듭니다.
+        /// </summary>
         public OleDbCommandBuilder(OleDbDataAdapter adapter)
         {
-            this.DataAdapter = adapter;
         }
-
-        public OleDbDataAdapter DataAdapter { get; set; }
     }
 
     /// <summary>

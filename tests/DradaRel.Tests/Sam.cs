@@ -29,11 +29,10 @@ namespace DradaRel.Tests
         }
 
         /// <summary>Registers files as the start does: the path cut at its last backslash.</summary>
-        public string Register(string path)
+        public void Register(string path)
         {
             bool right = true, exist = false;
             Md.AddPatientScoreCal(path.Replace('/', '\\'), ref right, ref exist);
-            return (right ? "" : "wrong-code ") + (exist ? "exists" : "");
         }
 
         /// <summary>Registers the two sample months.</summary>
