@@ -227,6 +227,8 @@ namespace DradaRel.DBCtrl
 
             DBCtrl.CreateTable(conn, strTableName_ST + "_" + PatManager.HospitalCode, fieldDB.fieldString_ST);
 
+            DBCtrl.CreateTable(conn, strTableName_PatientScoreCal + "_" + PatManager.HospitalCode, fieldDB.fieldString_PatScoreCal);
+
             //  3. 테이블에 데이터 채우기
             ad_MDData = new OleDbDataAdapter("SELECT * FROM [" + strTableName_SAM_DB + "_" + PatManager.HospitalCode + "]", conn);
             db_MDData = new OleDbCommandBuilder(ad_MDData);

@@ -25,6 +25,7 @@ namespace DradaRel.Tests
                 Assert.True(File.Exists(sam.Dir + "/Data/GalnetraData.mdb"));
                 Assert.Equal(237, sam.Md.tb_SAMData.Columns.Count);
                 Assert.Equal(12, sam.Md.tb_ST.Columns.Count);
+                Assert.Equal(sam.Md.fieldDB.listInfoField_PatScoreCal.Count, sam.Md.tb_PatientScoreCal.Columns.Count);
                 sam.Register(Path.Combine(Sam.DataDir, Sam.July));
 
                 MDData again = new MDData();
