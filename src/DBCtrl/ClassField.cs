@@ -2498,13 +2498,13 @@ namespace DradaRel.DBCtrl
             {
                 //당뇨 관리
                 DateTime currenDate1 = new DateTime(int.Parse(GetCheckDate(dbJukJung[3].ToString())[0]), int.Parse(GetCheckDate(dbJukJung[3].ToString())[1]), int.Parse(GetCheckDate(dbJukJung[3].ToString())[2]));
-                // Diabetes is tallied only when first care (index 4) is at least three months
+                // Diabetes is tallied only when the write date (index 6) is at least three months
                 // after admission. AddMonths clamps to month end, so an admission on day 31 plus
                 // three months lands on day 30 of a 30-day month. Both sides are yyyyMMdd, so the
                 // integer compare follows date order.
                 string dueDate1 = currenDate1.AddMonths(3).ToString("yyyyMMdd");
 
-                if (int.Parse(dbJukJung[4].ToString()) >= int.Parse(dueDate1))
+                if (int.Parse(dbJukJung[6].ToString()) >= int.Parse(dueDate1))
                 {
                     // Either the real-diabetes flag (index 231) or the assessed diabetes item
                     // (index 107) makes the row a diabetes target.
@@ -2534,11 +2534,10 @@ namespace DradaRel.DBCtrl
                 }
 
                 //유치도뇨관
-                cntCatheterTarget[monthIndex]++;
-                // Every row that reaches this block counts as a catheter target, 의료최고도 included.
-                // Only the long-use count below leaves 의료최고도 out.
+                // 의료최고도 rows are left out of both the catheter targets and the long-use count.
                 if (eq != "의료최고도")
                 {
+                    cntCatheterTarget[monthIndex]++;
                     // Only rows with pat_insert_urethral (index 81) exactly "1" are summed.
                     if (dbJukJung[81].ToString() == "1")
                     {

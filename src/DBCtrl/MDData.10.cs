@@ -7,7 +7,7 @@ namespace DradaRel.DBCtrl
     public partial class MDData
     {
         /// <summary>
-        /// Builds one month's catheter list: one row per assessment that passes the type test, has
+        /// Builds one month's catheter list: one row per non-의료최고도 assessment that passes the type test, has
         /// column 0x51 = "1", and totals more than 14 days. Returns the 22 columns below with no
         /// rows when nothing matches. tb_SAMData.DefaultView keeps the filter and sort set here
         /// after the call.
@@ -150,7 +150,7 @@ namespace DradaRel.DBCtrl
                         // kept.
                         if (!((itemArray[5].ToString() != "2") && ((m_이전환자평가표적용제외할것인지) || (itemArray[5].ToString() != "3")) && ((m_이전환자평가표적용제외할것인지 == false || (itemArray[5].ToString() != "3") || ((num6 == num8) && (num7 == num9))))))
                         {
-                            if (itemArray[5].ToString() != "1")
+                            if (itemArray[5].ToString() != "1" && str != "의료최고도")
                             {
                                 if (itemArray[0x51].ToString() == "1")
                                 {
@@ -664,9 +664,6 @@ namespace DradaRel.DBCtrl
                                     TimeSpan span = (TimeSpan)(time - time2);
                                     // TimeSpan.Days counts whole days. Example: 2023-07-15 minus
                                     // 2023-01-16 is 180 days and passes, and one day later fails.
-                                    // ProprietyEstimate_MMSEDetail allows 365 days at this step. A
-                                    // test 181–365 days old therefore shows in that table, while
-                                    // this method puts the name in the exception list.
                                     if (span.Days <= 180)
                                     {
                                         // CDR in 0x39 must be 0–50 with its date in 0x3a, under
@@ -788,9 +785,7 @@ namespace DradaRel.DBCtrl
                                 DateTime time = Convert.ToDateTime(textArray1[0] + "-" + textArray1[1] + "-" + textArray1[2]);
                                 DateTime time2 = Convert.ToDateTime(textArray2[0] + "-" + textArray2[1] + "-" + textArray2[2]);
                                 TimeSpan span = (TimeSpan)(time - time2);
-                                // The limit here is 365 days, against 180 in
-                                // GetProprietyEstimate_dem_MMSE.
-                                if (span.Days <= 365)
+                                if (span.Days <= 180)
                                 {
                                     if (((Convert.ToInt32(itemArray[0x39]) <= 50) && (Convert.ToInt32(itemArray[0x39]) >= 0)) && ((itemArray[0x3a].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x3a]) <= Convert.ToInt32(itemArray[6]))))
                                     {

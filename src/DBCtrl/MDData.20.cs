@@ -92,9 +92,9 @@ namespace DradaRel.DBCtrl
                     for (int n = 0; n < tb_WeightPast.Rows.Count; n++)
                     {
                         if (tb_WeightPast.Rows[n][(int)ClassField.DBFieldName_SAM.ESTIMATION_DATE].ToString() != "1") continue;
-                        // A pair is formed on EVALTYPE alone, and the first previous-month row
-                        // that passes every test is used.
-                        if (tb_WeightNow.Rows[i][(int)ClassField.DBFieldName_SAM.EVALTYPE].ToString() == tb_WeightPast.Rows[n][(int)ClassField.DBFieldName_SAM.EVALTYPE].ToString())
+                        // A pair is formed on the patient (column 2), and the first previous-month
+                        // row that passes every test is used.
+                        if (tb_WeightNow.Rows[i][2].ToString() == tb_WeightPast.Rows[n][2].ToString())
                         {
                             // The three parts from GetCheckDate are joined with dashes for
                             // Convert.ToDateTime. Fewer than three parts throws

@@ -19,8 +19,8 @@ namespace DradaRel.Tests
             {
                 switch (p)
                 {
-                    case 0:     // 김철수: coma, not bedridden, stool kept, pain, no feeding; HbA1c 117 days old
-                        f[33] = "1"; f[158] = "1"; f[175] = f[176] = "0"; f[226] = "0"; f[113] = "20240601";
+                    case 0:     // 김철수: coma, not bedridden, stool kept, pain, no feeding; HbA1c 117 days old; 55.0 to 52.0 with weight loss ticked
+                        f[33] = "1"; f[158] = "1"; f[175] = f[176] = "0"; f[226] = "0"; f[113] = "20240601"; f[169] = "0520"; f[171] = "1";
                         break;
                     case 1:     // 이영희: coma, bedridden, stool lost, tube feeding with low calories and fluid
                         f[33] = "1"; f[72] = "1"; f[73] = "3"; f[176] = "1"; f[226] = "0"; f[178] = "3"; f[179] = "2"; f[76] = "1";

@@ -27,6 +27,16 @@ namespace DradaRel.Tests
             Assert.Equal(new object[] { "20.0", "50.0" }, new[] { t.Rows[2][6], t.Rows[2][7] });    // 장기입원
             Assert.Equal("-1", t.Rows[9][6]);                                                       // July has no month before it
             Assert.Equal("0", t.Rows[0][5]);
+
+            // September: 박민수 lies in a coma (의료최고도), so he is no catheter target; 정대호, admitted
+            // 20240610 and now diabetic, is written up on 0926, three months on, in a care month from 0901.
+            Ui.Run(() => sam.RegisterMonth("202409", (f, p) =>
+            {
+                if (p == 2) f[33] = "1";
+                if (p == 4) { f[3] = "20240610"; f[107] = "1"; }
+            }));
+            t = Ui.Run(() => sam.Md.GetProprietyEstimate("2024", ref nulls));
+            Assert.Equal(new object[] { "25.00", "50.0" }, new[] { t.Rows[0][8], t.Rows[1][8] });  // 김철수: 1 of 4; 1 of 2
         }
 
         [Fact]
@@ -64,6 +74,13 @@ namespace DradaRel.Tests
             Assert.Equal(L("이영희"), train);
             Assert.Equal(L("이영희"), incontinent);
             Assert.Empty(noTrain);
+
+            // November: 박민수 lies in a coma with his catheter, 의료최고도, out of the list as out of UreIn.
+            Ui.Run(() => sam.RegisterMonth("202411", (f, p) => { if (p == 2) { f[33] = "1"; f[81] = "1"; f[82] = "20241001"; f[83] = "00000000"; } }));
+            urein = New(); all = New(); admitted = New(); highest = New();
+            Ui.Run(() => sam.Md.GetProprietyEstimate_UreIn("2024", "11", ref urein, ref all, ref admitted, ref highest));
+            Assert.Equal(L("박민수"), highest);
+            Assert.Equal(urein.ToArray(), Names(Ui.Run(() => sam.Md.ProprietyEstimate_UreInDetail("2024", "11"))));
         }
 
         [Fact]
@@ -214,6 +231,10 @@ namespace DradaRel.Tests
             Assert.Equal(L("이영희"), excep);
             DataTable except = Ui.Run(() => sam.Md.ProprietyEstimate_MMSEExceptDetail("2024", "09"));
             Assert.Equal(new object[] { "이영희", "381102", "계속입원평가", "홍길동", "치매", "20240926", "17", "20240801", "1.0", "20240801", "0", "0" }, except.Rows.Cast<DataRow>().Single().ItemArray);
+            // March 2025: 이영희's K-MMSE of 20240801 is 237 days old, past 180: excepted, not listed as tested.
+            Ui.Run(() => sam.RegisterMonth("202503", (f, p) => { }));
+            Assert.Equal(new[] { "이영희" }, Names(Ui.Run(() => sam.Md.ProprietyEstimate_MMSEExceptDetail("2025", "03"))));
+            Assert.Empty(Ui.Run(() => sam.Md.ProprietyEstimate_MMSEDetail("2025", "03")).Rows);
             DataTable over65 = Ui.Run(() => sam.Md.ProprietyEstimate_65OverDetail("2024", "09"));
             Assert.Equal(new object[] { "정대호", "550505", "입원평가", "아님", "완전자립", "완전자립", "완전자립", "완전자립", "완전자립", "감독필요", "감독필요", "감독필요", "감독필요", "감독필요" },
                 over65.Rows.Cast<DataRow>().Single().ItemArray);
