@@ -739,7 +739,7 @@ namespace DradaRel
                 DlgInfo13 dlg = new DlgInfo13();
                 dlg.Show();
             }
-            else if (e.RowIndex == 11 && e.ColumnIndex == 1 && this.tb_Data != null)
+            else if (e.RowIndex == 11 && e.ColumnIndex == 1)
             {
                 // ADL 개선 환자분율 값: 해당 기간의 개선 환자 상세
                 DlgPE_ImpADLDetail dlg = new DlgPE_ImpADLDetail();

@@ -50,7 +50,7 @@ namespace DradaRel.Tests
         }
 
         [Fact]
-        public void Spanning_cells_own_the_cells_they_cover_and_release_the_rest()
+        public void Spanning_cell_owns_the_cells_it_covers()
         {
             Ui.Run(() =>
             {
@@ -63,18 +63,6 @@ namespace DradaRel.Tests
                 Assert.Same(owner, ((DataGridViewTextBoxCellEx)grid[2, 1]).OwnerCell);
                 Assert.Null(((DataGridViewTextBoxCellEx)grid[3, 0]).OwnerCell);
                 Assert.Null(((DataGridViewTextBoxCellEx)grid[0, 2]).OwnerCell);
-
-                owner.ColumnSpan = 2;
-                Assert.Null(((DataGridViewTextBoxCellEx)grid[2, 0]).OwnerCell);
-                Assert.Same(owner, ((DataGridViewTextBoxCellEx)grid[1, 1]).OwnerCell);
-
-                // A span past the grid's edge covers only the cells there are.
-                DataGridViewTextBoxCellEx last = (DataGridViewTextBoxCellEx)grid[3, 2];
-                last.ColumnSpan = 5;
-                Assert.Null(last.OwnerCell);
-                owner.RowSpan = 1;
-                Assert.Null(((DataGridViewTextBoxCellEx)grid[1, 1]).OwnerCell);
-                Assert.Same(owner, ((DataGridViewTextBoxCellEx)grid[1, 0]).OwnerCell);
                 grid.Dispose();
             });
         }

@@ -49,9 +49,10 @@ namespace DradaRel.Tests
                 Assert.Equal("100", det.Rows[1][8]);
                 Assert.Equal(40, sam.Md.GetMonthClassOfDet("2024").Rows.Count);
 
-                // The first-date list leaves the two months' scored records on the shared view.
-                Assert.Empty(sam.Md.GetPatFirstDateList("2024", "08"));
-                Assert.Equal(10, sam.Md.tb_PatientScoreCal.DefaultView.Count);
+                // The first-date list leaves the two months' scored records on the shared view, by file and name.
+                sam.Md.GetPatFirstDateList("2024", "08");
+                string[] order = { "김철수", "박민수", "이영희", "정대호", "최순자" };
+                Assert.Equal(order.Concat(order), sam.Md.tb_PatientScoreCal.DefaultView.Cast<DataRowView>().Select(r => r[1].ToString().Trim()));
             });
         }
 

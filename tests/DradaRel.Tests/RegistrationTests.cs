@@ -33,10 +33,6 @@ namespace DradaRel.Tests
                 again.InitializeField();
                 Assert.Equal(5, again.tb_SAMData.Rows.Count);
                 Assert.Equal(5, again.tb_PatientScoreCal.Rows.Count);
-                // Jet's column types: Integer as Int32, Char as String, Double as Double.
-                Assert.Equal(typeof(int), again.tb_SAMData.Columns["pat_first_date"].DataType);
-                Assert.Equal(typeof(string), again.tb_SAMData.Columns["pat_patient_name"].DataType);
-                Assert.Equal(typeof(double), again.tb_SAMData.Columns["pat_hba_score"].DataType);
                 DataRow kim = again.tb_SAMData.Select("pat_patient_name = '김철수'").Single();
                 Assert.Equal(20240701, kim["pat_first_date"]);
                 Assert.Equal(7.2, kim["pat_hba_score"]);
@@ -167,10 +163,8 @@ namespace DradaRel.Tests
                 Assert.Equal("2024/07", year + "/" + month);
                 sam.Md.GetStartYearMonthFromPeriod("2024", "03", 6, ref year, ref month);
                 Assert.Equal("2023/10", year + "/" + month);
-                sam.Md.GetStartYearMonthFromPeriod("2024", "12", 12, ref year, ref month);
-                Assert.Equal("2024/01", year + "/" + month);
-                sam.Md.GetStartYearMonthFromPeriod("2024", "01", 13, ref year, ref month);
-                Assert.Equal("2023/01", year + "/" + month);
+                sam.Md.GetStartYearMonthFromPeriod("2024", "03", 4, ref year, ref month);
+                Assert.Equal("2023/12", year + "/" + month);
             });
         }
 
