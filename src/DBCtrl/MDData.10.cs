@@ -7,9 +7,9 @@ namespace DradaRel.DBCtrl
     public partial class MDData
     {
         /// <summary>
-        /// Builds one month's catheter list: one row per non-의료최고도 assessment that passes the type test, has
-        /// column 0x51 = "1", and totals more than 14 days. Returns the 22 columns below with no
-        /// rows when nothing matches. tb_SAMData.DefaultView keeps the filter and sort set here
+        /// Builds one month's catheter list: one row per non-의료최고도 assessment that passes the type
+        /// test, has column 0x51 = "1", and totals more than 14 days. Returns the 22 columns below
+        /// with no rows when nothing matches. tb_SAMData.DefaultView keeps the filter and sort set here
         /// after the call.
         /// </summary>
         public DataTable ProprietyEstimate_UreInDetail(string _year, string _month)
