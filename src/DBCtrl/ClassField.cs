@@ -2391,10 +2391,10 @@ namespace DradaRel.DBCtrl
                     // The K test must be at most 180 days before the write date.
                     if (diff1.Days <= 180)
                     {
-                        // Then one more test must fall within 365 days of the write date: CDR
-                        // first, with a score of 0–50. GDS, with a score of 1–7, is tried only
-                        // when the CDR pre-check fails. A CDR that passes the pre-check but is
-                        // older than 365 days does not fall through to GDS.
+                        // Then one more test must fall within 365 days of the write date: CDR,
+                        // with a score of 0–50, or GDS, with a score of 1–7. A CDR older than 365
+                        // days leaves the GDS to count. The row is counted once.
+                        bool bTested = false;
                         if (dbJukJung[56].ToString() == "1" && Convert.ToInt32(dbJukJung[57]) <= 50 && Convert.ToInt32(dbJukJung[57]) >= 0 && dbJukJung[58].ToString().Length == 8 && Convert.ToInt32(dbJukJung[58]) <= Convert.ToInt32(dbJukJung[6]))
                         {
                             string[] datecheck3 = GetCheckDate(dbJukJung[6].ToString());
@@ -2407,12 +2407,12 @@ namespace DradaRel.DBCtrl
 
                             if (diff2.Days <= 365)
                             {
-                                cntDementiaAssessed[monthIndex] += 1;
+                                bTested = true;
                             }
 
 
                         }
-                        else if (dbJukJung[59].ToString() == "1" && Convert.ToInt32(dbJukJung[60]) <= 7 && Convert.ToInt32(dbJukJung[60]) >= 1 && dbJukJung[61].ToString().Length == 8 && Convert.ToInt32(dbJukJung[61]) <= Convert.ToInt32(dbJukJung[6]))
+                        if (dbJukJung[59].ToString() == "1" && Convert.ToInt32(dbJukJung[60]) <= 7 && Convert.ToInt32(dbJukJung[60]) >= 1 && dbJukJung[61].ToString().Length == 8 && Convert.ToInt32(dbJukJung[61]) <= Convert.ToInt32(dbJukJung[6]))
                         {
                             string[] datecheck3 = GetCheckDate(dbJukJung[6].ToString());
                             string[] datecheck4 = GetCheckDate(dbJukJung[61].ToString());
@@ -2424,10 +2424,11 @@ namespace DradaRel.DBCtrl
 
                             if (diff2.Days <= 365)
                             {
-                                cntDementiaAssessed[monthIndex] += 1;
+                                bTested = true;
                             }
 
                         }
+                        if (bTested) cntDementiaAssessed[monthIndex] += 1;
                     }
                 }
             }

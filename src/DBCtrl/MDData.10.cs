@@ -668,9 +668,9 @@ namespace DradaRel.DBCtrl
                                     {
                                         // CDR in 0x39 must be 0–50 with its date in 0x3a, under
                                         // the same date rules as the MMSE. GDS in column 60 (0x3c)
-                                        // must be 1–7 with its date in 0x3d. GDS is checked only
-                                        // when the CDR test fails. So a valid CDR older than 365
-                                        // days leaves flag false, even if a recent GDS exists.
+                                        // must be 1–7 with its date in 0x3d. Either test within
+                                        // 365 days sets flag, so a recent GDS counts even beside a
+                                        // CDR older than 365 days.
                                         if (((Convert.ToInt32(itemArray[0x39]) <= 50) && (Convert.ToInt32(itemArray[0x39]) >= 0)) && ((itemArray[0x3a].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x3a]) <= Convert.ToInt32(itemArray[6]))))
                                         {
                                             textArray1 = this.GetCheckDate(itemArray[6].ToString());
@@ -683,7 +683,7 @@ namespace DradaRel.DBCtrl
                                                 flag = true;
                                             }
                                         }
-                                        else if (((Convert.ToInt32(itemArray[60]) <= 7) && (Convert.ToInt32(itemArray[60]) >= 1)) && ((itemArray[0x3d].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x3d]) <= Convert.ToInt32(itemArray[6]))))
+                                        if (((Convert.ToInt32(itemArray[60]) <= 7) && (Convert.ToInt32(itemArray[60]) >= 1)) && ((itemArray[0x3d].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x3d]) <= Convert.ToInt32(itemArray[6]))))
                                         {
                                             textArray1 = this.GetCheckDate(itemArray[6].ToString());
                                             textArray2 = this.GetCheckDate(itemArray[0x3d].ToString());
@@ -799,7 +799,7 @@ namespace DradaRel.DBCtrl
                                             flag = true;
                                         }
                                     }
-                                    else if (((Convert.ToInt32(itemArray[60]) <= 7) && (Convert.ToInt32(itemArray[60]) >= 1)) && ((itemArray[0x3d].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x3d]) <= Convert.ToInt32(itemArray[6]))))
+                                    if (((Convert.ToInt32(itemArray[60]) <= 7) && (Convert.ToInt32(itemArray[60]) >= 1)) && ((itemArray[0x3d].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x3d]) <= Convert.ToInt32(itemArray[6]))))
                                     {
                                         textArray1 = this.GetCheckDate(itemArray[6].ToString());
                                         textArray2 = this.GetCheckDate(itemArray[0x3d].ToString());
@@ -834,10 +834,8 @@ namespace DradaRel.DBCtrl
                                         list4.Add("이전환자평가표적용");
                                         break;
                                 }
-                                // The row may have come in through 0xe8 = "1" with 0x87 not "1". A
-                                // 0x87 value other than 0 or 1 adds nothing to list5, so the cell
-                                // repeats the previous row's text, or throws on the first row.
-                                switch (Convert.ToInt32(itemArray[0x87]))
+                                // The row came in through 0x87 or 0xe8 = "1", so either flag marks it 치매.
+                                switch ((itemArray[0xe8].ToString() == "1") ? 1 : Convert.ToInt32(itemArray[0x87]))
                                 {
                                     case 0:
                                         list5.Add("아님"); //치매없음

@@ -109,7 +109,7 @@ namespace DradaRel.DBCtrl
                                             bItemcheck = true;
                                         }
                                     }
-                                    else if (Convert.ToInt32(list[(int)DATA.GDS점수]) <= 7 && Convert.ToInt32(list[(int)DATA.GDS점수]) >= 1 && list[(int)DATA.GDS실시일].ToString().Length == 8 &&
+                                    if (Convert.ToInt32(list[(int)DATA.GDS점수]) <= 7 && Convert.ToInt32(list[(int)DATA.GDS점수]) >= 1 && list[(int)DATA.GDS실시일].ToString().Length == 8 &&
                                         Convert.ToInt32(list[(int)DATA.GDS실시일]) <= Convert.ToInt32(list[(int)DATA.평가표작성일]))
                                     {
                                         string[] gds = GetCheckDate(list[(int)DATA.GDS실시일].ToString());
@@ -139,7 +139,7 @@ namespace DradaRel.DBCtrl
                                 case 3: listResult.Add("이전환자평가표적용");
                                     break;
                             }
-                            switch (Convert.ToInt32(list[(int)DATA.치매여부]))
+                            switch ((list[(int)DATA.노인신체기능].ToString() == "1") ? 1 : Convert.ToInt32(list[(int)DATA.치매여부]))
                             {
                                 case 0: listGubun.Add("아님");
                                     break;

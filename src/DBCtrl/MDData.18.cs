@@ -137,6 +137,7 @@ namespace DradaRel.DBCtrl
                                 data[9] = this.Ox(this.tb_SAMData.DefaultView[i][198].ToString());
                                 if (this.tb_SAMData.DefaultView[i][199].ToString() == "1")
                                 {
+                                    completion = string.Empty;
                                     if (this.tb_SAMData.DefaultView[i][200].ToString() == "1")
                                         completion = "발";
                                     if (this.tb_SAMData.DefaultView[i][201].ToString() == "1")//발 이외

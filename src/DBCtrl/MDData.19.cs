@@ -775,7 +775,7 @@ namespace DradaRel.DBCtrl
                                             else
                                                 newRow["발열에따른검사와처치"] = "X";
 
-                                            newRow["발열일수"] = tb_BeforeTemp.Rows[j][152].ToString();
+                                            newRow["발열일수"] = tb_CurTemp.Rows[i][152].ToString();
 
                                             tb_Temp.Rows.Add(newRow);
                                             // This leaves the inner loop after the first
@@ -810,7 +810,7 @@ namespace DradaRel.DBCtrl
                                             else
                                                 newRow["발열에따른검사와처치"] = "X";
 
-                                            newRow["발열일수"] = tb_BeforeTemp.Rows[j][152].ToString();
+                                            newRow["발열일수"] = tb_CurTemp.Rows[i][152].ToString();
 
                                             tb_Temp.Rows.Add(newRow);
                                             break;

@@ -145,7 +145,7 @@ namespace DradaRel.DBCtrl
                                     else
                                         row["발열에따른검사와처치"] = "X";
 
-                                    row["발열일수"] = tb_WeightPast.Rows[n][(int)ClassField.DBFieldName_SAM.ESTIMATION_BODY_TEMP_DUR].ToString();
+                                    row["발열일수"] = tb_WeightNow.Rows[i][(int)ClassField.DBFieldName_SAM.ESTIMATION_BODY_TEMP_DUR].ToString();
 
                                     rValue.Rows.Add(row);
                                     // Leaving the inner loop here means each current-month row

@@ -863,7 +863,7 @@ namespace DradaRel.DBCtrl
                             drTemp[curA[8][9]] = Ox(tb_SAMData.DefaultView[i][176].ToString());
                             break;
                         case "경관영양일수":
-                            drTemp[curA[8][10]] = Ox(tb_SAMData.DefaultView[i][177].ToString());
+                            drTemp[curA[8][10]] = tb_SAMData.DefaultView[i][177].ToString();
                             break;
                         case "칼로리":
                             drTemp[curA[8][11]] = Calory(tb_SAMData.DefaultView[i][178].ToString());

@@ -419,9 +419,9 @@ namespace DradaRel.DBCtrl
                     if (nUsed[i] == 1)
                         continue;
 
-                    // The result is a single row. The first view row creates it, and every later
-                    // row writes into that same last row.
-                    if (i == 0)
+                    // The result is a single row. The first used view row creates it, and every
+                    // later row writes into that same last row.
+                    if (returnTable.Rows.Count == 0)
                     {
                         DataRow newRow = returnTable.NewRow();
                         newRow[0] = row[fieldDB.listInfoField_PatScoreCal[1][1].Trim()].ToString().Trim();

@@ -18,8 +18,8 @@ namespace DradaRel.DBCtrl
     {
         /// <summary>
         /// Builds a table with two rows per listed resident, comparing the chosen month with the
-        /// month before it. A resident is listed when every previous-month rating for the ten items
-        /// is 0 or 1, the ten-item total did not fall by 2 or more, and the two months do not both
+        /// month before it. A resident is listed when some previous-month rating for the ten items
+        /// is above 1, the ten-item total did not fall by 2 or more, and the two months do not both
         /// pass the border-line test. With no matching rows the table comes back with its columns
         /// and no rows.
         /// </summary>
@@ -219,9 +219,9 @@ namespace DradaRel.DBCtrl
                                 else
                                     borderLine2_isPassed = false;
 
-                                // Every previous-month rating must be 0 or 1, the two lowest codes
-                                // on the scale mapped below.
-                                if (wardedDailyLifeList[j] <= 1
+                                // Some previous-month rating must be above 1, past the two lowest
+                                // codes on the scale mapped below.
+                                if (!(wardedDailyLifeList[j] <= 1
                                     && wearDailyLifeList[j] <= 1
                                     && washingDailyLifeList[j] <= 1
                                     && teethcleaningDailyLifeList[j] <= 1
@@ -230,7 +230,7 @@ namespace DradaRel.DBCtrl
                                     && communcationList[j] <= 1
                                     && wardBodyPositionList[j] <= 1
                                     && wardGetOffPostionList[j] <= 1
-                                    && wardToSeatList[j] <= 1
+                                    && wardToSeatList[j] <= 1)
                                     && !(borderLine1_isPassed && borderLine2_isPassed))
                                 {
                                     // Keeps the resident unless the ten-item total fell by 2 or

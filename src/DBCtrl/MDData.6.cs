@@ -236,7 +236,7 @@ namespace DradaRel.DBCtrl {
                                 else {
                                     bAdlImprBed5 = false;
                                 }
-                                if (!(listDown_P[j] > 1 
+                                if ((listDown_P[j] > 1 
                                             || (listDown_C[j] > 1 
                                             || (listDown_B_1[j] > 1 
                                             || (listDown_B_2[j] > 1 
@@ -245,7 +245,7 @@ namespace DradaRel.DBCtrl {
                                             || (listDown_T_2[j] > 1 
                                             || (listDown_U[j] > 1 
                                             || (listDown_R[j] > 1 
-                                            || (listDown_Y[j] > 1 || (bAdlImprBed1 && bAdlImprBed5))))))))))))
+                                            || (listDown_Y[j] > 1)))))))))) && !(bAdlImprBed1 && bAdlImprBed5))
                                 {
                                     // Listed only when the ten-item sum fell by at least 2.
                                     // Example: 14 before and 12 now gives 2 and is listed; 14 and

@@ -808,10 +808,10 @@ namespace DradaRel.DBCtrl
                                     if (is의료_초 && is최고_도)
                                         _list의료최고도.Add(os[1].ToString().Trim());
 
-                                    // _listImpADLPat holds those same residents minus the
-                                    // _list의료최고도 group. _listImpADL keeps those whose ten-item sum
-                                    // fell by at least 2, e.g. 4 to 2.
-                                    if (list일상생활_이동[j] <= 1 && list이상행동[j] <= 1 && list식사량감소[j] <= 1 && list수면시간[j] <= 1 && list배회[j] <= 1 && list감정[j] <= 1 && list관리기준100점[j] <= 1 && list나이[j] <= 1 && list경도도구적일상생활[j] <= 1 && list중증도구적일상생활[j] <= 1 &&
+                                    // _listImpADLPat holds the other residents, those with an item
+                                    // above 1, minus the _list의료최고도 group. _listImpADL keeps
+                                    // those whose ten-item sum fell by at least 2, e.g. 24 to 22.
+                                    if (!(list일상생활_이동[j] <= 1 && list이상행동[j] <= 1 && list식사량감소[j] <= 1 && list수면시간[j] <= 1 && list배회[j] <= 1 && list감정[j] <= 1 && list관리기준100점[j] <= 1 && list나이[j] <= 1 && list경도도구적일상생활[j] <= 1 && list중증도구적일상생활[j] <= 1) &&
                                         !(is의료_초 && is최고_도))
                                     {
                                         _listImpADLPat.Add(os[1].ToString().Trim());

@@ -22,21 +22,21 @@ namespace DradaRel.Tests
                     case 0:     // 김철수: coma, not bedridden, stool kept, pain, no feeding; HbA1c 117 days old; 55.0 to 52.0 with weight loss ticked
                         f[33] = "1"; f[158] = "1"; f[175] = f[176] = "0"; f[226] = "0"; f[113] = "20240601"; f[169] = "0520"; f[171] = "1";
                         break;
-                    case 1:     // 이영희: coma, bedridden, stool lost, tube feeding with low calories and fluid
-                        f[33] = "1"; f[72] = "1"; f[73] = "3"; f[176] = "1"; f[226] = "0"; f[178] = "3"; f[179] = "2"; f[76] = "1";
+                    case 1:     // 이영희: coma, bedridden, stool lost, tube feeding with low calories and fluid; bedsore dressed off the foot
+                        f[33] = "1"; f[72] = "1"; f[73] = "3"; f[176] = "1"; f[226] = "0"; f[178] = "3"; f[179] = "2"; f[76] = "1"; f[199] = f[201] = "1";
                         string[] codes = { "1", "2", "3", "4", "8", "0", "4", "3", "2", "1" };
                         for (int k = 0; k < 10; k++) f[62 + k] = codes[k];
                         break;
-                    case 2:     // 박민수: ventilator with short memory kept, cognition impaired; cannot change position
-                        f[223] = "1"; f[35] = "0"; f[36] = "2"; f[37] = "1"; f[38] = "1";
+                    case 2:     // 박민수: ventilator with short memory kept, cognition impaired; cannot change position; bedsore dressed on the foot; 55.0 to 52.0 with 2 fever days
+                        f[223] = "1"; f[35] = "0"; f[36] = "2"; f[37] = "1"; f[38] = "1"; f[199] = f[200] = "1"; f[169] = "0520"; f[149] = "1"; f[152] = "02";
                         f[67] = "4"; f[68] = "3"; f[69] = "2"; f[71] = "1";
                         break;
                     case 3:     // 최순자: weighed, 51.0 to 50.0 with weight loss ticked; hemiplegia with ADL 10 or less; urination plan
                         f[169] = "0500"; f[171] = "1"; f[149] = "1"; f[151] = "0"; f[152] = "07"; f[119] = "1"; f[75] = "1";
                         f[66] = f[67] = f[69] = f[71] = "0";
                         break;
-                    case 4:     // 정대호: central vein with tube feeding
-                        f[226] = "1"; f[176] = "1";
+                    case 4:     // 정대호: central vein with tube feeding; 55.0 to 49.0 with 5 fever days
+                        f[226] = "1"; f[176] = "1"; f[169] = "0490"; f[149] = "1"; f[152] = "05";
                         break;
                 }
             });
@@ -49,7 +49,7 @@ namespace DradaRel.Tests
         }
 
         [Fact]
-        public void Checks_on_state_feeding_ventilator_position_and_weight_list_their_patients()
+        public void Checks_on_state_feeding_ventilator_position_skin_and_weight_list_their_patients()
         {
             Ui.Run(() =>
             {
@@ -73,9 +73,14 @@ namespace DradaRel.Tests
                     bed.Rows[1].ItemArray.Skip(1).ToArray());
 
                 DataTable weight = md.IsNotWeightReduce("2024", "9");
-                Assert.Equal(new object[] { "최순자", "○", new DateTime(2024, 9, 26).ToShortDateString(), "50", new DateTime(2024, 8, 26).ToShortDateString(), "51", "○", "X", "3" },
+                Assert.Equal(new object[] { "최순자", "○", new DateTime(2024, 9, 26).ToShortDateString(), "50", new DateTime(2024, 8, 26).ToShortDateString(), "51", "○", "X", "7" },
                     weight.Rows.Cast<DataRow>().Single().ItemArray);
                 Assert.Null(md.IsNotWeightReduce("2024", "11"));
+                // Unticked losses of 5% and 10% show this month's fever days.
+                Assert.Equal(new[] { "박민수|5%|2", "정대호|10%|5" }, md.IsWeightReduce("2024", "9").Rows.Cast<DataRow>().Select(r => r["이름"] + "|" + r["10%/5%"] + "|" + r["발열일수"]).ToArray());
+
+                // Each dressed bedsore shows its own site.
+                Assert.Equal(new[] { "박민수|발", "이영희|발 이외" }, md.IsBadSkin("2024", "9").Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[10]).ToArray());
             });
         }
 

@@ -22,7 +22,8 @@ namespace DradaRel.Tests
         {
             Ui.Run(() =>
             {
-                MDData md = new Sam().WithSamples().Md;
+                Sam sam = new Sam().WithSamples();
+                MDData md = sam.Md;
                 // 입원일 and 평가구분 of the first group, 혼수 of the second, 옷벗고 입기 of the fourth.
                 DataTable t = md.Filter("202408", Boxes(30, 0, 2), Boxes(2, 0), Boxes(27), Boxes(11, 0));
                 Assert.Equal(new[] { "이름", "입원일", "평가구분", "혼수", "옷벗고 입기" }, t.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
@@ -31,6 +32,11 @@ namespace DradaRel.Tests
                 Assert.Equal("X", t.Rows[0]["혼수"]);
                 Assert.Equal("전적인도움", t.Rows[1]["옷벗고 입기"]);
                 Assert.Empty(md.Filter("202409", Boxes(30)).Rows);
+
+                // 경관영양일수 of the ninth group shows the days: 정대호 is tube-fed for 15 days.
+                sam.RegisterMonth("202409", (f, p) => { if (p == 4) { f[176] = "1"; f[177] = "15"; } });
+                DataTable fed = md.Filter("202409", Boxes(30), Boxes(2), Boxes(27), Boxes(11), Boxes(13), Boxes(34), Boxes(8), Boxes(18), Boxes(13, 10));
+                Assert.Equal("15", fed.Select("이름 = '정대호'").Single()["경관영양일수"]);
             });
         }
 

@@ -135,8 +135,11 @@ namespace DradaRel.Tests
             Sam sam = Ui.Run(() => Scenario.Build());
             List<string> good = New(), highest = New(), pats = New(), improved = New();
             Ui.Run(() => sam.Md.GetProprietyEstimate_ImpAdL("2024", "08", ref good, ref highest, ref pats, ref improved));
-            Assert.Equal(L("정대호"), pats);
-            Assert.Equal(L("정대호"), improved);
+            // 정대호, already near independent in July (every item 0 or 1), is no improvement target.
+            Assert.Equal(L("정대호"), good);
+            Assert.Equal(L("김철수", "박민수", "이영희", "최순자"), pats);
+            Assert.Equal(L("김철수"), improved);
+            Assert.Equal(new[] { "김철수", "김철수" }, Names(Ui.Run(() => sam.Md.ProprietyEstimate_ImpAdLDetail("2024", "08"))));
 
             List<string> good2 = New(), highest2 = New(), keepPats = New(), kept = New();
             Ui.Run(() => sam.Md.GetProprietyEstimate_KeepAdL("2024", "08", ref good2, ref highest2, ref keepPats, ref kept));
@@ -144,8 +147,9 @@ namespace DradaRel.Tests
             Assert.Equal(L("박민수", "이영희", "최순자"), kept);
 
             DataTable notImproved = Ui.Run(() => sam.Md.ProprietyEstimate_NonImpAdLDetail("2024", "10"));
-            Assert.Equal(new object[] { "정대호", "550505", "9월" }, notImproved.Rows[0].ItemArray.Take(3).ToArray());
-            Assert.Equal(new object[] { "정대호", "550505", "10월" }, notImproved.Rows[1].ItemArray.Take(3).ToArray());
+            Assert.Equal(new[] { "김철수", "김철수", "박민수", "박민수", "이영희", "이영희", "최순자", "최순자" }, Names(notImproved));
+            Assert.Equal(new object[] { "김철수", "450312", "9월" }, notImproved.Rows[0].ItemArray.Take(3).ToArray());
+            Assert.Equal(new object[] { "김철수", "450312", "10월" }, notImproved.Rows[1].ItemArray.Take(3).ToArray());
             Assert.Empty(Names(Ui.Run(() => sam.Md.ProprietyEstimate_ImpAdLDetail("2024", "10"))));
         }
 
@@ -235,6 +239,24 @@ namespace DradaRel.Tests
             Ui.Run(() => sam.RegisterMonth("202503", (f, p) => { }));
             Assert.Equal(new[] { "이영희" }, Names(Ui.Run(() => sam.Md.ProprietyEstimate_MMSEExceptDetail("2025", "03"))));
             Assert.Empty(Ui.Run(() => sam.Md.ProprietyEstimate_MMSEDetail("2025", "03")).Rows);
+
+            // November: 이영희's CDR of 20231001 is past 365 days, but her GDS of 20241001 counts.
+            // 김철수 (tested) and 정대호 (not) are dementia patients by the actual diagnosis alone.
+            Ui.Run(() => sam.RegisterMonth("202411", (f, p) =>
+            {
+                if (p == 0) { f[53] = f[56] = "1"; f[54] = "25"; f[55] = f[58] = "20241101"; f[57] = "05"; }
+                if (p == 1) { f[54] = "20"; f[55] = "20241101"; f[58] = "20231001"; f[59] = "1"; f[60] = "3"; f[61] = "20241001"; }
+            }));
+            foreach (DataRow r in sam.Md.tb_SAMData.Select("pat_file_name like '%202411%' and pat_patient_name in ('김철수', '정대호')"))
+                r["pat_real_dem"] = 1;
+            tested = New(); demented = New(); excep = New();
+            Ui.Run(() => sam.Md.GetProprietyEstimate_dem_MMSE("2024", "11", ref tested, ref demented, ref excep));
+            Assert.Equal(L("김철수", "이영희"), tested);
+            Assert.Equal(L("정대호"), excep);
+            DataTable november = Ui.Run(() => sam.Md.ProprietyEstimate_MMSEDetail("2024", "11"));
+            Assert.Equal(new object[] { "김철수", "치매", "이영희", "치매" }, november.Rows.Cast<DataRow>().SelectMany(r => new[] { r[0], r[4] }).ToArray());
+            Assert.Equal(new object[] { "정대호", "치매" }, Ui.Run(() => sam.Md.ProprietyEstimate_MMSEExceptDetail("2024", "11")).Rows.Cast<DataRow>().SelectMany(r => new[] { r[0], r[4] }).ToArray());
+
             DataTable over65 = Ui.Run(() => sam.Md.ProprietyEstimate_65OverDetail("2024", "09"));
             Assert.Equal(new object[] { "정대호", "550505", "입원평가", "아님", "완전자립", "완전자립", "완전자립", "완전자립", "완전자립", "감독필요", "감독필요", "감독필요", "감독필요", "감독필요" },
                 over65.Rows.Cast<DataRow>().Single().ItemArray);

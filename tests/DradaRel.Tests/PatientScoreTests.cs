@@ -53,6 +53,18 @@ namespace DradaRel.Tests
                 sam.Md.GetPatFirstDateList("2024", "08");
                 string[] order = { "김철수", "박민수", "이영희", "정대호", "최순자" };
                 Assert.Equal(order.Concat(order), sam.Md.tb_PatientScoreCal.DefaultView.Cast<DataRowView>().Select(r => r[1].ToString().Trim()));
+
+                // September: 최순자, readmitted on 0910, is written up first for her stay from 0915,
+                // then for her care from 0901, which is the one used.
+                string[] care = Sam.Fields(Sam.Lines(Sam.August)[3]);
+                care[4] = "20240901";
+                care[6] = care[170] = "20240926";
+                string[] readmitted = (string[])care.Clone();
+                readmitted[3] = "20240910";
+                readmitted[4] = "20240915";
+                sam.Register(sam.Write("12345678_202409.L01", new[] { Sam.Record(readmitted), Sam.Record(care) }));
+                DataRow september = sam.Md.GetClassDecByResident("4201152345678", "2024", "09", 1).Rows.Cast<DataRow>().Single();
+                Assert.NotEmpty((List<string>)september["202409"]);
             });
         }
 

@@ -171,7 +171,7 @@ namespace DradaRel.Tests
                 Assert.Equal("2024년 08월 분자 : 1명", Ui.Field<Label>(dlg, "lbTitle").Text);
                 DataGridView grid = Ui.Field<DataGridView>(dlg, "ndgvPEDetail");
                 Assert.Equal(2, grid.RowCount);
-                Assert.Equal("정대호", grid[0, 0].Value);
+                Assert.Equal("김철수", grid[0, 0].Value);
                 Assert.Equal(2, ((DataGridViewTextBoxCellEx)grid[0, 0]).RowSpan);
                 Assert.Same(grid[0, 0], ((DataGridViewTextBoxCellEx)grid[0, 1]).OwnerCell);
                 Assert.Equal("8월", grid[2, 1].Value);
@@ -181,8 +181,8 @@ namespace DradaRel.Tests
                 Ui.Answer = DialogResult.Cancel;
                 Ui.Call(dlg, "ChangeExcel");
                 string html = File.ReadAllText(path, Encoding.Default);
-                Assert.Equal(2, html.Split(new[] { "정대호" }, StringSplitOptions.None).Length - 1);
-                Assert.Contains("<td>8월</td><td>완전 자립</td>", html);
+                Assert.Equal(2, html.Split(new[] { "김철수" }, StringSplitOptions.None).Length - 1);
+                Assert.Contains("<td>8월</td><td>약간의 도움</td>", html);
                 dlg.Close();
                 form.Close();
             });
