@@ -174,9 +174,9 @@ namespace DradaRel
         {
             if (SaveFilePath == null) return;
 
-            // The HTML is written to a .txt file beside the target, then moved onto the chosen
-            // name.
-            string TXTPath = SaveFilePath.Remove(SaveFilePath.LastIndexOf(".")) + ".txt";
+            // The HTML is written to a temporary file, then moved onto the chosen name, so no
+            // file beside the target is overwritten.
+            string TXTPath = Path.GetTempFileName();
             FileStream stream = new FileStream(TXTPath, System.IO.FileMode.Create);
             // Encoding.Default is the system ANSI code page, which the Korean text in the file
             // depends on.
@@ -229,7 +229,8 @@ namespace DradaRel
             writer.Write("</table>");
             writer.Write("</td></tr></table></body>");
 
-            // The writer is closed first so the .txt file is flushed and released before the move.
+            // The writer is closed first so the temporary file is flushed and released before the
+            // move.
             writer.Close();
 
             // File.Move throws if the destination exists, so an earlier file of the same name is

@@ -152,7 +152,7 @@ namespace DradaRel
                 if (this.tb_Data != null)
                 {
                     this.tb_Data = null;
-                    this.InitialYear = "";
+                    this.InitialYear = this.InitialMonth = null;
                     this.nComboBox1.Items.Clear();
 
                     this.ndgvData.Visible = true;
@@ -279,8 +279,9 @@ namespace DradaRel
         // 데이터 받아와 데이터 그리드뷰에 값들을 추가하는 함수
         private void SetData()
         {
-            // SetData requires tb_Data and st_Data to be loaded and SetndgvData to have run, so
-            // the label and weight cells exist.
+            // SetData requires SetndgvData to have run, so the label and weight cells exist. With
+            // no data loaded (tb_Data null) the cells are left as they are.
+            if (this.tb_Data == null) return;
             int count = 0;
             string averPatient = "0";      // 구조부분 1인당 환자수 계산용 평균 환자수
             decimal weight = 0;            // 지표값
@@ -775,10 +776,10 @@ namespace DradaRel
         {
             if (SaveFilePath == null) return;
 
-            // The grid is written as an HTML table to a .txt file beside the target, then moved to
-            // the chosen .xls name. Excel opens the HTML table as a sheet. The chosen path must
-            // contain a '.': otherwise LastIndexOf returns -1 and Remove throws.
-            string path = SaveFilePath.Remove(SaveFilePath.LastIndexOf(".")) + ".txt";
+            // The grid is written as an HTML table to a temporary file, then moved to the chosen
+            // .xls name, so no file beside the target is overwritten. Excel opens the HTML table
+            // as a sheet.
+            string path = Path.GetTempFileName();
             FileStream fileStream = new FileStream(path, FileMode.Create);
             StreamWriter streamWriter = new StreamWriter(fileStream, Encoding.UTF8);
 

@@ -65,6 +65,30 @@ namespace DradaRel.Tests
         }
 
         [Fact]
+        public void View_opened_without_data_takes_the_data_registered_deleted_and_registered_again()
+        {
+            Ui.Run(() =>
+            {
+                Sam sam = new Sam();
+                FormProprietyEstimate3 form = Open(sam);
+                DataGridView grid = Ui.Field<DataGridView>(form, "ndgvData");
+                sam.WithSamples();
+                form.InitializeForm();
+                Assert.Equal("50.0%", grid[1, 4].Value);
+
+                sam.Md.DeleteSAMFile_AllKill("12345678");
+                form.InitializeForm();
+                Assert.Empty(Ui.Field<ComboBox>(form, "nComboBox1").Items);
+
+                sam.WithSamples();
+                grid[1, 4].Value = "";
+                form.InitializeForm();
+                Assert.Equal("50.0%", grid[1, 4].Value);
+                form.Close();
+            });
+        }
+
+        [Fact]
         public void Period_change_reloads_refuses_202406_and_ignores_the_shown_period()
         {
             Ui.Run(() =>
