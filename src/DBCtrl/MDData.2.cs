@@ -96,6 +96,11 @@ namespace DradaRel.DBCtrl
                             for (int i = 0; i < tmpfilelist.Count; i++)
                             {
                                 localHospitalcode = string.Empty;
+                                if (tmpfilelist[i] == "")
+                                {
+                                    break;
+                                }
+
                                 if (tmpfilelist[i].Substring(0, 3).Equals("091") || tmpfilelist[i].Substring(0, 3).Equals("092"))
                                 {
                                     localHospitalcode = tmpfilelist[i].Substring(3, 8);
@@ -121,6 +126,11 @@ namespace DradaRel.DBCtrl
                             //각 레코드를 DB에 추가
                             for (int i = 0; i < tmpfilelist.Count; i++)
                             {
+                                if (tmpfilelist[i] == "")
+                                {
+                                    break;
+                                }
+
                                 insertQuery_SAM = GetEachInsertStr_SAMRecord(frame_date, tmpfilelist[i], ref tmpvalue_SAM, frame_yearmonth);
 
                                 insertQuery_SAM = insertQuery_SAM + ", '" + SAM_md_filename + "'";
@@ -143,6 +153,7 @@ namespace DradaRel.DBCtrl
 
                             //데이터 로드
                             ad_sam.Fill(tb_SAMData);
+                            odbc_con.Close();
                         }
                         else
                         {
@@ -159,11 +170,11 @@ namespace DradaRel.DBCtrl
                             //모든 레코드의 병원코드 확인
                             for (int i = 0; i < tmpfilelist.Count; i++)
                             {
-                                localHospitalcode = string.Empty;
                                 if (tmpfilelist[i] == "")
                                 {
                                     break;
                                 }
+                                localHospitalcode = string.Empty;
 
                                 if (tmpfilelist[i].Substring(0, 3).Equals("091") || tmpfilelist[i].Substring(0, 3).Equals("092"))
                                 {
@@ -304,6 +315,7 @@ namespace DradaRel.DBCtrl
                             //데이터 로드
                             tb_SAMData.Clear();
                             ad_sam.Fill(tb_SAMData);
+                            odbc_con.Close();
                         }
 
                         LoadSAMDBFile(DBFilePath + DBFileName);
@@ -360,7 +372,7 @@ namespace DradaRel.DBCtrl
             OleDbCommand odbc_cmd = odbc_con.CreateCommand();
             ad_SAMFileList = new OleDbDataAdapter(query_create, strMDBConnection);
             ad_SAMFileList.SelectCommand.Parameters.AddWithValue("?", _hospitalCode);
-            db_SAMFileList = new OleDbCommandBuilder(ad_PatientScoreCal);
+            db_SAMFileList = new OleDbCommandBuilder(ad_SAMFileList);
             //Table must be filled
             ad_SAMFileList.Fill(tb1);
 

@@ -138,11 +138,14 @@ namespace DradaRel.DBCtrl
                 
                 myCmd.CommandText = strSQL;
                 myCmd.ExecuteNonQuery();
-                agConnect.Close();
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "MDB Error");
+            }
+            finally
+            {
+                agConnect.Close();
             }
         }
 
@@ -195,12 +198,15 @@ namespace DradaRel.DBCtrl
                 ad_sam = new OleDbDataAdapter("SELECT * FROM [" + patSAMTableName + "]", strMDBConnection);
                 db_sam = new OleDbCommandBuilder(ad_sam);
                 ad_sam.Fill(tb_SAMData);             
-                Connect.Close();
                 SetIsUploadSAMFile();
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "MDB Error");
+            }
+            finally
+            {
+                Connect.Close();
             }
         }
 
@@ -273,7 +279,9 @@ namespace DradaRel.DBCtrl
             db_ST = new OleDbCommandBuilder(ad_ST);
 
             // DB File의 Table체크
-            bool IsExistSAM = false;
+            // A check that fails (the file cannot be opened or read) leaves IsExistSAM true, so the
+            // load below reports the error instead of recreating the tables and loading again.
+            bool IsExistSAM = true;
             bool IsExistPatientScoreCal = false;
             if (IsExistTableSAMAndPatScoreCal(PatManager.HospitalCode, ref IsExistSAM, ref IsExistPatientScoreCal))
             {
@@ -549,6 +557,8 @@ namespace DradaRel.DBCtrl
                 }
                 else if (FieldType.ToUpper() == "DOUBLE")
                 {
+                    if (strTemp == "")
+                        strTemp = "0";
                     strOneLine = (Convert.ToDouble(strTemp) / 10.0).ToString();
                     objOneLineSAMData[x] = strOneLine;
                 }

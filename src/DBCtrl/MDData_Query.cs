@@ -540,7 +540,7 @@ namespace DradaRel.DBCtrl
 
         /// <summary>
         /// Returns six-character slices of pat_file_name, in descending order of field 236, as the
-        /// months offered for selection. It clears the RowFilter the queries leave on the shared
+        /// months offered for selection, each month once. It clears the RowFilter the queries leave on the shared
         /// view and leaves its own sort in place.
         /// </summary>
         public List<string> GetYears()
@@ -548,14 +548,16 @@ namespace DradaRel.DBCtrl
             List<string> years = new List<string>();
             tb_SAMData.DefaultView.RowFilter = null;
             tb_SAMData.DefaultView.Sort = fieldDB.listInfoField_SAM[236][1] + " DESC";
-            // Distinct applies to whole file names, so several files from one month each add the
-            // same entry. ToTable keeps the view's sort order. A name shorter than 15 characters
-            // throws at Substring below.
+            // Distinct applies to whole file names, so several files of one month are left to the
+            // Contains test below. ToTable keeps the view's sort order. A name shorter than 15
+            // characters throws at Substring below.
             DataTable tb_groupYears = tb_SAMData.DefaultView.ToTable(true, new string[] { "pat_file_name" });
 
             for (int i = 0; i < tb_groupYears.Rows.Count; i++)
             {
-                years.Add(tb_groupYears.Rows[i][0].ToString().Substring(9, 6));
+                string month = tb_groupYears.Rows[i][0].ToString().Substring(9, 6);
+                if (!years.Contains(month))
+                    years.Add(month);
             }
 
             return years;

@@ -38,6 +38,32 @@ namespace DradaRel.Tests
                 Assert.Equal(7.2, kim["pat_hba_score"]);
                 Assert.Equal(Sam.July, kim["pat_file_name"]);
                 Assert.Empty(Ui.Messages);
+
+                // A database made before the patient-score table: the first file creates it, and the
+                // file's blank last line ends its records.
+                Sam old = new Sam();
+                string oldDb = old.Dir + "\\Old\\GalnetraData.mdb";
+                string conn = DBCtrl.DBCtrl.MakeDBFile(oldDb, "", true);
+                DBCtrl.DBCtrl.CreateTable(conn, "pat_score_card_12345678", old.Md.fieldDB.fieldString_SAM);
+                DBCtrl.DBCtrl.CreateTable(conn, "st_12345678", old.Md.fieldDB.fieldString_ST);
+                MDData before = new MDData();
+                before.DBFilePath = old.Dir + "\\Old\\";
+                before.InitializeField();
+                bool right = true, exist = false;
+                before.AddPatientScoreCal(old.Write(Sam.July, Sam.Lines(Sam.July).Concat(new[] { "" })).Replace('/', '\\'), ref right, ref exist);
+                Assert.Equal(5, before.tb_SAMData.Rows.Count);
+                Assert.Equal(5, before.tb_PatientScoreCal.Rows.Count);
+
+                // A database file that cannot be read is reported, and registration says so.
+                Sam damaged = new Sam();
+                File.WriteAllText(damaged.Dir + "/Data/GalnetraData.mdb", "not a database");
+                MDData unread = new MDData();
+                unread.DBFilePath = damaged.Md.DBFilePath;
+                Ui.Messages.Clear();
+                unread.InitializeField();
+                unread.AddPatientScoreCal(Path.Combine(Sam.DataDir, Sam.July).Replace('/', '\\'), ref right, ref exist);
+                Assert.Equal(new[] { "Exist Table", "MDB Error", "주의" }, Ui.Messages.Select(m => m.Split('|')[0]));
+                Assert.Equal("주의|DB 파일이 열리지 않았습니다.", Ui.Messages.Last());
             });
         }
 
@@ -52,8 +78,9 @@ namespace DradaRel.Tests
                 Assert.Equal("4", cal["pat_md_score"].ToString().Trim());   // 의료고도 (pain, fever)
                 Assert.Equal(12, cal["pat_adl"]);
 
-                // The same records in form version 091, which carries one catheter date instead of ten pairs.
-                string[] lines = Sam.Lines(Sam.August).Select(l => { string[] f = Sam.Fields(l); f[103] = "20240805"; return Sam.Record(f, "091"); }).ToArray();
+                // The same records in form version 091, which carries one catheter date instead of ten
+                // pairs; 이영희's HbA1c score is left blank, read as 0 like a blank number.
+                string[] lines = Sam.Lines(Sam.August).Select(l => { string[] f = Sam.Fields(l); f[103] = "20240805"; if (f[1].Trim() == "이영희") f[112] = ""; return Sam.Record(f, "091"); }).ToArray();
                 sam.Register(sam.Write("12345678_202409.L01", lines));
                 DataRow kim = sam.Md.tb_SAMData.Select("pat_patient_name = '김철수' AND pat_file_name = '12345678_202409.L01'").Single();
                 Assert.Equal("20240805", kim["pat_insert_urethral_date"].ToString().Trim());
@@ -61,6 +88,7 @@ namespace DradaRel.Tests
                 Assert.Equal(6.8, kim["pat_hba_score"]);
                 Assert.Equal("홍길동", kim["pat_doct_name"].ToString().Trim());
                 Assert.Equal(0, kim["pat_real_diabetes"]);
+                Assert.Equal(0.0, sam.Md.tb_SAMData.Select("pat_patient_name = '이영희' AND pat_file_name = '12345678_202409.L01'").Single()["pat_hba_score"]);
                 Assert.Empty(Ui.Messages);
             });
         }
