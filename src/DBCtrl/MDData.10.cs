@@ -725,8 +725,8 @@ namespace DradaRel.DBCtrl
         }
         /// <summary>
         /// Lists one month's dementia rows whose tests pass the checks below, one row per
-        /// assessment. Unlike GetProprietyEstimate_dem_MMSE, it does not exclude rows with 0x21 =
-        /// "1". Rows that fail the checks are left out instead of being listed elsewhere.
+        /// assessment. As in GetProprietyEstimate_dem_MMSE, rows with 0x21 = "1" are left out.
+        /// Rows that fail the checks are left out instead of being listed elsewhere.
         /// </summary>
         public DataTable ProprietyEstimate_MMSEDetail(string _year, string _month)
         {
@@ -773,7 +773,7 @@ namespace DradaRel.DBCtrl
                     {
                         continue;
                     }
-                    if ((itemArray[0x87].ToString() == "1") || (itemArray[0xe8].ToString() == "1"))
+                    if (((itemArray[0x87].ToString() == "1") || (itemArray[0xe8].ToString() == "1")) && (itemArray[0x21].ToString() != "1"))
                     {
                         if ((itemArray[0x35].ToString() == "1") && ((itemArray[0x38].ToString() == "1") || (itemArray[0x3b].ToString() == "1")))
                         {

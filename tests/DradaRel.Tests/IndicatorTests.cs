@@ -241,11 +241,13 @@ namespace DradaRel.Tests
             Assert.Empty(Ui.Run(() => sam.Md.ProprietyEstimate_MMSEDetail("2025", "03")).Rows);
 
             // November: 이영희's CDR of 20231001 is past 365 days, but her GDS of 20241001 counts.
-            // 김철수 (tested) and 정대호 (not) are dementia patients by the actual diagnosis alone.
+            // 김철수 (tested) and 정대호 (not) are dementia patients by the actual diagnosis alone;
+            // 박민수, tested, lies in a coma and is no target.
             Ui.Run(() => sam.RegisterMonth("202411", (f, p) =>
             {
                 if (p == 0) { f[53] = f[56] = "1"; f[54] = "25"; f[55] = f[58] = "20241101"; f[57] = "05"; }
                 if (p == 1) { f[54] = "20"; f[55] = "20241101"; f[58] = "20231001"; f[59] = "1"; f[60] = "3"; f[61] = "20241001"; }
+                if (p == 2) { f[135] = f[33] = f[53] = f[56] = "1"; f[54] = "20"; f[55] = f[58] = "20241101"; f[57] = "05"; }
             }));
             foreach (DataRow r in sam.Md.tb_SAMData.Select("pat_file_name like '%202411%' and pat_patient_name in ('김철수', '정대호')"))
                 r["pat_real_dem"] = 1;
