@@ -540,8 +540,8 @@ namespace DradaRel.DBCtrl
 
         /// <summary>
         /// Returns six-character slices of pat_file_name, in descending order of field 236, as the
-        /// months offered for selection, each month once. It clears the RowFilter the queries leave on the shared
-        /// view and leaves its own sort in place.
+        /// months offered for selection, each month once. It clears the RowFilter the queries leave
+        /// on the shared view and leaves its own sort in place.
         /// </summary>
         public List<string> GetYears()
         {
