@@ -5,7 +5,7 @@ using Xunit;
 
 namespace DradaRel.Tests
 {
-    /// <summary>Patient scores, classes and ADL over a period (MDData.2-4, MDData.17, MDData.22, ClassField).</summary>
+    /// <summary>Patient scores, classes and ADL over a period (MDData.SamFiles, PatientScores, ClassesAndStructure, PatScoreChecks, TablesAndADLAvg; ClassField).</summary>
     public class PatientScoreTests
     {
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace DradaRel.Tests
 {
-    /// <summary>Database set-up, SAM registration, registered files and periods (MDData.cs, MDData.2.cs).</summary>
+    /// <summary>Database set-up, SAM registration, registered files and periods (MDData.cs, MDData.SamFiles.cs).</summary>
     public class RegistrationTests
     {
         static int Count(Sam sam, string month)
