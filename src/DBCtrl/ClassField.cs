@@ -734,7 +734,7 @@ namespace DradaRel.DBCtrl
             ESTIMATION_BODY_TEMP_EXAMINATION = 151, // 발열 검사와처치
             ESTIMATION_BODY_TEMP_DUR = 152,         // 발열일수
             ACHE_FREQUENCY = 158,                   // 통증 발생 빈도
-            ESTIMATION_DATE = 168,                  // 체중측정여부
+            ESTIMATION_WEIGHT_SURE = 168,           // 체중측정여부
             ESTIMATION_VALUE_CUR = 169,             // 체중
             ESTIMATION_VALUE_CUR_DATE = 170,        // 체중 측정일
             ESTIMATION_WEIGHT_REDUCE = 171,         // 체중감소여부

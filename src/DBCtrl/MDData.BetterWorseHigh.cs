@@ -83,8 +83,8 @@ namespace DradaRel.DBCtrl
             // Substring(13, 2). Both bounds have a fixed width, so text order equals date order.
             // For example, month 1 of 2024 keeps rows from '202312' to '202401'.
             view.RowFilter =
-                "Substring(" + fieldDB.listInfoField_SAM[(int)eFieldInfo.입력일자][1] + ", 10, 6) >= " +
-                "'" + _beforYear + _beforMonth + "'" + " and Substring(" + fieldDB.listInfoField_SAM[(int)eFieldInfo.입력일자][1] + ", 10, 6) <= " +
+                "Substring(" + fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + ", 10, 6) >= " +
+                "'" + _beforYear + _beforMonth + "'" + " and Substring(" + fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + ", 10, 6) <= " +
                 "'" + curY_S + _curMonth + "'";
 
             //// DB: 입력일자, 성명, 주민번호순 정렬
@@ -94,10 +94,10 @@ namespace DradaRel.DBCtrl
             // row looks them up. A current row reached before its baseline would find no match and
             // be skipped.
             sortView.Sort =
-                fieldDB.listInfoField_SAM[(int)eFieldInfo.입력일자][1] + " ASC, " +
-                fieldDB.listInfoField_SAM[(int)eFieldInfo.성명][1] + " ASC, " +
-                fieldDB.listInfoField_SAM[(int)eFieldInfo.주민등록번호][1] + " ASC, " +
-                fieldDB.listInfoField_SAM[(int)eFieldInfo.사정평가][1] + " DESC";
+                fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + " ASC, " +
+                fieldDB.listInfoField_SAM[(int)DATA.성명][1] + " ASC, " +
+                fieldDB.listInfoField_SAM[(int)DATA.주민등록번호][1] + " ASC, " +
+                fieldDB.listInfoField_SAM[(int)DATA.요양개시일][1] + " DESC";
 
             #endregion
 
@@ -136,19 +136,19 @@ namespace DradaRel.DBCtrl
                     DataRow temRow = tb_SAMData.DefaultView[i].Row;    //200903 list =>쿼리뷰
                     object[] strArray = temRow.ItemArray;
 
-                    y1 = strArray[(int)eFieldInfo.입력일자].ToString().Substring(9, 4);
+                    y1 = strArray[(int)DATA.SAM파일명].ToString().Substring(9, 4);
                     if (_n_nousedata[i] == 1)
                         continue;
 
                     // Only the month digits are compared. This works because the filter leaves
                     // just the previous and the current month, whose numbers always differ, so
                     // every other row here is a current-month row.
-                    if (strArray[(int)eFieldInfo.입력일자].ToString().Substring(13, 2) == _beforMonth)
+                    if (strArray[(int)DATA.SAM파일명].ToString().Substring(13, 2) == _beforMonth)
                     {
                         // The g_ lists are parallel: index k refers to the same previous-month row
                         // in every list.
-                        g_name.Add(strArray[(int)eFieldInfo.성명].ToString());
-                        g_jumin.Add(strArray[(int)eFieldInfo.주민등록번호].ToString());
+                        g_name.Add(strArray[(int)DATA.성명].ToString());
+                        g_jumin.Add(strArray[(int)DATA.주민등록번호].ToString());
                         g_평가서.Add(strArray[3].ToString());
                         // Convert.ToInt32 throws on DBNull or non-numeric text, so columns 67 to
                         // 70 and 180 to 183 must hold numbers in every row of both months.
@@ -167,7 +167,7 @@ namespace DradaRel.DBCtrl
                         // resident has several baseline rows, the first in sort order is used.
                         for (int k = 0; k < g_jumin.Count; k++)   //g_jumin은 명칭으로 써도 안전 안심언마은 성명을 신용 못함
                         {
-                            if (strArray[(int)eFieldInfo.주민등록번호].ToString() == g_jumin[k]
+                            if (strArray[(int)DATA.주민등록번호].ToString() == g_jumin[k]
                                 && strArray[3].ToString() == g_평가서[k])
                             {
                                 // With the flag set, only 평가서구분 "2" passes; without it, anything
@@ -175,10 +175,10 @@ namespace DradaRel.DBCtrl
                                 if (
                                     //평가서구분: 1=장기요양, 2=장애인_노인 ,0=기타
                                     (m_이전환자평가표적용제외할것인지
-                                        && strArray[(int)eFieldInfo.평가서구분].ToString() == "2"
+                                        && strArray[(int)DATA.평가구분].ToString() == "2"
                                     ||
                                      !m_이전환자평가표적용제외할것인지
-                                        && strArray[(int)eFieldInfo.평가서구분].ToString() != "1"
+                                        && strArray[(int)DATA.평가구분].ToString() != "1"
                                      )
                                     )
                                 {
@@ -247,7 +247,7 @@ namespace DradaRel.DBCtrl
                                                 // The first six characters fill the 생년월일 column.
                                                 // Substring throws if the value is shorter than six
                                                 // characters.
-                                                m1 = strArray[(int)eFieldInfo.주민등록번호].ToString().Substring(0, 6);
+                                                m1 = strArray[(int)DATA.주민등록번호].ToString().Substring(0, 6);
 
                                                 // Labels use the month without a leading zero, so
                                                 // "03" gives "3월". For month 1 the previous label is
@@ -386,18 +386,18 @@ namespace DradaRel.DBCtrl
             DataView view = tb_SAMData.DefaultView;
 
             // This filter replaces whatever filter an earlier call left on DefaultView.
-            view.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)eFieldInfo.입력일자][1] + ", 10, 6) >= " + "'" + 
-                            _beforYear + _beforMonth + "'" + " and Substring(" + fieldDB.listInfoField_SAM[(int)eFieldInfo.입력일자][1] + 
+            view.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + ", 10, 6) >= " + "'" + 
+                            _beforYear + _beforMonth + "'" + " and Substring(" + fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + 
                             ", 10, 6) <= " + "'" + curY_S + _curMonth + "'";
            
             //// DB: 입력일자, 성명, 주민번호순 정렬
             DataView sortView = tb_SAMData.DefaultView;
             // The date-ascending sort keeps previous-month rows ahead of current ones, which the
             // baseline lookup below depends on.
-            sortView.Sort = fieldDB.listInfoField_SAM[(int)eFieldInfo.입력일자][1] + " ASC, " +
-                            fieldDB.listInfoField_SAM[(int)eFieldInfo.성명][1] + " ASC, " +
-                            fieldDB.listInfoField_SAM[(int)eFieldInfo.주민등록번호][1] + " ASC, " +
-                            fieldDB.listInfoField_SAM[(int)eFieldInfo.사정평가][1] + " DESC" ;
+            sortView.Sort = fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + " ASC, " +
+                            fieldDB.listInfoField_SAM[(int)DATA.성명][1] + " ASC, " +
+                            fieldDB.listInfoField_SAM[(int)DATA.주민등록번호][1] + " ASC, " +
+                            fieldDB.listInfoField_SAM[(int)DATA.요양개시일][1] + " DESC" ;
 
             #endregion
 
@@ -417,16 +417,16 @@ namespace DradaRel.DBCtrl
                     DataRow temRow = tb_SAMData.DefaultView[i].Row;    //200903 list =>쿼리뷰
                     object[] strArray = temRow.ItemArray;
 
-                    y1 = strArray[(int)eFieldInfo.입력일자].ToString().Substring(9, 4);
+                    y1 = strArray[(int)DATA.SAM파일명].ToString().Substring(9, 4);
                     if (_n_nousedata[i] == 1)
                         continue;
 
                     // The month alone separates the two months here because the filter keeps only
                     // these two.
-                    if (strArray[(int)eFieldInfo.입력일자].ToString().Substring(13, 2) == _beforMonth)
+                    if (strArray[(int)DATA.SAM파일명].ToString().Substring(13, 2) == _beforMonth)
                     {
-                        g_name.Add(strArray[(int)eFieldInfo.성명].ToString());
-                        g_jumin.Add(strArray[(int)eFieldInfo.주민등록번호].ToString());
+                        g_name.Add(strArray[(int)DATA.성명].ToString());
+                        g_jumin.Add(strArray[(int)DATA.주민등록번호].ToString());
                         g_평가서.Add(strArray[3].ToString());
                         g_변경_before.Add(Convert.ToInt32(strArray[67]));
                         g_일어나_before.Add(Convert.ToInt32(strArray[68]));
@@ -445,16 +445,16 @@ namespace DradaRel.DBCtrl
                         // baseline is used.
                         for (int k = 0; k < g_jumin.Count; k++)   //g_jumin은 명칭으로 써도 안전 안심언마은 성명을 신용 못함
                         {
-                            if (strArray[(int)eFieldInfo.주민등록번호].ToString() == g_jumin[k]
+                            if (strArray[(int)DATA.주민등록번호].ToString() == g_jumin[k]
                                 && strArray[3].ToString() == g_평가서[k])
                             {
                                 if (
                                     //평가서구분: 1=장기요양, 2=장애인_노인 ,0=기타
                                     (m_이전환자평가표적용제외할것인지
-                                        && strArray[(int)eFieldInfo.평가서구분].ToString() == "2"
+                                        && strArray[(int)DATA.평가구분].ToString() == "2"
                                     ||
                                      !m_이전환자평가표적용제외할것인지
-                                        && strArray[(int)eFieldInfo.평가서구분].ToString() != "1"
+                                        && strArray[(int)DATA.평가구분].ToString() != "1"
                                      )
                                     )
                                 {
@@ -473,7 +473,7 @@ namespace DradaRel.DBCtrl
                                         // A name is added for every matched high-dependency pair,
                                         // regardless of the ulcer check, so a name can appear more
                                         // than once.
-                                        _listHighName.Add(strArray[(int)eFieldInfo.성명].ToString().Trim());
+                                        _listHighName.Add(strArray[(int)DATA.성명].ToString().Trim());
 
                                         
 
@@ -498,7 +498,7 @@ namespace DradaRel.DBCtrl
                                             // listed because the total rose.
                                             if (current_k_sum > k_sum)
                                             {
-                                                _listWorseHighName.Add(strArray[(int)eFieldInfo.성명].ToString().Trim());
+                                                _listWorseHighName.Add(strArray[(int)DATA.성명].ToString().Trim());
                                             }
                                             else
                                             {
@@ -528,7 +528,7 @@ namespace DradaRel.DBCtrl
 
                                                 if (temp_maxK > temp_maxK1)
                                                 {
-                                                    _listWorseHighName.Add(strArray[(int)eFieldInfo.성명].ToString().Trim());
+                                                    _listWorseHighName.Add(strArray[(int)DATA.성명].ToString().Trim());
                                                 }
                                             }
                                         }
@@ -605,16 +605,16 @@ namespace DradaRel.DBCtrl
             DataView view = tb_SAMData.DefaultView;
             // Substring here is 1-based, so it covers the same YYYYMM part that Substring(9, 4)
             // and Substring(13, 2) read below.
-            view.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)eFieldInfo.입력일자][1] + ", 10, 6) >= " + "'" + _beforYear + _beforMonth + "'" + " and Substring(" + fieldDB.listInfoField_SAM[(int)eFieldInfo.입력일자][1] + ", 10, 6) <= " + "'" + curY_S + _curMonth + "'";
+            view.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + ", 10, 6) >= " + "'" + _beforYear + _beforMonth + "'" + " and Substring(" + fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + ", 10, 6) <= " + "'" + curY_S + _curMonth + "'";
 
             //// DB: 입력일자, 성명, 주민번호순 정렬
             DataView sortView = tb_SAMData.DefaultView;
             // Previous-month rows must come first so the baseline lists are filled before current
             // rows look them up.
-            sortView.Sort = fieldDB.listInfoField_SAM[(int)eFieldInfo.입력일자][1] + " ASC, " +
-                fieldDB.listInfoField_SAM[(int)eFieldInfo.성명][1] + " ASC, " +
-                fieldDB.listInfoField_SAM[(int)eFieldInfo.주민등록번호][1] + " ASC, " +
-                fieldDB.listInfoField_SAM[(int)eFieldInfo.사정평가][1] + " DESC";
+            sortView.Sort = fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + " ASC, " +
+                fieldDB.listInfoField_SAM[(int)DATA.성명][1] + " ASC, " +
+                fieldDB.listInfoField_SAM[(int)DATA.주민등록번호][1] + " ASC, " +
+                fieldDB.listInfoField_SAM[(int)DATA.요양개시일][1] + " DESC";
 
             #endregion
 
@@ -650,16 +650,16 @@ namespace DradaRel.DBCtrl
                     DataRow temRow = tb_SAMData.DefaultView[i].Row;    //200903 list =>쿼리뷰
                     object[] strArray = temRow.ItemArray;
 
-                    y1 = strArray[(int)eFieldInfo.입력일자].ToString().Substring(9, 4);
+                    y1 = strArray[(int)DATA.SAM파일명].ToString().Substring(9, 4);
                     if (_n_nousedata[i] == 1)
                         continue;
 
                     // Comparing the month is enough because only the previous and current months
                     // pass the filter.
-                    if (strArray[(int)eFieldInfo.입력일자].ToString().Substring(13, 2) == _beforMonth)
+                    if (strArray[(int)DATA.SAM파일명].ToString().Substring(13, 2) == _beforMonth)
                     {
-                        g_name.Add(strArray[(int)eFieldInfo.성명].ToString());
-                        g_jumin.Add(strArray[(int)eFieldInfo.주민등록번호].ToString());
+                        g_name.Add(strArray[(int)DATA.성명].ToString());
+                        g_jumin.Add(strArray[(int)DATA.주민등록번호].ToString());
                         g_평가서.Add(strArray[3].ToString());
                         // Convert.ToInt32 throws on DBNull or non-numeric text in these columns.
                         g_변경_before.Add(Convert.ToInt32(strArray[67]));
@@ -678,7 +678,7 @@ namespace DradaRel.DBCtrl
                         // name.
                         for (int k = 0; k < g_jumin.Count; k++)   //g_jumin은 명칭으로 써도 안전 안심언마은 성명을 신용 못함
                         {
-                            if (strArray[(int)eFieldInfo.주민등록번호].ToString() == g_jumin[k]
+                            if (strArray[(int)DATA.주민등록번호].ToString() == g_jumin[k]
                                 && strArray[3].ToString() == g_평가서[k])
                             {
                                 // With the flag set, only 평가서구분 "2" passes; otherwise anything but
@@ -686,10 +686,10 @@ namespace DradaRel.DBCtrl
                                 if (
                                     //평가서구분: 1=장기요양, 2=장애인_노인 ,0=기타
                                     (m_이전환자평가표적용제외할것인지
-                                        && strArray[(int)eFieldInfo.평가서구분].ToString() == "2"
+                                        && strArray[(int)DATA.평가구분].ToString() == "2"
                                     ||
                                      !m_이전환자평가표적용제외할것인지
-                                        && strArray[(int)eFieldInfo.평가서구분].ToString() != "1"
+                                        && strArray[(int)DATA.평가구분].ToString() != "1"
                                      )
                                     )
                                 {
@@ -727,7 +727,7 @@ namespace DradaRel.DBCtrl
                                                 y1 = strArray[1].ToString();
                                                 // Substring throws if 주민등록번호 is shorter than six
                                                 // characters.
-                                                m1 = strArray[(int)eFieldInfo.주민등록번호].ToString().Substring(0, 6);
+                                                m1 = strArray[(int)DATA.주민등록번호].ToString().Substring(0, 6);
 
                                                 // A month such as "03" becomes "3월", and month 1
                                                 // labels the previous row "12월".
@@ -817,7 +817,7 @@ namespace DradaRel.DBCtrl
                                                     a_변경 = new List<string>();
                                                     a_일어나 = new List<string>();
                                                     y1 = strArray[1].ToString();
-                                                    m1 = strArray[(int)eFieldInfo.주민등록번호].ToString().Substring(0, 6);
+                                                    m1 = strArray[(int)DATA.주민등록번호].ToString().Substring(0, 6);
 
                                                     a_변경.Add(Convert.ToInt32(_month).ToString() + "월");
 

@@ -86,12 +86,12 @@ namespace DradaRel.DBCtrl
                     // Here only the value 1 marks an entry to skip. The other reports in this
                     // class skip any nonzero value.
                     if (_no[i] == 1) continue;
-                    // Only current-month rows whose ESTIMATION_DATE is "1" take part, and the
+                    // Only current-month rows whose ESTIMATION_WEIGHT_SURE is "1" take part, and the
                     // inner loop applies the same rule to previous-month rows.
-                    if (tb_WeightNow.Rows[i][(int)ClassField.DBFieldName_SAM.ESTIMATION_DATE].ToString() != "1") continue;
+                    if (tb_WeightNow.Rows[i][(int)ClassField.DBFieldName_SAM.ESTIMATION_WEIGHT_SURE].ToString() != "1") continue;
                     for (int n = 0; n < tb_WeightPast.Rows.Count; n++)
                     {
-                        if (tb_WeightPast.Rows[n][(int)ClassField.DBFieldName_SAM.ESTIMATION_DATE].ToString() != "1") continue;
+                        if (tb_WeightPast.Rows[n][(int)ClassField.DBFieldName_SAM.ESTIMATION_WEIGHT_SURE].ToString() != "1") continue;
                         // A pair is formed on the patient (column 2), and the first previous-month
                         // row that passes every test is used.
                         if (tb_WeightNow.Rows[i][2].ToString() == tb_WeightPast.Rows[n][2].ToString())

@@ -42,14 +42,14 @@ namespace DradaRel.DBCtrl
             // In a DataColumn expression Substring is 1-based, so this compares characters 10 to
             // 15 of the serial with "yyyyMM". For March 2024 the serial must hold "202403" from
             // its tenth character on.
-            viewSAM.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)FieldSAM.FindPatientFormSerial][1] +
+            viewSAM.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)FieldSAM.FileName][1] +
                 ", 10, 6) = '" + curYear + curMonth + "'";
             // Rows of one patient end up next to each other, and within a patient the newest check
             // date comes first.
-            viewSAM.Sort = this.fieldDB.listInfoField_SAM[(int)FieldSAM.FindPatientFormSerial][1] + " ASC, " +
+            viewSAM.Sort = this.fieldDB.listInfoField_SAM[(int)FieldSAM.FileName][1] + " ASC, " +
                 this.fieldDB.listInfoField_SAM[(int)FieldSAM.Name][1] + " ASC, " +
-                this.fieldDB.listInfoField_SAM[(int)FieldSAM.RecipientRegNo1][1] + " ASC, " +
-                this.fieldDB.listInfoField_SAM[(int)FieldSAM.Date_CheckPatientForm][1] + " DESC";
+                this.fieldDB.listInfoField_SAM[(int)FieldSAM.ResidentRegNo][1] + " ASC, " +
+                this.fieldDB.listInfoField_SAM[(int)FieldSAM.Date_CareStart][1] + " DESC";
 
             // Column order must match the dr[0] to dr[9] assignments below.
             table.Columns.Add("이름");
@@ -77,7 +77,7 @@ namespace DradaRel.DBCtrl
 
                     if (bNoUsedData[i] == 1) continue;
                     // Either flag set to "1" is enough to treat the patient as diabetic.
-                    if (arrRow[(int)FieldSAM.DiabetesGlycocolateCheckState].ToString() == "1" || arrRow[(int)FieldSAM.Beneficiary_Diabetes].ToString() == "1")
+                    if (arrRow[(int)FieldSAM.RealDiabetes].ToString() == "1" || arrRow[(int)FieldSAM.Diabetes].ToString() == "1")
                     {
                         //평가구분 = 계속평가,재평가
                         //입원일 + 3개월 ≤ 환자평가표 작성일
@@ -88,12 +88,12 @@ namespace DradaRel.DBCtrl
                         //환자평가표 작성일 - HbA1C 검사 일자 ≤ 90 (검사값은 환자평가표의 2. 사회문화활동및 기능상태)
                         //당뇨병 = 당뇨
 
-                        int curY = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Enteringed].ToString()))[0]);
+                        int curY = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Admission].ToString()))[0]);
                         // curY/curM is the month after admission, with December rolling over into
                         // January of the next year. For example, admission 2023-12-05 gives 2024
                         // and 1. The type "3" rule below compares this month with the check date's
                         // month.
-                        int curM = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Enteringed].ToString()))[1]) + 1;
+                        int curM = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Admission].ToString()))[1]) + 1;
                         if(curM >12)
                         {
                             curM = 1;
@@ -102,14 +102,14 @@ namespace DradaRel.DBCtrl
 
                         // GetCheckDate's parts at 0, 1 and 2 are used as year, month and day.
                         // int.Parse throws if a part is not numeric.
-                        int patY = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_CheckPatientForm].ToString()))[0]);
-                        int patM = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_CheckPatientForm].ToString()))[1]);
+                        int patY = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_CareStart].ToString()))[0]);
+                        int patM = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_CareStart].ToString()))[1]);
                         // The DateTime constructor throws if the admission parts do not form a
                         // real date.
                         DateTime arrEnteringDate = new DateTime(int.Parse((GetCheckDate
-                            (arrRow[(int)FieldSAM.Date_Enteringed].ToString()))[0]),
-                            int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Enteringed].ToString()))[1]),
-                            int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Enteringed].ToString()))[2]));
+                            (arrRow[(int)FieldSAM.Date_Admission].ToString()))[0]),
+                            int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Admission].ToString()))[1]),
+                            int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Admission].ToString()))[2]));
                         // AddMonths clamps to the end of the month, so 20231130 becomes 20240229.
                         // The yyyyMMdd form lets the two dates be compared as integers.
                         string arrAfterthreemonthEnteringDate = arrEnteringDate.AddMonths(3).ToString("yyyyMMdd");
@@ -160,8 +160,8 @@ namespace DradaRel.DBCtrl
                                             listName.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
                                             // The first six characters fill the birth column. A
                                             // value shorter than six characters throws.
-                                            arrDateBirth.Add(arrRow[(int)FieldSAM.RecipientRegNo1].ToString().Substring(0,6));
-                                            arrDoWhat.Add(arrRow[(int)FieldSAM.WhoThatCreateChart].ToString().Trim());
+                                            arrDateBirth.Add(arrRow[(int)FieldSAM.ResidentRegNo].ToString().Substring(0,6));
+                                            arrDoWhat.Add(arrRow[(int)FieldSAM.DoctorName].ToString().Trim());
                                             // Given the type rule above, only types 2 and 3 reach
                                             // this switch.
                                             switch (Convert.ToInt32(arrRow[(int)FieldSAM.PatientFormCheckType]))
@@ -176,11 +176,11 @@ namespace DradaRel.DBCtrl
                                                     arrCheckType.Add("이전환자평가표적용");
                                                     break;
                                             }
-                                            arrLeesangDate.Add(arrRow[(int)FieldSAM.Date_Enteringed].ToString().Trim());
+                                            arrLeesangDate.Add(arrRow[(int)FieldSAM.Date_Admission].ToString().Trim());
                                             // This can be "0", because the patient may have
-                                            // qualified through DiabetesGlycocolateCheckState
+                                            // qualified through RealDiabetes
                                             // alone.
-                                            switch (Convert.ToInt32(arrRow[(int)FieldSAM.Beneficiary_Diabetes]))
+                                            switch (Convert.ToInt32(arrRow[(int)FieldSAM.Diabetes]))
                                             {
                                                 case 0:
                                                     arrDoState.Add("아님");
@@ -259,12 +259,12 @@ namespace DradaRel.DBCtrl
             tb_SAMData.DefaultView.RowFilter = "";
             DataView viewSAM = tb_SAMData.DefaultView;
             viewSAM.RowFilter = "Substring(" + fieldDB.listInfoField_SAM
-                [(int)FieldSAM.FindPatientFormSerial][1] +
+                [(int)FieldSAM.FileName][1] +
                 ", 10, 6) = '" + curYear + curMonth + "'";
-            viewSAM.Sort = this.fieldDB.listInfoField_SAM[(int)FieldSAM.FindPatientFormSerial][1] + " ASC, " +
+            viewSAM.Sort = this.fieldDB.listInfoField_SAM[(int)FieldSAM.FileName][1] + " ASC, " +
                 this.fieldDB.listInfoField_SAM[(int)FieldSAM.Name][1] + " ASC, " +
-                this.fieldDB.listInfoField_SAM[(int)FieldSAM.RecipientRegNo1][1] + " ASC, " +
-                this.fieldDB.listInfoField_SAM[(int)FieldSAM.Date_CheckPatientForm][1] + " DESC";
+                this.fieldDB.listInfoField_SAM[(int)FieldSAM.ResidentRegNo][1] + " ASC, " +
+                this.fieldDB.listInfoField_SAM[(int)FieldSAM.Date_CareStart][1] + " DESC";
 
             table.Columns.Add("이름");
             table.Columns.Add("생년");
@@ -282,8 +282,8 @@ namespace DradaRel.DBCtrl
                     object[] arrRow = row.ItemArray;
 
                     if (bNoUsedData[i] == 1) continue;
-                    if ((arrRow[(int)FieldSAM.DiabetesGlycocolateCheckState].ToString() == "1") ||
-                        (arrRow[(int)FieldSAM.Beneficiary_Diabetes].ToString() == "1"))
+                    if ((arrRow[(int)FieldSAM.RealDiabetes].ToString() == "1") ||
+                        (arrRow[(int)FieldSAM.Diabetes].ToString() == "1"))
                     {
                         //환자평가종류 = 계속평가,재평가
                         //당뇨병 = 당뇨
@@ -296,7 +296,7 @@ namespace DradaRel.DBCtrl
                             if (arrRow[(int)FieldSAM.valHbA1C_CheckState].ToString() != "1")
                             {
                                 listName.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
-                                arrDateBirth.Add(arrRow[(int)FieldSAM.RecipientRegNo1].ToString().Substring(0, 6));
+                                arrDateBirth.Add(arrRow[(int)FieldSAM.ResidentRegNo].ToString().Substring(0, 6));
                                 switch (Convert.ToInt32(arrRow[(int)FieldSAM.PatientFormCheckType]))
                                 {
                                     case 1:
@@ -309,7 +309,7 @@ namespace DradaRel.DBCtrl
                                         arrCheckType.Add("이전환자평가표적용");
                                         break;
                                 }
-                                switch (Convert.ToInt32(arrRow[(int)FieldSAM.Beneficiary_Diabetes]))
+                                switch (Convert.ToInt32(arrRow[(int)FieldSAM.Diabetes]))
                                 {
                                     case 0:
                                         arrDoState.Add("아님");
@@ -382,12 +382,12 @@ namespace DradaRel.DBCtrl
 
             // Assigning the filter directly replaces any filter left on the shared view by an
             // earlier call.
-            tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)FieldSAM.FindPatientFormSerial][1] +
+            tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)FieldSAM.FileName][1] +
                 ", 10, 6) = '" + nextYear + nextMonth + "'";
-            tb_SAMData.DefaultView.Sort = fieldDB.listInfoField_SAM[(int)FieldSAM.FindPatientFormSerial][1] + " ASC, " +
+            tb_SAMData.DefaultView.Sort = fieldDB.listInfoField_SAM[(int)FieldSAM.FileName][1] + " ASC, " +
                 this.fieldDB.listInfoField_SAM[(int)FieldSAM.Name][1] + " ASC, " +
-                this.fieldDB.listInfoField_SAM[(int)FieldSAM.RecipientRegNo1][1] + " ASC, " +
-                this.fieldDB.listInfoField_SAM[(int)FieldSAM.Date_CheckPatientForm][1] + " DESC";
+                this.fieldDB.listInfoField_SAM[(int)FieldSAM.ResidentRegNo][1] + " ASC, " +
+                this.fieldDB.listInfoField_SAM[(int)FieldSAM.Date_CareStart][1] + " DESC";
 
 
             if (tb_SAMData.DefaultView.Count > 0)
@@ -398,7 +398,7 @@ namespace DradaRel.DBCtrl
                 {
                     DataRow row = tb_SAMData.DefaultView[i].Row;
                     object[] arrRow = row.ItemArray;
-                    curMonth = arrRow[(int)FieldSAM.FindPatientFormSerial].ToString().Substring(9, 4);
+                    curMonth = arrRow[(int)FieldSAM.FileName].ToString().Substring(9, 4);
 
                     if (bNoUsedData[i] == 1) continue;
 
@@ -409,14 +409,14 @@ namespace DradaRel.DBCtrl
                         arrComa.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
 
                     }
-                    if (arrRow[(int)FieldSAM.WhetherYouSufferFromObesity].ToString() == "1")
+                    if (arrRow[(int)FieldSAM.BedState].ToString() == "1")
                     {
                         arrBedState.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
                     }
                     // Only rows with both fields exactly "0" are weighed. A blank in either field
                     // keeps the row out of all three lists below.
                     if ((arrRow[(int)FieldSAM.ConsciousDisorders].ToString() == "0") && 
-                        (arrRow[(int)FieldSAM.WhetherYouSufferFromObesity].ToString() == "0"))
+                        (arrRow[(int)FieldSAM.BedState].ToString() == "0"))
                     {
                         arrWeightSure.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
 
@@ -457,12 +457,12 @@ namespace DradaRel.DBCtrl
 
             tb_SAMData.DefaultView.RowFilter = "";
             DataView viewSAM = tb_SAMData.DefaultView;
-            viewSAM.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)FieldSAM.FindPatientFormSerial][1] +
+            viewSAM.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)FieldSAM.FileName][1] +
                 ", 10, 6) = '" + curStrYear + curStrMonth + "'";
-            viewSAM.Sort = fieldDB.listInfoField_SAM[(int)FieldSAM.FindPatientFormSerial][1] + " ASC, " +
+            viewSAM.Sort = fieldDB.listInfoField_SAM[(int)FieldSAM.FileName][1] + " ASC, " +
                 this.fieldDB.listInfoField_SAM[(int)FieldSAM.Name][1] + " ASC, " +
-                this.fieldDB.listInfoField_SAM[(int)FieldSAM.RecipientRegNo1][1] + " ASC, " +
-                this.fieldDB.listInfoField_SAM[(int)FieldSAM.Date_CheckPatientForm][1] + " DESC";
+                this.fieldDB.listInfoField_SAM[(int)FieldSAM.ResidentRegNo][1] + " ASC, " +
+                this.fieldDB.listInfoField_SAM[(int)FieldSAM.Date_CareStart][1] + " DESC";
 
             table.Columns.Add("이름");
             table.Columns.Add("생년");
@@ -483,19 +483,19 @@ namespace DradaRel.DBCtrl
                     // This selects the same rows that GetProprietyEstimate_weight puts in
                     // arrNonWeight.
                     if (arrRow[(int)FieldSAM.ConsciousDisorders].ToString() == "0" &&
-                        arrRow[(int)FieldSAM.WhetherYouSufferFromObesity].ToString() == "0")
+                        arrRow[(int)FieldSAM.BedState].ToString() == "0")
                     {
                         if (arrRow[(int)FieldSAM.WeightMeasure].ToString() == "0")
                         {
                             listName.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
-                            arrDateBirth.Add(arrRow[(int)FieldSAM.RecipientRegNo1].ToString().Substring(0, 6));
+                            arrDateBirth.Add(arrRow[(int)FieldSAM.ResidentRegNo].ToString().Substring(0, 6));
                             // The outer test already requires both fields to be "0", so these two
                             // columns always read "아님" here.
                             if (arrRow[(int)FieldSAM.ConsciousDisorders].ToString() == "1")
                                 arrDoComaState.Add("혼수");
                             else
                                 arrDoComaState.Add("아님");
-                            if (arrRow[(int)FieldSAM.WhetherYouSufferFromObesity].ToString() == "1")
+                            if (arrRow[(int)FieldSAM.BedState].ToString() == "1")
                                 arrDoBedStateState.Add("와상");
                             else
                                 arrDoBedStateState.Add("아님");
@@ -551,12 +551,12 @@ namespace DradaRel.DBCtrl
             // The filter is assigned directly, which replaces whatever an earlier method left on
             // the shared DefaultView.
             DataView viewSAM = tb_SAMData.DefaultView;
-            viewSAM.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)FieldSAM.FindPatientFormSerial][1] +
+            viewSAM.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)FieldSAM.FileName][1] +
                 ", 10, 6) = '" + year + month + "'";
-            viewSAM.Sort = fieldDB.listInfoField_SAM[(int)FieldSAM.FindPatientFormSerial][1] + " ASC, " +
+            viewSAM.Sort = fieldDB.listInfoField_SAM[(int)FieldSAM.FileName][1] + " ASC, " +
                 this.fieldDB.listInfoField_SAM[(int)FieldSAM.Name][1] + " ASC, " +
-                this.fieldDB.listInfoField_SAM[(int)FieldSAM.RecipientRegNo1][1] + " ASC, " +
-                this.fieldDB.listInfoField_SAM[(int)FieldSAM.Date_CheckPatientForm][1] + " DESC";
+                this.fieldDB.listInfoField_SAM[(int)FieldSAM.ResidentRegNo][1] + " ASC, " +
+                this.fieldDB.listInfoField_SAM[(int)FieldSAM.Date_CareStart][1] + " DESC";
 
             string strSimpleAssessFormName = "";
 
@@ -569,15 +569,15 @@ namespace DradaRel.DBCtrl
                     DataRow row = tb_SAMData.DefaultView[i].Row;
                     object[] arrRow = row.ItemArray;
 
-                    strPatientMonth = arrRow[(int)FieldSAM.FindPatientFormSerial].ToString().Substring(9, 4);
+                    strPatientMonth = arrRow[(int)FieldSAM.FileName].ToString().Substring(9, 4);
 
                     if (bNoUsedData[i] == 1) continue;
 
                     // These dates are parsed for every unflagged row before any category test. A
                     // row with an unparsable admission or check date throws even if it would match
                     // no category.
-                    int curY = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Enteringed].ToString()))[0]);
-                    int curM = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Enteringed].ToString()))[1]) + 1;
+                    int curY = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Admission].ToString()))[0]);
+                    int curM = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_Admission].ToString()))[1]) + 1;
                     if (curM > 12)
                     {
                         curM = 1;
@@ -587,14 +587,14 @@ namespace DradaRel.DBCtrl
                     // The categories are tried in order: bedsore on admission, size-3/6 bedsores,
                     // coma with scores, then diagnosis. The first match wins, so a row enters at
                     // most one category list.
-                    int patY = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_CheckPatientForm].ToString()))[0]);
+                    int patY = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_CareStart].ToString()))[0]);
                     // The size fields are converted for every row not caught by the first
                     // category. A blank or null size therefore throws.
-                    int patM = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_CheckPatientForm].ToString()))[1]);
+                    int patM = int.Parse((GetCheckDate(arrRow[(int)FieldSAM.Date_CareStart].ToString()))[1]);
 
                     //욕창환자 취득 은 환자평가표 기본사항의 조사방법에서
                     //욕창을 가지고 입원하였는지를 가지고 판단하면 됨.(욕창의 위치,수는 고려치 않음)
-                    if (arrRow[(int)FieldSAM.WhetheHadBedsore].ToString() == "3")
+                    if (arrRow[(int)FieldSAM.StoolControl].ToString() == "3")
                     {
                         // Type "2" always counts and type "1" never does. Type "3" counts unless
                         // m_이전환자평가표적용제외할것인지 is set; when it is set, type "3" counts only if the
@@ -612,7 +612,7 @@ namespace DradaRel.DBCtrl
                             nCntScatacratiaName++;
                             // The urethral list collects names from every category, so a name can
                             // appear both there and in one category list.
-                            if (arrRow[(int)FieldSAM.BedSoreCntExceptNormalUrethral].ToString() == "1")
+                            if (arrRow[(int)FieldSAM.InsertUrethral].ToString() == "1")
                             {
                                 _listUrethralName.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
                                 nCountUrethral++;
@@ -626,8 +626,8 @@ namespace DradaRel.DBCtrl
                             nCountExcep++;
                         }
                     }
-                    else if (((Convert.ToInt32(arrRow[(int)FieldSAM.Beneficiary_BedsoreSize3]) >= 1)
-                        || (Convert.ToInt32(arrRow[(int)FieldSAM.Beneficiary_BedsoreSize6]) >= 1)))
+                    else if (((Convert.ToInt32(arrRow[(int)FieldSAM.BedsoreStage3]) >= 1)
+                        || (Convert.ToInt32(arrRow[(int)FieldSAM.BedsoreStage4]) >= 1)))
                     {
                         if ((arrRow[(int)FieldSAM.PatientFormCheckType].ToString() == "2") ||
                             ((!m_이전환자평가표적용제외할것인지) && (arrRow[(int)FieldSAM.PatientFormCheckType].ToString() == "3")) ||
@@ -638,7 +638,7 @@ namespace DradaRel.DBCtrl
 
                             _list3OverBedSoreName.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
                             nCount3OverBedSore++;
-                            if (arrRow[(int)FieldSAM.BedSoreCntExceptNormalUrethral].ToString() == "1")
+                            if (arrRow[(int)FieldSAM.InsertUrethral].ToString() == "1")
                             {
                                 _listUrethralName.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
                                 nCountUrethral++;
@@ -651,16 +651,16 @@ namespace DradaRel.DBCtrl
                         }
                     }
                     else if ((arrRow[(int)FieldSAM.ConsciousDisorders].ToString() == "1") &&
-                                (Convert.ToInt32(arrRow[(int)FieldSAM.BedSummaryJudge]) >= 4) &&
-                                (Convert.ToInt32(arrRow[(int)FieldSAM.NerveCenterPoint]) >= 4) &&
-                                (Convert.ToInt32(arrRow[(int)FieldSAM.Nutrition_BloodAlbuminLevel]) >= 4) &&
-                                (Convert.ToInt32(arrRow[(int)FieldSAM.Nutrition_PlethoraTotality]) >= 4) &&
-                                (Convert.ToInt32(arrRow[(int)FieldSAM.Nutrition_BloodHaemoglobinLevel]) >= 4) &&
-                                (Convert.ToInt32(arrRow[(int)FieldSAM.Nutrition_MyostosisOrAdiposity]) >= 4) &&
-                                (Convert.ToInt32(arrRow[(int)FieldSAM.Nutrition_TransitGutFunctionState]) >= 4) &&
-                                (Convert.ToInt32(arrRow[(int)FieldSAM.Nutrition_SufferOrNoSufferDisease]) >= 4) &&
-                                (Convert.ToInt32(arrRow[(int)FieldSAM.EnergyRequireAdjustNo_BreathState]) >= 4) &&
-                                (Convert.ToInt32(arrRow[(int)FieldSAM.EnergyRequireAdjustNo_TransudateReason]) >= 4)
+                                (Convert.ToInt32(arrRow[(int)FieldSAM.Dressing]) >= 4) &&
+                                (Convert.ToInt32(arrRow[(int)FieldSAM.WashFace]) >= 4) &&
+                                (Convert.ToInt32(arrRow[(int)FieldSAM.BrushTeeth]) >= 4) &&
+                                (Convert.ToInt32(arrRow[(int)FieldSAM.Bath]) >= 4) &&
+                                (Convert.ToInt32(arrRow[(int)FieldSAM.Eat]) >= 4) &&
+                                (Convert.ToInt32(arrRow[(int)FieldSAM.BodyPosition]) >= 4) &&
+                                (Convert.ToInt32(arrRow[(int)FieldSAM.StandSit]) >= 4) &&
+                                (Convert.ToInt32(arrRow[(int)FieldSAM.MoveSit]) >= 4) &&
+                                (Convert.ToInt32(arrRow[(int)FieldSAM.MoveOut]) >= 4) &&
+                                (Convert.ToInt32(arrRow[(int)FieldSAM.UseToilet]) >= 4)
                                 )
                     {
                         // ConsciousDisorders is tested first, so the ten scores are converted only
@@ -674,7 +674,7 @@ namespace DradaRel.DBCtrl
 
                             _listComaName.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
                             nCountComa++;
-                            if (arrRow[(int)FieldSAM.BedSoreCntExceptNormalUrethral].ToString() == "1")
+                            if (arrRow[(int)FieldSAM.InsertUrethral].ToString() == "1")
                             {
                                 _listUrethralName.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
                                 nCountUrethral++;
@@ -686,9 +686,9 @@ namespace DradaRel.DBCtrl
                             nCountExcep++;
                         }
                     }
-                    else if ((arrRow[(int)FieldSAM.valExistDiagnosisReason_ProtopathicsAccidentalInjury].ToString() == "1") ||
+                    else if ((arrRow[(int)FieldSAM.valExistDiagnosisReason_Diplegia].ToString() == "1") ||
                                 (arrRow[(int)FieldSAM.valExistDiagnosisReason_SpinalCord].ToString() == "1") ||
-                                (arrRow[(int)FieldSAM.valExistDiagnosisReason_SubarachnoidHaemorrhage].ToString() == "1"))
+                                (arrRow[(int)FieldSAM.valExistDiagnosisReason_Paraparesis].ToString() == "1"))
                     {
                         // The diagnosis category is reached only when none of the three tests
                         // above matched.
@@ -701,7 +701,7 @@ namespace DradaRel.DBCtrl
 
                             _listDiplegiaName.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
                             nCountDiplegia++;
-                            if (arrRow[(int)FieldSAM.BedSoreCntExceptNormalUrethral].ToString() == "1")
+                            if (arrRow[(int)FieldSAM.InsertUrethral].ToString() == "1")
                             {
                                 _listUrethralName.Add(arrRow[(int)FieldSAM.Name].ToString().Trim());
                                 nCountUrethral++;

@@ -9,8 +9,8 @@ namespace DradaRel.DBCtrl
     {
         #region 요양기관별적정성 기능
         /// <summary>
-        /// Lists patients of the month who are flagged for dementia or elderly physical function
-        /// and are not long-term inpatients, and who lack an in-range MMSE within 180 days together
+        /// Lists patients of the month who are flagged for dementia (치매 or 실제치매환자상병)
+        /// and are not in a coma, and who lack an in-range MMSE within 180 days together
         /// with an in-range CDR or GDS within 365 days.
         /// </summary>
         public System.Data.DataTable ProprietyEstimate_MMSEExceptDetail(string _year, string _month)
@@ -32,18 +32,17 @@ namespace DradaRel.DBCtrl
             List<string> listGdsRechordScoreDate = new List<string>();
 
             // The year is formatted as four digits and the month as two, so month 3 becomes "03",
-            // matching the yyyyMM text in 조사시작일.
+            // matching the yyyyMM text in SAM파일명.
             string searchYear = Convert.ToInt32(_year).ToString("0###");
             string searchMonth = Convert.ToInt32(_month).ToString("0#");
             this.tb_SAMData.DefaultView.RowFilter = "";
-            // DataColumn expressions use 1-based Substring, so characters 10 to 15 of 조사시작일 must
+            // DataColumn expressions use 1-based Substring, so characters 10 to 15 of SAM파일명 must
             // equal yyyyMM. For example, year 2024 and month 3 match "202403".
-            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)INDEX_SAM06.조사시작일][1] + ", 10, 6) = '" + searchYear + searchMonth + "'";
-            // Rows with the same start date, name and birth date come in order of highest file ID
-            // first.
-            this.tb_SAMData.DefaultView.Sort = fieldDB.listInfoField_SAM[(int)INDEX_SAM06.조사시작일][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.성명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.생년월일][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.파일ID번호][1] + " DESC";
+            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + ", 10, 6) = '" + searchYear + searchMonth + "'";
+            // Rows of the same file, name and resident number come latest 요양개시일 first.
+            this.tb_SAMData.DefaultView.Sort = fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.성명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.주민등록번호][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.요양개시일][1] + " DESC";
 
-            // row2 is filled through ENUM_MMSEKUMEKHSKEM indices, so that enum's order must match
+            // row2 is filled through ENUM_MMSEExceptDetail indices, so that enum's order must match
             // this Add order.
             result.Columns.Add("이름");
             result.Columns.Add("생년");
@@ -74,10 +73,10 @@ namespace DradaRel.DBCtrl
                         continue;
                     }
                     // Missing fields come from ItemArray as DBNull, whose ToString() is empty, so
-                    // they fail the "1" tests and pass the 장기입원 != "1" test.
+                    // they fail the "1" tests and pass the 혼수상태 != "1" test.
                     if (((list[(int)DATA.치매여부] != null && list[(int)DATA.치매여부].ToString() == "1") ||
-                        (list[(int)DATA.노인신체기능] != null && list[(int)DATA.노인신체기능].ToString() == "1")) &&
-                        (list[(int)DATA.장기입원] == null || list[(int)DATA.장기입원].ToString() != "1"))
+                        (list[(int)DATA.실제치매환자상병] != null && list[(int)DATA.실제치매환자상병].ToString() == "1")) &&
+                        (list[(int)DATA.혼수상태] == null || list[(int)DATA.혼수상태].ToString() != "1"))
                     {
                         bool bItemcheck = false;
                         if (list[(int)DATA.MMSE검사여부] != null && list[(int)DATA.MMSE검사여부].ToString() == "1" &&
@@ -128,7 +127,7 @@ namespace DradaRel.DBCtrl
                         if (bItemcheck == false)
                         {
                             listName.Add(list[(int)DATA.성명].ToString().Trim());
-                            listDate.Add(list[(int)DATA.생년월일].ToString().Substring(0, 6));
+                            listDate.Add(list[(int)DATA.주민등록번호].ToString().Substring(0, 6));
                             listDoc.Add(list[(int)DATA.담당의이름].ToString().Trim());
                             switch (Convert.ToInt32(list[(int)DATA.평가구분]))
                             {
@@ -139,7 +138,7 @@ namespace DradaRel.DBCtrl
                                 case 3: listResult.Add("이전환자평가표적용");
                                     break;
                             }
-                            switch ((list[(int)DATA.노인신체기능].ToString() == "1") ? 1 : Convert.ToInt32(list[(int)DATA.치매여부]))
+                            switch ((list[(int)DATA.실제치매환자상병].ToString() == "1") ? 1 : Convert.ToInt32(list[(int)DATA.치매여부]))
                             {
                                 case 0: listGubun.Add("아님");
                                     break;
@@ -155,18 +154,18 @@ namespace DradaRel.DBCtrl
                             listGdsRechordScoreDate.Add(list[(int)DATA.GDS실시일].ToString());
 
                             DataRow row2 = result.NewRow();
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.이름] = listName[listName.Count - 1];
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.생년] = listDate[listDate.Count - 1];
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.평가구분] = listResult[listResult.Count - 1];
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.작성의] = listDoc[listDoc.Count - 1];
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.치매] = listGubun[listGubun.Count - 1];
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.평가표작성일] = listEvalDate[listEvalDate.Count - 1];
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.MMSE점수] = listMmseRecordScore[listMmseRecordScore.Count - 1];
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.MMSE실시일] = listMmseRecordScoreDate[listMmseRecordScoreDate.Count - 1];
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.CDR점수] = listCdrRechordScore[listCdrRechordScore.Count - 1];
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.CDR실시일] = listCdrRechordScoreDate[listCdrRechordScoreDate.Count - 1];
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.GDS점수] = listGdsRechordScore[listGdsRechordScore.Count - 1];
-                            row2[(int)ENUM_MMSEKUMEKHSKEM.GDS실시일] = listGdsRechordScoreDate[listGdsRechordScoreDate.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.이름] = listName[listName.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.생년] = listDate[listDate.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.평가구분] = listResult[listResult.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.작성의] = listDoc[listDoc.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.치매] = listGubun[listGubun.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.평가표작성일] = listEvalDate[listEvalDate.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.MMSE점수] = listMmseRecordScore[listMmseRecordScore.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.MMSE실시일] = listMmseRecordScoreDate[listMmseRecordScoreDate.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.CDR점수] = listCdrRechordScore[listCdrRechordScore.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.CDR실시일] = listCdrRechordScoreDate[listCdrRechordScoreDate.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.GDS점수] = listGdsRechordScore[listGdsRechordScore.Count - 1];
+                            row2[(int)ENUM_MMSEExceptDetail.GDS실시일] = listGdsRechordScoreDate[listGdsRechordScoreDate.Count - 1];
                             result.Rows.Add(row2);
                         }
                     }
@@ -177,7 +176,7 @@ namespace DradaRel.DBCtrl
 
         /// <summary>
         /// Lists 입원평가 patients of the month who are at least 65 on the evaluation date, have both
-        /// long-term flags at "0", and had no MMSE, together with their BodFunction-rendered item
+        /// 혼수상태 and 치매 at "0", and had no MMSE, together with their BodFunction-rendered item
         /// values.
         /// </summary>
         public System.Data.DataTable ProprietyEstimate_65OverDetail(string _year, string _month)
@@ -203,8 +202,8 @@ namespace DradaRel.DBCtrl
             string searchYear = Convert.ToInt32(_year).ToString("0###");
             string searchMonth = Convert.ToInt32(_month).ToString("0#");
             this.tb_SAMData.DefaultView.RowFilter = "";
-            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)INDEX_SAM06.조사시작일][1] + ", 10, 6) = '" + searchYear + searchMonth + "'";
-            this.tb_SAMData.DefaultView.Sort = fieldDB.listInfoField_SAM[(int)INDEX_SAM06.조사시작일][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.성명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.생년월일][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.파일ID번호][1] + " DESC";
+            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + ", 10, 6) = '" + searchYear + searchMonth + "'";
+            this.tb_SAMData.DefaultView.Sort = fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.성명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.주민등록번호][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.요양개시일][1] + " DESC";
 
             // Rows are filled by column position below, so this Add order fixes which value lands
             // in which column.
@@ -232,7 +231,7 @@ namespace DradaRel.DBCtrl
                     object[] list = row.ItemArray;
                     // C# Substring is 0-based, so index 9 here is the same position 10 used in the
                     // row filter and yields the four-digit year.
-                    exceptionString = list[(int)DATA.조사시작일].ToString().Substring(9, 4);
+                    exceptionString = list[(int)DATA.SAM파일명].ToString().Substring(9, 4);
                     if (arrUsed[i] == 1)
                     {
                         continue;
@@ -244,7 +243,7 @@ namespace DradaRel.DBCtrl
                         // get the 65th birthday as yyyyMMdd. For example, 450312 gives 19000000 +
                         // 450312 + 650000 = 20100312, which is then compared with the evaluation
                         // date.
-                        int birth = 19000000 + Convert.ToInt32(list[(int)DATA.생년월일].ToString().Substring(0, 6)) + 650000;
+                        int birth = 19000000 + Convert.ToInt32(list[(int)DATA.주민등록번호].ToString().Substring(0, 6)) + 650000;
                         int toDay = Convert.ToInt32(list[(int)DATA.평가표작성일].ToString());
                         bool dateFlag;
                         if (birth <= toDay)
@@ -253,18 +252,18 @@ namespace DradaRel.DBCtrl
                             dateFlag = false;
                         // A seventh birth-field character of "3" or "4" excludes the row, whatever
                         // the date comparison gave.
-                        if (list[(int)DATA.생년월일].ToString().Substring(6, 1) == "3" || list[(int)DATA.생년월일].ToString().Substring(6, 1) == "4")
+                        if (list[(int)DATA.주민등록번호].ToString().Substring(6, 1) == "3" || list[(int)DATA.주민등록번호].ToString().Substring(6, 1) == "4")
                             dateFlag = false;
                         if (dateFlag == true)
                         {
-                            // Both long-term flags must be exactly "0". A blank value fails here,
-                            // unlike the MMSE report, where a blank 장기입원 counts as not long-term.
-                            if (list[(int)DATA.장기입원].ToString() == "0" && list[(int)DATA.장기입원2차].ToString() == "0")
+                            // 혼수상태 and 치매 must both be exactly "0". A blank value fails here,
+                            // unlike the MMSE report, where a blank 혼수상태 counts as no coma.
+                            if (list[(int)DATA.혼수상태].ToString() == "0" && list[(int)DATA.치매여부].ToString() == "0")
                             {
                                 if (list[(int)DATA.MMSE검사여부] == null || list[(int)DATA.MMSE검사여부].ToString() != "1")
                                 {
                                     listName.Add(list[(int)DATA.성명].ToString().Trim());
-                                    listDate.Add(list[(int)DATA.생년월일].ToString().Substring(0, 6));
+                                    listDate.Add(list[(int)DATA.주민등록번호].ToString().Substring(0, 6));
                                     switch (Convert.ToInt32(list[(int)DATA.평가구분].ToString()))
                                     {
                                         case 1: listGubun.Add("입원평가");
@@ -274,18 +273,18 @@ namespace DradaRel.DBCtrl
                                         case 3: listGubun.Add("이전환자평가표적용");
                                             break;
                                     }
-                                    if (Convert.ToInt32(list[(int)DATA.장기입원]) == 0)
+                                    if (Convert.ToInt32(list[(int)DATA.혼수상태]) == 0)
                                         listCheck1.Add("아님");
-                                    listCheck2.Add(BodFunction(list[(int)DATA.SPMSQ_혼자규칙준수제외잘못된예].ToString()));
-                                    listCheck3.Add(BodFunction(list[(int)DATA.SPMSQ_입실여부].ToString()));
-                                    listCheck4.Add(BodFunction(list[(int)DATA.SPMSQ_이동].ToString()));
-                                    listCheck5.Add(BodFunction(list[(int)DATA.SPMSQ_행동].ToString()));
-                                    listCheck6.Add(BodFunction(list[(int)DATA.SPMSQ_시간].ToString()));
-                                    listCheck7.Add(BodFunction(list[(int)DATA.SPMSQ_장소].ToString()));
-                                    listCheck8.Add(BodFunction(list[(int)DATA.SPMSQ_기억력].ToString()));
-                                    listCheck9.Add(BodFunction(list[(int)DATA.SPMSQ_확인].ToString()));
-                                    listCheck10.Add(BodFunction(list[(int)DATA.SPMSQ_통제력].ToString()));
-                                    listCheck11.Add(BodFunction(list[(int)DATA.SPMSQ_2걸음동안].ToString()));
+                                    listCheck2.Add(BodFunction(list[(int)DATA.옷벗고입기].ToString()));
+                                    listCheck3.Add(BodFunction(list[(int)DATA.세수하기].ToString()));
+                                    listCheck4.Add(BodFunction(list[(int)DATA.양치질하기].ToString()));
+                                    listCheck5.Add(BodFunction(list[(int)DATA.목욕하기].ToString()));
+                                    listCheck6.Add(BodFunction(list[(int)DATA.식사하기].ToString()));
+                                    listCheck7.Add(BodFunction(list[(int)DATA.체위변경하기].ToString()));
+                                    listCheck8.Add(BodFunction(list[(int)DATA.일어나서앉기].ToString()));
+                                    listCheck9.Add(BodFunction(list[(int)DATA.옮겨앉기].ToString()));
+                                    listCheck10.Add(BodFunction(list[(int)DATA.방밖으로나오기].ToString()));
+                                    listCheck11.Add(BodFunction(list[(int)DATA.화장실사용하기].ToString()));
                                     DataRow row2 = result.NewRow();
                                     row2["이름"] = listName[listName.Count - 1];
                                     row2[1] = listDate[listDate.Count - 1];
@@ -316,7 +315,7 @@ namespace DradaRel.DBCtrl
         /// Counts diabetic patients of the month by appending names to the ref lists, which are
         /// never cleared here. _listDiabe gets counted patients, _listDiabeHba gets those with a
         /// valid HbA1c within 90 days, and _listExcep gets patients evaluated less than three
-        /// months after 담당의이력서작성일. Always returns an empty string.
+        /// months after 입원일. Always returns an empty string.
         /// </summary>
         public string GetProprietyEstimate_diabetes(string _year, string _month, ref List<string> _listDiabeHba, ref List<string> _listDiabe, ref List<string> _listExcep)
         {
@@ -331,8 +330,8 @@ namespace DradaRel.DBCtrl
             int iDiscHba = 0;
             int iDiscExep = 0;
 
-            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)INDEX_SAM06.조사시작일][1] + ", 10, 6) = '" + searchYear + searchMonth + "'";
-            this.tb_SAMData.DefaultView.Sort = fieldDB.listInfoField_SAM[(int)INDEX_SAM06.조사시작일][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.성명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.생년월일][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.파일ID번호][1] + " DESC";
+            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + ", 10, 6) = '" + searchYear + searchMonth + "'";
+            this.tb_SAMData.DefaultView.Sort = fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.성명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.주민등록번호][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.요양개시일][1] + " DESC";
 
             if (this.tb_SAMData.DefaultView.Count > 0)
             {
@@ -342,19 +341,19 @@ namespace DradaRel.DBCtrl
                 {
                     DataRow row = this.tb_SAMData.DefaultView[i].Row;
                     object[] list = row.ItemArray;
-                    exceptionString = list[(int)DATA.조사시작일].ToString().Substring(9, 4);
+                    exceptionString = list[(int)DATA.SAM파일명].ToString().Substring(9, 4);
                     if (arrUsed[i] == 1)
                     {
                         continue;
                     }
 
-                    if (list[(int)DATA.치매당뇨].ToString() == "1" || list[(int)DATA.진단명당뇨].ToString() == "1") //당뇨이다
+                    if (list[(int)DATA.실제당뇨상병].ToString() == "1" || list[(int)DATA.진단명당뇨].ToString() == "1") //당뇨이다
                     {
-                        // yearDate and monthDate hold the month after 담당의이력서작성일, with December
+                        // yearDate and monthDate hold the month after 입원일, with December
                         // rolling into January of the next year. For example, 202312 becomes 2024
-                        // and 1. They are matched against the year and month of 표지작성일.
-                        int yearDate = int.Parse(GetCheckDate(list[(int)DATA.담당의이력서작성일].ToString())[0]);
-                        int monthDate = int.Parse(GetCheckDate(list[(int)DATA.담당의이력서작성일].ToString())[1]);
+                        // and 1. They are matched against the year and month of 요양개시일.
+                        int yearDate = int.Parse(GetCheckDate(list[(int)DATA.입원일].ToString())[0]);
+                        int monthDate = int.Parse(GetCheckDate(list[(int)DATA.입원일].ToString())[1]);
                         monthDate = monthDate + 1;
                         if (monthDate > 12)
                         {
@@ -362,12 +361,12 @@ namespace DradaRel.DBCtrl
                             yearDate = yearDate + 1;
                         }
 
-                        int yearDate2 = int.Parse(GetCheckDate(list[(int)DATA.표지작성일].ToString())[0]);
-                        int monthDate2 = int.Parse(GetCheckDate(list[(int)DATA.표지작성일].ToString())[1]);
+                        int yearDate2 = int.Parse(GetCheckDate(list[(int)DATA.요양개시일].ToString())[0]);
+                        int monthDate2 = int.Parse(GetCheckDate(list[(int)DATA.요양개시일].ToString())[1]);
 
-                        DateTime predate = new DateTime(int.Parse(GetCheckDate(list[(int)DATA.담당의이력서작성일].ToString())[0]),
-                            int.Parse(GetCheckDate(list[(int)DATA.담당의이력서작성일].ToString())[1]),
-                            int.Parse(GetCheckDate(list[(int)DATA.담당의이력서작성일].ToString())[2]));
+                        DateTime predate = new DateTime(int.Parse(GetCheckDate(list[(int)DATA.입원일].ToString())[0]),
+                            int.Parse(GetCheckDate(list[(int)DATA.입원일].ToString())[1]),
+                            int.Parse(GetCheckDate(list[(int)DATA.입원일].ToString())[2]));
                         // AddMonths clamps to the last day of the target month. For example,
                         // 20231130 plus three months gives 20240229, not an invalid 30 February.
                         string dateCheck = predate.AddMonths(3).ToString("yyyyMMdd"); //3달후
@@ -378,8 +377,8 @@ namespace DradaRel.DBCtrl
 
                             // Rules for flag, where false means the patient is counted: 평가구분 "2"
                             // is always counted. 평가구분 "3" is counted when m_이전환자평가표적용제외할것인지 is
-                            // false; when it is true, the patient is counted only if 표지작성일 is not
-                            // in the month after 담당의이력서작성일. Any other 평가구분, including "1", gets
+                            // false; when it is true, the patient is counted only if 요양개시일 is not
+                            // in the month after 입원일. Any other 평가구분, including "1", gets
                             // flag true and lands in no list at all.
                             if (!(list[(int)DATA.평가구분].ToString() == "2") && ((this.m_이전환자평가표적용제외할것인지 || !(list[(int)DATA.평가구분].ToString() == "3"))))
                                 flag = (this.m_이전환자평가표적용제외할것인지 && list[(int)DATA.평가구분].ToString() == "3") ? (((yearDate == yearDate2) && (monthDate == monthDate2))) : true;
@@ -419,7 +418,7 @@ namespace DradaRel.DBCtrl
                         }
                         else
                         {
-                            // The evaluation came less than three months after 담당의이력서작성일, so the
+                            // The evaluation came less than three months after 입원일, so the
                             // patient goes to the excluded list and not to the counts.
                             _listExcep.Add(list[(int)DATA.성명].ToString().Trim());
                             iDiscExep++;
@@ -454,8 +453,8 @@ namespace DradaRel.DBCtrl
             string searchYear = Convert.ToInt32(_year).ToString("0###");
             string searchMonth = Convert.ToInt32(_month).ToString("0#");
             this.tb_SAMData.DefaultView.RowFilter = "";
-            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)INDEX_SAM06.조사시작일][1] + ", 10, 6) = '" + searchYear + searchMonth + "'";
-            this.tb_SAMData.DefaultView.Sort = fieldDB.listInfoField_SAM[(int)INDEX_SAM06.조사시작일][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.성명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.생년월일][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)INDEX_SAM01.파일ID번호][1] + " DESC";
+            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + ", 10, 6) = '" + searchYear + searchMonth + "'";
+            this.tb_SAMData.DefaultView.Sort = fieldDB.listInfoField_SAM[(int)DATA.SAM파일명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.성명][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.주민등록번호][1] + " ASC, " + fieldDB.listInfoField_SAM[(int)DATA.요양개시일][1] + " DESC";
 
             // Columns 0 to 9 are filled by position below, so this order must match the row2
             // assignments.
@@ -481,22 +480,22 @@ namespace DradaRel.DBCtrl
                         continue;
                     }
 
-                    if (list[(int)DATA.치매당뇨].ToString() == "1" || list[(int)DATA.진단명당뇨].ToString() == "1")
+                    if (list[(int)DATA.실제당뇨상병].ToString() == "1" || list[(int)DATA.진단명당뇨].ToString() == "1")
                     {
-                        int yearDate = int.Parse(GetCheckDate(list[(int)DATA.담당의이력서작성일].ToString())[0]);
-                        int monthDate = int.Parse(GetCheckDate(list[(int)DATA.담당의이력서작성일].ToString())[1]);
+                        int yearDate = int.Parse(GetCheckDate(list[(int)DATA.입원일].ToString())[0]);
+                        int monthDate = int.Parse(GetCheckDate(list[(int)DATA.입원일].ToString())[1]);
                         monthDate++;
                         if (monthDate > 12)
                         {
                             monthDate = 1;
                             yearDate++;
                         }
-                        int yearDate2 = int.Parse(GetCheckDate(list[(int)DATA.표지작성일].ToString())[0]);
-                        int monthDate2 = int.Parse(GetCheckDate(list[(int)DATA.표지작성일].ToString())[1]);
+                        int yearDate2 = int.Parse(GetCheckDate(list[(int)DATA.요양개시일].ToString())[0]);
+                        int monthDate2 = int.Parse(GetCheckDate(list[(int)DATA.요양개시일].ToString())[1]);
 
-                        DateTime predate = new DateTime(int.Parse(GetCheckDate(list[(int)DATA.담당의이력서작성일].ToString())[0]),
-                            int.Parse(GetCheckDate(list[(int)DATA.담당의이력서작성일].ToString())[1]),
-                            int.Parse(GetCheckDate(list[(int)DATA.담당의이력서작성일].ToString())[2]));
+                        DateTime predate = new DateTime(int.Parse(GetCheckDate(list[(int)DATA.입원일].ToString())[0]),
+                            int.Parse(GetCheckDate(list[(int)DATA.입원일].ToString())[1]),
+                            int.Parse(GetCheckDate(list[(int)DATA.입원일].ToString())[2]));
 
                         string dateCheck = predate.AddMonths(3).ToString("yyyyMMdd");//3달후
 
@@ -534,7 +533,7 @@ namespace DradaRel.DBCtrl
                                     if (dayDiff.Days > 90)
                                     {
                                         listName.Add(list[(int)DATA.성명].ToString().Trim());
-                                        listDate.Add(list[(int)DATA.생년월일].ToString().Substring(0, 6));
+                                        listDate.Add(list[(int)DATA.주민등록번호].ToString().Substring(0, 6));
                                         listDoc.Add(list[(int)DATA.담당의이름].ToString().Trim());
                                         switch (Convert.ToInt32(list[(int)DATA.평가구분]))
                                         {
@@ -545,10 +544,9 @@ namespace DradaRel.DBCtrl
                                             case 3: listResult.Add("이전환자평가표적용");
                                                 break;
                                         }
-                                        // The 입원일 column is filled from 담당의이력서작성일.
-                                        listHbA1cTestResultDate.Add(list[(int)DATA.담당의이력서작성일].ToString().Trim());
+                                        listHbA1cTestResultDate.Add(list[(int)DATA.입원일].ToString().Trim());
                                         // The 당뇨 column follows 진단명당뇨 only, so a patient selected
-                                        // through 치매당뇨 with 진단명당뇨 at 0 shows 아님.
+                                        // through 실제당뇨상병 with 진단명당뇨 at 0 shows 아님.
                                         switch (Convert.ToInt32(list[(int)DATA.진단명당뇨]))
                                         {
                                             case 0: listGubun.Add("아님");
@@ -598,7 +596,7 @@ namespace DradaRel.DBCtrl
                                     // evaluation. The patient is listed with whatever was
                                     // recorded.
                                     listName.Add(list[(int)DATA.성명].ToString().Trim());
-                                    listDate.Add(list[(int)DATA.생년월일].ToString().Substring(0, 6));
+                                    listDate.Add(list[(int)DATA.주민등록번호].ToString().Substring(0, 6));
                                     listDoc.Add(list[(int)DATA.담당의이름].ToString().Trim());
                                     switch (Convert.ToInt32(list[(int)DATA.평가구분]))
                                     {
@@ -609,7 +607,7 @@ namespace DradaRel.DBCtrl
                                         case 3: listResult.Add("이전환자평가표적용");
                                             break;
                                     }
-                                    listHbA1cTestResultDate.Add(list[(int)DATA.담당의이력서작성일].ToString().Trim());
+                                    listHbA1cTestResultDate.Add(list[(int)DATA.입원일].ToString().Trim());
                                     switch (Convert.ToInt32(list[(int)DATA.진단명당뇨]))
                                     {
                                         case 0: listGubun.Add("아님");
