@@ -23,11 +23,11 @@ namespace DradaRel.DBCtrl
 
 			// These lists run in parallel, one entry per accepted evaluation. Only the last entry
 			// of each is read when a row is built.
-			List<string> baktol = new List<string>();		// 이름
+			List<string> names = new List<string>();		// 이름
 			List<string> ages = new List<string>();		// 생년
-			List<string> nPer = new List<string>();		// 평가구분
-			List<string> nM = new List<string>();			// 혼수
-			List<string> nF = new List<string>();			// 옷벗고입기
+			List<string> evalTypes = new List<string>();		// 평가구분
+			List<string> coma = new List<string>();			// 혼수
+			List<string> dress = new List<string>();			// 옷벗고입기
 			List<string> washFace = new List<string>();		// 세수하기
 			List<string> brushTeeth = new List<string>();	// 양치질하기
 			List<string> bathe = new List<string>();		// 목욕하기
@@ -38,11 +38,11 @@ namespace DradaRel.DBCtrl
 			List<string> leaveRoom = new List<string>();	// 방밖으로나오기
 			List<string> useToilet = new List<string>();	// 화장실사용하기
 			List<string> bowelControl = new List<string>();	// 대변조절
-			List<string> odeb95 = new List<string>();	// 사지마비
-			List<string> odeb97 = new List<string>();	// 하지마비
-			List<string> odeb99 = new List<string>();	// 척수손상
-            List<int> oneo = new List<int>();			// 압박궤양3단계
-			List<int> twoo = new List<int>();			// 압박궤양4단계
+			List<string> diplegia = new List<string>();	// 사지마비
+			List<string> paraparesis = new List<string>();	// 하지마비
+			List<string> spineDamage = new List<string>();	// 척수손상
+            List<int> pressureUlcer3 = new List<int>();			// 압박궤양3단계
+			List<int> pressureUlcer4 = new List<int>();			// 압박궤양4단계
 			List<string> catheter = new List<string>();		// 유치도뇨관삽입
 
 			string _p1 = "";
@@ -145,7 +145,7 @@ namespace DradaRel.DBCtrl
                             // column is always "삽입" in the result.
                             if (itemArray[81].ToString() == "1") 
 							{
-								baktol.Add(itemArray[1].ToString().Trim());
+								names.Add(itemArray[1].ToString().Trim());
 								// Takes the first six characters of field 2, and a shorter value
 								// throws ArgumentOutOfRangeException.
 								ages.Add(itemArray[2].ToString().Substring(0, 6));
@@ -154,23 +154,23 @@ namespace DradaRel.DBCtrl
 								switch (Convert.ToInt32(itemArray[5]))
 								{
 									case 1:
-										nPer.Add("입원평가");
+										evalTypes.Add("입원평가");
 										break;
 									case 2:
-										nPer.Add("계속입원평가");
+										evalTypes.Add("계속입원평가");
 										break;
 									case 3:
-										nPer.Add("이전환자평가표적용");
+										evalTypes.Add("이전환자평가표적용");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[33]))
 								{
 									case 0:
-										nM.Add("아님");
+										coma.Add("아님");
 										break;
 									case 1:
-										nM.Add("혼수");
+										coma.Add("혼수");
 										break;
 								}
 
@@ -179,22 +179,22 @@ namespace DradaRel.DBCtrl
 								switch (Convert.ToInt32(itemArray[62]))
 								{
 									case 0:
-										nF.Add("완전 자립");
+										dress.Add("완전 자립");
 										break;
 									case 1:
-										nF.Add("감독 필요");
+										dress.Add("감독 필요");
 										break;
 									case 2:
-										nF.Add("약간의 도움");
+										dress.Add("약간의 도움");
 										break;
 									case 3:
-										nF.Add("상당한 도움");
+										dress.Add("상당한 도움");
 										break;
 									case 4:
-										nF.Add("전적인 도움");
+										dress.Add("전적인 도움");
 										break;
 									case 8:
-										nF.Add("행위 발생안함");
+										dress.Add("행위 발생안함");
 										break;									
 								}
 
@@ -429,38 +429,38 @@ namespace DradaRel.DBCtrl
 								switch (Convert.ToInt32(itemArray[118]))
 								{
 									case 0:
-										odeb95.Add("아님");
+										diplegia.Add("아님");
 										break;
 									case 1:
-										odeb95.Add("사지마비");
+										diplegia.Add("사지마비");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[117]))
 								{
 									case 0:
-										odeb97.Add("아님");
+										paraparesis.Add("아님");
 										break;
 									case 1:
-										odeb97.Add("하지마비");
+										paraparesis.Add("하지마비");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[123]))
 								{
 									case 0:
-										odeb99.Add("아님");
+										spineDamage.Add("아님");
 										break;
 									case 1:
-										odeb99.Add("척수손상");
+										spineDamage.Add("척수손상");
 										break;		
 								}
 								
 								// The stage values are stored as ints, unlike the text columns. An
 								// empty cell gives an empty string, and Convert.ToInt32 throws
 								// FormatException on it.
-								oneo.Add(Convert.ToInt32(itemArray[182].ToString()));								
-								twoo.Add(Convert.ToInt32(itemArray[183].ToString()));
+								pressureUlcer3.Add(Convert.ToInt32(itemArray[182].ToString()));								
+								pressureUlcer4.Add(Convert.ToInt32(itemArray[183].ToString()));
 								
 								i++;
 				
@@ -471,16 +471,16 @@ namespace DradaRel.DBCtrl
 								// outside the listed cases adds nothing. The row then takes the
 								// previous evaluation's text, or throws
 								// ArgumentOutOfRangeException while that list is still empty.
-								row["이름"] = baktol[baktol.Count - 1];
+								row["이름"] = names[names.Count - 1];
 								row["생년"] = ages[ages.Count - 1];
 								
                                 //-----------------------------------------------------
-								row["평가구분"] = nPer[nPer.Count - 1];
+								row["평가구분"] = evalTypes[evalTypes.Count - 1];
 	
-								row["혼수"] = nM[nM.Count - 1];				
+								row["혼수"] = coma[coma.Count - 1];				
 	
 								//-----------------------------------------------------
-								row["옷벗고입기"] = nF[nF.Count - 1];
+								row["옷벗고입기"] = dress[dress.Count - 1];
 			
 								row["세수하기"] = washFace[washFace.Count - 1];
 							
@@ -503,15 +503,15 @@ namespace DradaRel.DBCtrl
 				
 								row["대변조절"] = bowelControl[bowelControl.Count - 1];
 
-								row["사지마비"] = odeb95[odeb95.Count - 1];
+								row["사지마비"] = diplegia[diplegia.Count - 1];
 			
-								row["하지마비"] = odeb97[odeb97.Count - 1];
+								row["하지마비"] = paraparesis[paraparesis.Count - 1];
 				
-								row["척수손상"] = odeb99[odeb99.Count - 1];
+								row["척수손상"] = spineDamage[spineDamage.Count - 1];
 				
-								row["압박궤양3단계"] = oneo[oneo.Count - 1];
+								row["압박궤양3단계"] = pressureUlcer3[pressureUlcer3.Count - 1];
 							
-								row["압박궤양4단계"] = twoo[twoo.Count - 1];
+								row["압박궤양4단계"] = pressureUlcer4[pressureUlcer4.Count - 1];
 								
 								row["유치도뇨관삽입"] = catheter[catheter.Count - 1];
   
@@ -533,51 +533,51 @@ namespace DradaRel.DBCtrl
 						{
 							if (itemArray[81].ToString() == "1") 
 							{
-								baktol.Add(itemArray[1].ToString().Trim());
+								names.Add(itemArray[1].ToString().Trim());
 								ages.Add(itemArray[2].ToString().Substring(0, 6));
 									
 								switch (Convert.ToInt32(itemArray[5]))
 								{
 									case 1:
-										nPer.Add("입원평가");
+										evalTypes.Add("입원평가");
 										break;
 									case 2:
-										nPer.Add("계속입원평가");
+										evalTypes.Add("계속입원평가");
 										break;
 									case 3:
-										nPer.Add("이전환자평가표적용");
+										evalTypes.Add("이전환자평가표적용");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[33]))
 								{
 									case 0:
-										nM.Add("아님");
+										coma.Add("아님");
 										break;
 									case 1:
-										nM.Add("혼수");
+										coma.Add("혼수");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[62]))
 								{
 									case 0:
-										nF.Add("완전 자립");
+										dress.Add("완전 자립");
 										break;
                                     case 1:
-                                        nF.Add("감독 필요");
+                                        dress.Add("감독 필요");
 										break;
 									case 2:
-										nF.Add("약간의 도움");
+										dress.Add("약간의 도움");
 										break;
 									case 3:
-										nF.Add("상당한 도움");
+										dress.Add("상당한 도움");
 										break;
 									case 4:
-										nF.Add("전적인 도움");
+										dress.Add("전적인 도움");
 										break;
 									case 8:
-										nF.Add("행위 발생안함");
+										dress.Add("행위 발생안함");
 										break;									
 								}
 
@@ -808,50 +808,50 @@ namespace DradaRel.DBCtrl
 								switch (Convert.ToInt32(itemArray[118]))
 								{
 									case 0:
-										odeb95.Add("아님");
+										diplegia.Add("아님");
 										break;
 									case 1:
-										odeb95.Add("사지마비");
+										diplegia.Add("사지마비");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[117]))
 								{
 									case 0:
-										odeb97.Add("아님");
+										paraparesis.Add("아님");
 										break;
 									case 1:
-										odeb97.Add("하지마비");
+										paraparesis.Add("하지마비");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[123]))
 								{
 									case 0:
-										odeb99.Add("아님");
+										spineDamage.Add("아님");
 										break;
 									case 1:
-										odeb99.Add("척수손상");
+										spineDamage.Add("척수손상");
 										break;		
 								}
 								
-								oneo.Add(Convert.ToInt32(itemArray[182].ToString()));
-								twoo.Add(Convert.ToInt32(itemArray[183].ToString()));
+								pressureUlcer3.Add(Convert.ToInt32(itemArray[182].ToString()));
+								pressureUlcer4.Add(Convert.ToInt32(itemArray[183].ToString()));
 								
 								i++;
 								
 								DataRow row = dataTable.NewRow();			
 									
-								row["이름"] = baktol[baktol.Count - 1];
+								row["이름"] = names[names.Count - 1];
 								row["생년"] = ages[ages.Count - 1];
 																
 								//-----------------------------------------------------
-								row["평가구분"] = nPer[nPer.Count - 1];
+								row["평가구분"] = evalTypes[evalTypes.Count - 1];
 	
-								row["혼수"] = nM[nM.Count - 1];
+								row["혼수"] = coma[coma.Count - 1];
 
                                 //-----------------------------------------------------
-								row["옷벗고입기"] = nF[nF.Count - 1];
+								row["옷벗고입기"] = dress[dress.Count - 1];
 			
 								row["세수하기"] = washFace[washFace.Count - 1];
 							
@@ -874,15 +874,15 @@ namespace DradaRel.DBCtrl
 				
 								row["대변조절"] = bowelControl[bowelControl.Count - 1];
 
-								row["사지마비"] = odeb95[odeb95.Count - 1];
+								row["사지마비"] = diplegia[diplegia.Count - 1];
 			
-								row["하지마비"] = odeb97[odeb97.Count - 1];
+								row["하지마비"] = paraparesis[paraparesis.Count - 1];
 				
-								row["척수손상"] = odeb99[odeb99.Count - 1];
+								row["척수손상"] = spineDamage[spineDamage.Count - 1];
 				
-								row["압박궤양3단계"] = oneo[oneo.Count - 1];
+								row["압박궤양3단계"] = pressureUlcer3[pressureUlcer3.Count - 1];
 							
-								row["압박궤양4단계"] = twoo[twoo.Count - 1];
+								row["압박궤양4단계"] = pressureUlcer4[pressureUlcer4.Count - 1];
 								
 								row["유치도뇨관삽입"] = catheter[catheter.Count - 1];
   
@@ -911,51 +911,51 @@ namespace DradaRel.DBCtrl
 						{
                             if (itemArray[81].ToString() == "1") 
 							{
-								baktol.Add(itemArray[1].ToString().Trim());
+								names.Add(itemArray[1].ToString().Trim());
 								ages.Add(itemArray[2].ToString().Substring(0, 6));
 									
 								switch (Convert.ToInt32(itemArray[5]))
 								{
 									case 1:
-										nPer.Add("입원평가");
+										evalTypes.Add("입원평가");
 										break;
 									case 2:
-										nPer.Add("계속입원평가");
+										evalTypes.Add("계속입원평가");
 										break;
 									case 3:
-										nPer.Add("이전환자평가표적용");
+										evalTypes.Add("이전환자평가표적용");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[33]))
 								{
 									case 0:
-										nM.Add("아님");
+										coma.Add("아님");
 										break;
 									case 1:
-										nM.Add("혼수");
+										coma.Add("혼수");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[62]))
 								{
 									case 0:
-										nF.Add("완전 자립");
+										dress.Add("완전 자립");
 										break;
                                     case 1:
-                                        nF.Add("감독 필요");
+                                        dress.Add("감독 필요");
 										break;
 									case 2:
-										nF.Add("약간의 도움");
+										dress.Add("약간의 도움");
 										break;
 									case 3:
-										nF.Add("상당한 도움");
+										dress.Add("상당한 도움");
 										break;
 									case 4:
-										nF.Add("전적인 도움");
+										dress.Add("전적인 도움");
 										break;
 									case 8:
-										nF.Add("행위 발생안함");
+										dress.Add("행위 발생안함");
 										break;									
 								}
 
@@ -1186,51 +1186,51 @@ namespace DradaRel.DBCtrl
 								switch (Convert.ToInt32(itemArray[118]))
 								{
 									case 0:
-										odeb95.Add("아님");
+										diplegia.Add("아님");
 										break;
 									case 1:
-										odeb95.Add("사지마비");
+										diplegia.Add("사지마비");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[117]))
 								{
 									case 0:
-										odeb97.Add("아님");
+										paraparesis.Add("아님");
 										break;
 									case 1:
-										odeb97.Add("하지마비");
+										paraparesis.Add("하지마비");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[123]))
 								{
 									case 0:
-										odeb99.Add("아님");
+										spineDamage.Add("아님");
 										break;
 									case 1:
-										odeb99.Add("척수손상");
+										spineDamage.Add("척수손상");
 										break;		
 								}
 								
-								oneo.Add(Convert.ToInt32(itemArray[182].ToString()));
-								twoo.Add(Convert.ToInt32(itemArray[183].ToString()));
+								pressureUlcer3.Add(Convert.ToInt32(itemArray[182].ToString()));
+								pressureUlcer4.Add(Convert.ToInt32(itemArray[183].ToString()));
 								
 								i++;
 
 								DataRow row = dataTable.NewRow();			
 									
-								row["이름"] = baktol[baktol.Count - 1];
+								row["이름"] = names[names.Count - 1];
 								row["생년"] = ages[ages.Count - 1];
 								
 								
 								//-----------------------------------------------------
-								row["평가구분"] = nPer[nPer.Count - 1];
+								row["평가구분"] = evalTypes[evalTypes.Count - 1];
 	
-								row["혼수"] = nM[nM.Count - 1];
+								row["혼수"] = coma[coma.Count - 1];
 
                                 //-----------------------------------------------------
-								row["옷벗고입기"] = nF[nF.Count - 1];
+								row["옷벗고입기"] = dress[dress.Count - 1];
 			
 								row["세수하기"] = washFace[washFace.Count - 1];
 							
@@ -1253,15 +1253,15 @@ namespace DradaRel.DBCtrl
 				
 								row["대변조절"] = bowelControl[bowelControl.Count - 1];
 
-								row["사지마비"] = odeb95[odeb95.Count - 1];
+								row["사지마비"] = diplegia[diplegia.Count - 1];
 			
-								row["하지마비"] = odeb97[odeb97.Count - 1];
+								row["하지마비"] = paraparesis[paraparesis.Count - 1];
 				
-								row["척수손상"] = odeb99[odeb99.Count - 1];
+								row["척수손상"] = spineDamage[spineDamage.Count - 1];
 				
-								row["압박궤양3단계"] = oneo[oneo.Count - 1];
+								row["압박궤양3단계"] = pressureUlcer3[pressureUlcer3.Count - 1];
 							
-								row["압박궤양4단계"] = twoo[twoo.Count - 1];
+								row["압박궤양4단계"] = pressureUlcer4[pressureUlcer4.Count - 1];
 								
 								row["유치도뇨관삽입"] = catheter[catheter.Count - 1];
   
@@ -1279,51 +1279,51 @@ namespace DradaRel.DBCtrl
 						{
 							if (itemArray[81].ToString() == "1") 
 							{
-								baktol.Add(itemArray[1].ToString().Trim());
+								names.Add(itemArray[1].ToString().Trim());
 								ages.Add(itemArray[2].ToString().Substring(0, 6));
 									
 								switch (Convert.ToInt32(itemArray[5]))
 								{
 									case 1:
-										nPer.Add("입원평가");
+										evalTypes.Add("입원평가");
 										break;
 									case 2:
-										nPer.Add("계속입원평가");
+										evalTypes.Add("계속입원평가");
 										break;
 									case 3:
-										nPer.Add("이전환자평가표적용");
+										evalTypes.Add("이전환자평가표적용");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[33]))
 								{
 									case 0:
-										nM.Add("아님");
+										coma.Add("아님");
 										break;
 									case 1:
-										nM.Add("혼수");
+										coma.Add("혼수");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[62]))
 								{
 									case 0:
-										nF.Add("완전 자립");
+										dress.Add("완전 자립");
 										break;
                                     case 1:
-                                        nF.Add("감독 필요");
+                                        dress.Add("감독 필요");
 										break;
 									case 2:
-										nF.Add("약간의 도움");
+										dress.Add("약간의 도움");
 										break;
 									case 3:
-										nF.Add("상당한 도움");
+										dress.Add("상당한 도움");
 										break;
 									case 4:
-										nF.Add("전적인 도움");
+										dress.Add("전적인 도움");
 										break;
 									case 8:
-										nF.Add("행위 발생안함");
+										dress.Add("행위 발생안함");
 										break;									
 								}
 
@@ -1554,51 +1554,51 @@ namespace DradaRel.DBCtrl
 								switch (Convert.ToInt32(itemArray[118]))
 								{
 									case 0:
-										odeb95.Add("아님");
+										diplegia.Add("아님");
 										break;
 									case 1:
-										odeb95.Add("사지마비");
+										diplegia.Add("사지마비");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[117]))
 								{
 									case 0:
-										odeb97.Add("아님");
+										paraparesis.Add("아님");
 										break;
 									case 1:
-										odeb97.Add("하지마비");
+										paraparesis.Add("하지마비");
 										break;
 								}
 
 								switch (Convert.ToInt32(itemArray[123]))
 								{
 									case 0:
-										odeb99.Add("아님");
+										spineDamage.Add("아님");
 										break;
 									case 1:
-										odeb99.Add("척수손상");
+										spineDamage.Add("척수손상");
 										break;		
 								}
 								
-								oneo.Add(Convert.ToInt32(itemArray[182].ToString()));
-								twoo.Add(Convert.ToInt32(itemArray[183].ToString()));
+								pressureUlcer3.Add(Convert.ToInt32(itemArray[182].ToString()));
+								pressureUlcer4.Add(Convert.ToInt32(itemArray[183].ToString()));
 								
 								i++;
 
 								DataRow row = dataTable.NewRow();			
 									
-								row["이름"] = baktol[baktol.Count - 1];
+								row["이름"] = names[names.Count - 1];
 								row["생년"] = ages[ages.Count - 1];
 								
 								
 								//-----------------------------------------------------
-								row["평가구분"] = nPer[nPer.Count - 1];
+								row["평가구분"] = evalTypes[evalTypes.Count - 1];
 	
-								row["혼수"] = nM[nM.Count - 1];
+								row["혼수"] = coma[coma.Count - 1];
 
                                 //-----------------------------------------------------
-								row["옷벗고입기"] = nF[nF.Count - 1];
+								row["옷벗고입기"] = dress[dress.Count - 1];
 			
 								row["세수하기"] = washFace[washFace.Count - 1];
 							
@@ -1621,15 +1621,15 @@ namespace DradaRel.DBCtrl
 				
 								row["대변조절"] = bowelControl[bowelControl.Count - 1];
 
-								row["사지마비"] = odeb95[odeb95.Count - 1];
+								row["사지마비"] = diplegia[diplegia.Count - 1];
 			
-								row["하지마비"] = odeb97[odeb97.Count - 1];
+								row["하지마비"] = paraparesis[paraparesis.Count - 1];
 				
-								row["척수손상"] = odeb99[odeb99.Count - 1];
+								row["척수손상"] = spineDamage[spineDamage.Count - 1];
 				
-								row["압박궤양3단계"] = oneo[oneo.Count - 1];
+								row["압박궤양3단계"] = pressureUlcer3[pressureUlcer3.Count - 1];
 							
-								row["압박궤양4단계"] = twoo[twoo.Count - 1];
+								row["압박궤양4단계"] = pressureUlcer4[pressureUlcer4.Count - 1];
 								
 								row["유치도뇨관삽입"] = catheter[catheter.Count - 1];
   

@@ -147,43 +147,43 @@ namespace DradaRel.DBCtrl
                         //의료고도 계산.
                         if (strAssessmentLevel == "")
                         {
-                            int basicActivitiesCheck;
+                            int cerebralPalsyCheck;
                             if (Convert.ToInt32(Items[120].ToString()) != 1 || nMySum < 18)      //A점수계가 18점 이상 이어야 한다.
-                                basicActivitiesCheck = 0;
+                                cerebralPalsyCheck = 0;
                             else
-                                basicActivitiesCheck = 1;
+                                cerebralPalsyCheck = 1;
 
-                            int advancedActivitiesCheck;
+                            int spineDamagedCheck;
                             if (Convert.ToInt32(Items[123].ToString()) != 1 || nMySum < 18
                                 || (Convert.ToInt32(Items[117].ToString()) != 1
                                 && Convert.ToInt32(Items[118].ToString()) != 1
                                 && Convert.ToInt32(Items[119].ToString()) != 1))
-                                 advancedActivitiesCheck = 0;
+                                 spineDamagedCheck = 0;
                             else
-                                 advancedActivitiesCheck = 1;
+                                 spineDamagedCheck = 1;
 
-                            int sitSkillcheck;
+                            int diplegiaCheck;
                             if (Convert.ToInt32(Items[118].ToString()) != 1 
                                 || nMySum < 18)                            //A점수계가 18점 이상이어야
-                                sitSkillcheck = 0;
+                                diplegiaCheck = 0;
                             else
-                                sitSkillcheck = 1;
+                                diplegiaCheck = 1;
 
-                            int standUpcheck;
+                            int hemiparalysisCheck;
                             if (Convert.ToInt32(Items[119].ToString()) != 1 
                                 || nMySum < 18)                            //A점수계가 18점 이상이어야
-                                standUpcheck = 0;
+                                hemiparalysisCheck = 0;
                             else
-                                standUpcheck = 1;
+                                hemiparalysisCheck = 1;
 
-                            int turnOverCheck;
+                            int parkinsonCheck;
                             if (Convert.ToInt32(Items[122].ToString()) != 1 
                                 || nMySum < 18)                            //A점수계가 18점 이상이어야
-                                turnOverCheck = 0;
+                                parkinsonCheck = 0;
                             else
-                                turnOverCheck = 1;
+                                parkinsonCheck = 1;
 
-                            int resTakeActionsCheck;
+                            int rareDiseaseCheck;
                             // && binds before ||. The flag is set when any of the nine items is 1
                             // and the sum is 18 or more.
                             if (Convert.ToInt32(Items[124].ToString()) != 1
@@ -196,25 +196,25 @@ namespace DradaRel.DBCtrl
                                 && Convert.ToInt32(Items[132].ToString()) != 1
                                 && Convert.ToInt32(Items[133].ToString()) != 1
                                 || nMySum < 18)                            //A점수계가 18점 이상이어야
-                                resTakeActionsCheck = 0;
+                                rareDiseaseCheck = 0;
                             else
-                                resTakeActionsCheck = 1;
+                                rareDiseaseCheck = 1;
 
-                            int wholeShaveCheck;
+                            int aidsCheck;
                             if (Convert.ToInt32(Items[134].ToString()) != 1 
                                 || nMySum < 18)                            //A점수계가 18점 이상이어야
-                                wholeShaveCheck = 0;
+                                aidsCheck = 0;
                             else
-                                wholeShaveCheck = 1;
+                                aidsCheck = 1;
 
-                            int eatingMealsCheck;
+                            int disseminatedCheck;
                             if (Convert.ToInt32(Items[126].ToString()) != 1 
                                 || nMySum < 18)                            //A점수계가 18점 이상이어야
-                                eatingMealsCheck = 0;
+                                disseminatedCheck = 0;
                             else
-                                eatingMealsCheck = 1;
+                                disseminatedCheck = 1;
 
-                            int medicineCheck;
+                            int bedsoreCheck;
                             // && binds before ||. The flag needs items 196 to 199 to sum to at
                             // least 2 and any of items 182, 183, 186 or 187 to be at least 1. No A
                             // score is required.
@@ -226,15 +226,15 @@ namespace DradaRel.DBCtrl
                                 && Convert.ToInt32(Items[183].ToString()) < 1
                                 && Convert.ToInt32(Items[186].ToString()) < 1
                                 && Convert.ToInt32(Items[187].ToString()) < 1)
-                                medicineCheck = 0;
+                                bedsoreCheck = 0;
                             else
-                                medicineCheck = 1;
+                                bedsoreCheck = 1;
 
                             // A blank item 171 becomes "2". That value cannot satisfy the "= 1"
                             // test below, and it avoids a FormatException.
                             if (Items[171].ToString().Trim() == "") Items[171] = "2";
 
-                            int wanderingCheck;
+                            int heatCheck;
                             // The flag needs items 149 and 151 = 1, item 152 ≥ 3, and at least one
                             // of items 153, 154 or 171 equal to 1.
                             if (Convert.ToInt32(Items[149].ToString()) != 1
@@ -244,25 +244,25 @@ namespace DradaRel.DBCtrl
                                     && Convert.ToInt32(Items[171].ToString()) != 1
                                     || Convert.ToInt32(Items[152].ToString()) < 3)
                                 )
-                                wanderingCheck = 0;
+                                heatCheck = 0;
                             else
-                                wanderingCheck = 1;
+                                heatCheck = 1;
 
-                            int insultCheck;
+                            int burnCheck;
                             if (Convert.ToInt32(Items[191].ToString()) != 1
                                 || Convert.ToInt32(Items[206].ToString()) != 1)
-                                insultCheck = 0;
+                                burnCheck = 0;
                             else
-                                insultCheck = 1;
+                                burnCheck = 1;
 
-                            int vegetateState = 0;
+                            int seriousAcheCheck = 0;
                             // The flag needs item 158 = 2, item 162 = 1, and item 159 ≥ 7, item
                             // 160 ≥ 7 or item 161 ≥ 4.
                             if (Convert.ToInt32(Items[158]) == 2
                                 && (Convert.ToInt32(Items[159]) >= 7 || Convert.ToInt32(Items[160]) >= 7 || Convert.ToInt32(Items[161]) >= 4)
                                 && Convert.ToInt32(Items[162]) == 1)
                             {
-                                vegetateState = 1;
+                                seriousAcheCheck = 1;
                             }
 
                             // Blank items 178 and 179 count as 0, so they fail the thresholds
@@ -270,7 +270,7 @@ namespace DradaRel.DBCtrl
                             if (Items[178].ToString().Trim() == "") Items[178] = "0";
                             if (Items[179].ToString().Trim() == "") Items[179] = "0";
 
-                            int dryEyeSyndrome;
+                            int intubationCheck;
                             // The flag needs item 176 = 1, item 177 ≥ 7, and either item 178 ≥ 3
                             // or item 178 = 2 with item 179 ≥ 2. For example, 178 = 2 with 179 = 2
                             // passes, but 178 = 2 with 179 = 1 fails.
@@ -279,18 +279,18 @@ namespace DradaRel.DBCtrl
                                 && (Convert.ToInt32(Items[178]) != 2 ||
                                 Convert.ToInt32(Items[179]) < 2)
                                 || Convert.ToInt32(Items[177]) < 7))
-                                dryEyeSyndrome = 0;
+                                intubationCheck = 0;
                             else
-                                dryEyeSyndrome = 1;
+                                intubationCheck = 1;
 
 
-                            int zero01Check;
+                            int tracheostomyCheck;
                             if (Convert.ToInt32(Items[222].ToString()) == 1)
-                                zero01Check = 1;
+                                tracheostomyCheck = 1;
                             else
-                                zero01Check = 0;
+                                tracheostomyCheck = 0;
 
-                            int zero02Check;
+                            int diabetesDressCheck;
                             // Unlike most high-tier checks, this one needs a sum of only 9 or
                             // more, plus items 107, 194, 202 and 203 all = 1.
                             if (Convert.ToInt32(Items[107]) != 1
@@ -298,9 +298,9 @@ namespace DradaRel.DBCtrl
                                 || Convert.ToInt32(Items[202]) != 1
                                 || Convert.ToInt32(Items[203]) != 1
                                 || nMySum < 9)
-                                zero02Check = 0;
+                                diabetesDressCheck = 0;
                             else
-                                zero02Check = 1;
+                                diabetesDressCheck = 1;
 
                             int oxygenCheck;
                             // The flag needs item 217 = 1, item 218 ≤ 90 (compared as ×10 ≤ 900)
@@ -327,9 +327,9 @@ namespace DradaRel.DBCtrl
 
                             // Each check is 0 or 1, so a single true check is enough for this
                             // grade.
-                            if (basicActivitiesCheck + advancedActivitiesCheck + sitSkillcheck + standUpcheck + turnOverCheck
-                                + resTakeActionsCheck + wholeShaveCheck + eatingMealsCheck + medicineCheck + wanderingCheck
-                                + insultCheck + vegetateState + dryEyeSyndrome + zero01Check + zero02Check + oxygenCheck
+                            if (cerebralPalsyCheck + spineDamagedCheck + diplegiaCheck + hemiparalysisCheck + parkinsonCheck
+                                + rareDiseaseCheck + aidsCheck + disseminatedCheck + bedsoreCheck + heatCheck
+                                + burnCheck + seriousAcheCheck + intubationCheck + tracheostomyCheck + diabetesDressCheck + oxygenCheck
                                 + ventilatorCheck >= 1)
                                 strAssessmentLevel = "의료고도";
                         }
@@ -337,43 +337,43 @@ namespace DradaRel.DBCtrl
                         //의료중도 계산.
                         if (strAssessmentLevel == "")
                         {
-                            int basicActivitiesMidCheck;
+                            int cerebralPalsyMidCheck;
                             // The middle tier uses the same items as the high tier, but only for
                             // sums from 11 to 17. Sums of 18 or more were already tested against
                             // these items in the high tier, so the two bands never overlap.
                             if (Convert.ToInt32(Items[120].ToString()) != 1 || nMySum < 11 || nMySum > 17)
-                                basicActivitiesMidCheck = 0;
+                                cerebralPalsyMidCheck = 0;
                             else
-                                basicActivitiesMidCheck = 1;
+                                cerebralPalsyMidCheck = 1;
 
-                            int advancedActivitiesMidCheck;
+                            int spineDamagedMidCheck;
                             if (Convert.ToInt32(Items[123].ToString()) != 1 || nMySum < 11 || nMySum > 17
                                 || (Convert.ToInt32(Items[117].ToString()) != 1
                                 && Convert.ToInt32(Items[118].ToString()) != 1
                                 && Convert.ToInt32(Items[119].ToString()) != 1))
-                                advancedActivitiesMidCheck = 0;
+                                spineDamagedMidCheck = 0;
                             else
-                                advancedActivitiesMidCheck = 1;
+                                spineDamagedMidCheck = 1;
 
-                            int sitSkillMidCheck;
+                            int diplegiaMidCheck;
                             if (Convert.ToInt32(Items[118].ToString()) != 1 || nMySum < 11 || nMySum > 17)
-                                sitSkillMidCheck = 0;
+                                diplegiaMidCheck = 0;
                             else
-                                sitSkillMidCheck = 1;
+                                diplegiaMidCheck = 1;
 
-                            int standUpMidCheck;
+                            int hemiparalysisMidCheck;
                             if (Convert.ToInt32(Items[119].ToString()) != 1 || nMySum < 11 || nMySum > 17)
-                                standUpMidCheck = 0;
+                                hemiparalysisMidCheck = 0;
                             else
-                                standUpMidCheck = 1;
+                                hemiparalysisMidCheck = 1;
 
-                            int turnOverMidCheck;
+                            int parkinsonMidCheck;
                             if (Convert.ToInt32(Items[122].ToString()) != 1 || nMySum < 11 || nMySum > 17)
-                                turnOverMidCheck = 0;
+                                parkinsonMidCheck = 0;
                             else
-                                turnOverMidCheck = 1;
+                                parkinsonMidCheck = 1;
 
-                            int resTakeActionsMidCheck;
+                            int rareDiseaseMidCheck;
                             if (Convert.ToInt32(Items[124].ToString()) != 1
                                 && Convert.ToInt32(Items[125].ToString()) != 1
                                 && Convert.ToInt32(Items[127].ToString()) != 1
@@ -384,23 +384,23 @@ namespace DradaRel.DBCtrl
                                 && Convert.ToInt32(Items[132].ToString()) != 1
                                 && Convert.ToInt32(Items[133].ToString()) != 1
                                 || (nMySum < 11 || nMySum > 17))
-                                resTakeActionsMidCheck = 0;
+                                rareDiseaseMidCheck = 0;
                             else
-                                resTakeActionsMidCheck = 1;
+                                rareDiseaseMidCheck = 1;
 
-                            int wholeShaveMidCheck;
+                            int aidsMidCheck;
                             if (Convert.ToInt32(Items[134].ToString()) != 1 || nMySum < 11 || nMySum > 17)
-                                wholeShaveMidCheck = 0;
+                                aidsMidCheck = 0;
                             else
-                                wholeShaveMidCheck = 1;
+                                aidsMidCheck = 1;
 
-                            int eatingMealsMidCheck;
+                            int disseminatedMidCheck;
                             if (Convert.ToInt32(Items[126]) != 1 || nMySum < 11 || nMySum > 17)
-                                eatingMealsMidCheck = 0;
+                                disseminatedMidCheck = 0;
                             else
-                                eatingMealsMidCheck = 1;
+                                disseminatedMidCheck = 1;
 
-                            int medicineMidCheck;
+                            int bedsoreMidCheck;
                             // The flag needs items 196 to 199 to sum to at least 2 and item 181 or
                             // item 185 to be at least 1.
                             if (Convert.ToInt32(Items[196].ToString()) +
@@ -409,19 +409,19 @@ namespace DradaRel.DBCtrl
                                 Convert.ToInt32(Items[199].ToString()) < 2
                                 || Convert.ToInt32(Items[181].ToString()) < 1
                                 && Convert.ToInt32(Items[185].ToString()) < 1)
-                                medicineMidCheck = 0;
+                                bedsoreMidCheck = 0;
                             else
-                                medicineMidCheck = 1;
+                                bedsoreMidCheck = 1;
 
-                            int fixedItemCheck;
+                            int diabetesInjectCheck;
                             if (Convert.ToInt32(Items[107]) != 1
                                 || Convert.ToInt32(Items[108]) != 1
                                 || Convert.ToInt32(Items[208]) != 2)
-                                fixedItemCheck = 0;
+                                diabetesInjectCheck = 0;
                             else
-                                fixedItemCheck = 1;
+                                diabetesInjectCheck = 1;
 
-                            int vegetateMidState = 0;
+                            int moderateAcheCheck = 0;
                             // This is true when the stricter 158/162 rule holds with lower limits
                             // (4, 4, 3), or independently when item 163 = 1 and item 158 ≥ 1.
                             if (Convert.ToInt32(Items[158]) == 2
@@ -429,45 +429,45 @@ namespace DradaRel.DBCtrl
                                 && Convert.ToInt32(Items[162]) == 1)
                                 || Convert.ToInt32(Items[163]) == 1 && Convert.ToInt32(Items[158]) >= 1)
                             {
-                                vegetateMidState = 1;
+                                moderateAcheCheck = 1;
                             }
 
-                            int paralysisCheck;
+                            int veinInjectCheck;
                             if (Convert.ToInt32(Items[212].ToString()) != 1
                                 || Convert.ToInt32(Items[213].ToString()) < 3)
-                                paralysisCheck = 0;
+                                veinInjectCheck = 0;
                             else
-                                paralysisCheck = 1;
+                                veinInjectCheck = 1;
 
-                            int zero04Check;
+                            int nebulizerCheck;
                             if (Convert.ToInt32(Items[220].ToString()) == 1)
-                                zero04Check = 1;
+                                nebulizerCheck = 1;
                             else
-                                zero04Check = 0;
+                                nebulizerCheck = 0;
 
-                            int excretionRecovCheck;
+                            int openSkinCheck;
                             // The flag is set for either pair: items 193 and 205 both 1, or items
                             // 192 and 202 both 1.
                             if ((Convert.ToInt32(Items[193].ToString()) != 1
                                 || Convert.ToInt32(Items[205].ToString()) != 1)
                                 && (Convert.ToInt32(Items[192].ToString()) != 1
                                 || Convert.ToInt32(Items[202].ToString()) != 1))
-                                excretionRecovCheck = 0;
+                                openSkinCheck = 0;
                             else
-                                excretionRecovCheck = 1;
+                                openSkinCheck = 1;
 
-                            int ExplosiveCheck;
+                            int ostomyCheck;
                             // The flag needs item 155 or 156 = 1 and also one of items 214 to 216
                             // = 1.
                             if (Convert.ToInt32(Items[155]) != 1 && Convert.ToInt32(Items[156]) != 1
                                 || Convert.ToInt32(Items[214]) != 1
                                 && Convert.ToInt32(Items[215]) != 1
                                 && Convert.ToInt32(Items[216]) != 1)
-                                ExplosiveCheck = 0;
+                                ostomyCheck = 0;
                             else
-                                ExplosiveCheck = 1;
+                                ostomyCheck = 1;
 
-                            int dysuriaCheck;
+                            int urineTrainCheck;
                             // The flag needs one of items 75 to 77 = 1, item 105 = 1 and item 106
                             // ≥ 7.
                             if (Convert.ToInt32(Items[75]) != 1
@@ -475,11 +475,11 @@ namespace DradaRel.DBCtrl
                                 && Convert.ToInt32(Items[77]) != 1
                                 || (Convert.ToInt32(Items[105]) != 1
                                 || Convert.ToInt32(Items[106]) < 7))
-                                dysuriaCheck = 0;
+                                urineTrainCheck = 0;
                             else
-                                dysuriaCheck = 1;
+                                urineTrainCheck = 1;
 
-                            int trankquilizerCheck;
+                            int midProblemBehaviorCheck;
                             // The flag needs items 135 and 209 = 1 and at least one of items 39,
                             // 40, 41, 46, 51 and 52 to be 2 or more.
                             if (Convert.ToInt32(Items[135]) != 1
@@ -490,21 +490,21 @@ namespace DradaRel.DBCtrl
                                 && Convert.ToInt32(Items[46]) < 2
                                 && Convert.ToInt32(Items[51]) < 2
                                 && Convert.ToInt32(Items[52]) < 2)
-                                trankquilizerCheck = 0;
+                                midProblemBehaviorCheck = 0;
                             else
-                                trankquilizerCheck = 1;
+                                midProblemBehaviorCheck = 1;
 
-                            if (basicActivitiesMidCheck + advancedActivitiesMidCheck + sitSkillMidCheck + standUpMidCheck + turnOverMidCheck
-                                + resTakeActionsMidCheck + wholeShaveMidCheck + eatingMealsMidCheck + medicineMidCheck + fixedItemCheck
-                                + vegetateMidState + paralysisCheck + zero04Check + excretionRecovCheck + ExplosiveCheck
-                                + dysuriaCheck + trankquilizerCheck >= 1)
+                            if (cerebralPalsyMidCheck + spineDamagedMidCheck + diplegiaMidCheck + hemiparalysisMidCheck + parkinsonMidCheck
+                                + rareDiseaseMidCheck + aidsMidCheck + disseminatedMidCheck + bedsoreMidCheck + diabetesInjectCheck
+                                + moderateAcheCheck + veinInjectCheck + nebulizerCheck + openSkinCheck + ostomyCheck
+                                + urineTrainCheck + midProblemBehaviorCheck >= 1)
                                 strAssessmentLevel = "의료중도";
                         }
 
                         //의료경도 계산.
                         if (strAssessmentLevel == "")
                         {
-                            int trankquilizerLowCheck;
+                            int lowProblemBehaviorCheck;
                             // This uses the same pattern as the middle-tier check, but with item
                             // 210 and items 42, 43, 48 and 49.
                             if (Convert.ToInt32(Items[135]) != 1
@@ -513,28 +513,28 @@ namespace DradaRel.DBCtrl
                                 && Convert.ToInt32(Items[43]) < 2
                                 && Convert.ToInt32(Items[48]) < 2
                                 && Convert.ToInt32(Items[49]) < 2)
-                                trankquilizerLowCheck = 0;
+                                lowProblemBehaviorCheck = 0;
                             else
-                                trankquilizerLowCheck = 1;
+                                lowProblemBehaviorCheck = 1;
 
-                            int behaviorLowCheck;
+                            int lowOstomyCheck;
                             // Here any one of items 214 to 216 = 1 is enough, without the 155/156
                             // condition used in the middle tier.
                             if (Convert.ToInt32(Items[214]) != 1
                                 && Convert.ToInt32(Items[215]) != 1
                                 && Convert.ToInt32(Items[216]) != 1)
-                                behaviorLowCheck = 0;
+                                lowOstomyCheck = 0;
                             else
-                                behaviorLowCheck = 1;
+                                lowOstomyCheck = 1;
 
-                            int scoreLowCheck;
+                            int rehabCheck;
                             // The flag needs a sum of 6 or more and item 228 ≥ 2.
                             if (nMySum < 6 || Convert.ToInt32(Items[228]) < 2)
-                                scoreLowCheck = 0;
+                                rehabCheck = 0;
                             else
-                                scoreLowCheck = 1;
+                                rehabCheck = 1;
 
-                            if (trankquilizerLowCheck + behaviorLowCheck + scoreLowCheck >= 1)
+                            if (lowProblemBehaviorCheck + lowOstomyCheck + rehabCheck >= 1)
                                 strAssessmentLevel = "의료경도";
                         }
 

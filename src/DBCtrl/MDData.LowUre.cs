@@ -64,17 +64,17 @@ using System.Data;
                     // wraps to 1 and carries into the first: 2023/12 becomes 2024/1, and 2023/5
                     // becomes 2023/6. These parses run for every unflagged row, so an unparsable
                     // value throws even when the comparison below is never used.
-                    int cHHigh = int.Parse(GetCheckDate(rowRe[3].ToString())[0]);
-                    int cDDigh = int.Parse(GetCheckDate(rowRe[3].ToString())[1]);
-                    cDDigh++;
-                    if (cDDigh > 12)
+                    int behosYear = int.Parse(GetCheckDate(rowRe[3].ToString())[0]);
+                    int behosMonth = int.Parse(GetCheckDate(rowRe[3].ToString())[1]);
+                    behosMonth++;
+                    if (behosMonth > 12)
                     {
-                        cDDigh = 1;
-                        cHHigh++;
+                        behosMonth = 1;
+                        behosYear++;
                     }
 
-                    int crHHigh = int.Parse(GetCheckDate(rowRe[4].ToString())[0]);
-                    int crDDigh = int.Parse(GetCheckDate(rowRe[4].ToString())[1]);
+                    int firstYear = int.Parse(GetCheckDate(rowRe[4].ToString())[0]);
+                    int firstMonth = int.Parse(GetCheckDate(rowRe[4].ToString())[1]);
 
                     // A row that fails this check or either of the two below leaves the if chain
                     // without being added to any list. Only rows that reach the column 5 test can
@@ -104,7 +104,7 @@ using System.Data;
                                     // value always go to _listExcep. So the flag changes only how
                                     // "3" rows are treated.
                                     if (!(((rowRe[5].ToString() != "2") && (m_이전환자평가표적용제외할것인지 || (rowRe[5].ToString() != "3"))) 
-                                        && ((!(m_이전환자평가표적용제외할것인지 && (rowRe[5].ToString() == "3")) || ((cHHigh == crHHigh) && (cDDigh == crDDigh))))))
+                                        && ((!(m_이전환자평가표적용제외할것인지 && (rowRe[5].ToString() == "3")) || ((behosYear == firstYear) && (behosMonth == firstMonth))))))
                                     {
                                         _listLowName.Add(rowRe[1].ToString().Trim());
                                         count++;
@@ -159,8 +159,8 @@ using System.Data;
             System.Collections.Generic.List<string> paralysisOfExtremitiesList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> paraplegiaList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> spinalCordDamageList = new System.Collections.Generic.List<string>();
-            System.Collections.Generic.List<int> ouchie3stageList = new System.Collections.Generic.List<int>();
-            System.Collections.Generic.List<int> ouchie4stageList = new System.Collections.Generic.List<int>();
+            System.Collections.Generic.List<int> pressureUlcer3List = new System.Collections.Generic.List<int>();
+            System.Collections.Generic.List<int> pressureUlcer4List = new System.Collections.Generic.List<int>();
             System.Collections.Generic.List<string> UrethralList = new System.Collections.Generic.List<string>();
 
             string _yearFormat = Convert.ToInt32(_year).ToString("0###");
@@ -207,16 +207,16 @@ using System.Data;
 
                     if (originalIndexArr2[row] == 1)
                         continue;
-                    int cHHigh = int.Parse(GetCheckDate(rowRe[3].ToString())[0]);
-                    int cDDigh = int.Parse(GetCheckDate(rowRe[3].ToString())[1]);
-                    cDDigh++;
-                    if (cDDigh > 12)
+                    int behosYear = int.Parse(GetCheckDate(rowRe[3].ToString())[0]);
+                    int behosMonth = int.Parse(GetCheckDate(rowRe[3].ToString())[1]);
+                    behosMonth++;
+                    if (behosMonth > 12)
                     {
-                        cDDigh = 1;
-                        cHHigh++;
+                        behosMonth = 1;
+                        behosYear++;
                     }
-                    int crHHigh = int.Parse(GetCheckDate(rowRe[4].ToString())[0]);
-                    int crDDigh = int.Parse(GetCheckDate(rowRe[4].ToString())[1]);
+                    int firstYear = int.Parse(GetCheckDate(rowRe[4].ToString())[0]);
+                    int firstMonth = int.Parse(GetCheckDate(rowRe[4].ToString())[1]);
 
                     if (rowRe[73].ToString() != "3")
                     {
@@ -232,7 +232,7 @@ using System.Data;
                                     (Convert.ToInt32(rowRe[70]) < 4) || (Convert.ToInt32(rowRe[71]) < 4))
                                 {
                                     if (!(((rowRe[5].ToString() != "2") && (m_이전환자평가표적용제외할것인지 || (rowRe[5].ToString() != "3"))) 
-                                        && ((!(m_이전환자평가표적용제외할것인지 && (rowRe[5].ToString() == "3")) || ((cHHigh == crHHigh) && (cDDigh == crDDigh))))))
+                                        && ((!(m_이전환자평가표적용제외할것인지 && (rowRe[5].ToString() == "3")) || ((behosYear == firstYear) && (behosMonth == firstMonth))))))
                                     {
                                         if (rowRe[81] != null && rowRe[81].ToString() == "1")
                                         {
@@ -528,8 +528,8 @@ using System.Data;
                                             }
                                             // Stored as numbers, unlike the text labels from the
                                             // switches. The checks above keep both values below 1.
-                                            ouchie3stageList.Add(Convert.ToInt32(rowRe[182].ToString()));
-                                            ouchie4stageList.Add(Convert.ToInt32(rowRe[183].ToString()));
+                                            pressureUlcer3List.Add(Convert.ToInt32(rowRe[182].ToString()));
+                                            pressureUlcer4List.Add(Convert.ToInt32(rowRe[183].ToString()));
                                             index++;
 
                                             // Only the newest entry of each list is used; the
@@ -554,8 +554,8 @@ using System.Data;
                                             row1["사지마비"] = paralysisOfExtremitiesList[paralysisOfExtremitiesList.Count - 1];
                                             row1["하지마비"] = paraplegiaList[paraplegiaList.Count - 1];
                                             row1["척수손상"] = spinalCordDamageList[spinalCordDamageList.Count - 1];
-                                            row1["압박궤양3단계"] = ouchie3stageList[ouchie3stageList.Count - 1];
-                                            row1["압박궤양4단계"] = ouchie4stageList[ouchie4stageList.Count - 1];
+                                            row1["압박궤양3단계"] = pressureUlcer3List[pressureUlcer3List.Count - 1];
+                                            row1["압박궤양4단계"] = pressureUlcer4List[pressureUlcer4List.Count - 1];
                                             row1["유치도뇨관삽입"] = UrethralList[UrethralList.Count - 1];
 
                                             resultStr.Rows.Add(row1);
