@@ -33,9 +33,9 @@ namespace DradaRel.DBCtrl
             string preMonth = (Convert.ToInt32(_curMonth) - 1).ToString("0#");
             if( preMonth == "00" ) { preYear = (Convert.ToInt32(_curYear) - 1).ToString("0###"); preMonth = "12"; }
             else { preYear = Convert.ToInt32(_curYear).ToString("0###"); }
-            List<String> pre_listPatNum = new List<String>();
-            List<String> pre_listProviderID = new List<String>();
-            List<String> pre_listPatID = new List<String>();
+            List<String> pre_listName = new List<String>();
+            List<String> pre_listResident = new List<String>();
+            List<String> pre_listBehosDate = new List<String>();
             List<Int32> pre_list1 = new List<Int32>();
             List<Int32> pre_list2 = new List<Int32>();
             List<Int32> pre_list3 = new List<Int32>();
@@ -85,9 +85,9 @@ namespace DradaRel.DBCtrl
                     // rows first.
                     if( arrObj11[236].ToString().Substring(13, 2) == preMonth )
 					{
-                        pre_listPatNum.Add(arrObj11[1].ToString());
-                        pre_listProviderID.Add(arrObj11[2].ToString());
-                        pre_listPatID.Add(arrObj11[3].ToString());
+                        pre_listName.Add(arrObj11[1].ToString());
+                        pre_listResident.Add(arrObj11[2].ToString());
+                        pre_listBehosDate.Add(arrObj11[3].ToString());
 
                         pre_list1.Add(Convert.ToInt32(arrObj11[180]));
                         pre_list2.Add(Convert.ToInt32(arrObj11[181]));
@@ -98,11 +98,11 @@ namespace DradaRel.DBCtrl
                     #region 당월 데이터 체크
                     else
                     {
-                        for (int j = 0; j < pre_listProviderID.Count; j++) 
+                        for (int j = 0; j < pre_listResident.Count; j++) 
                         {
                             // The first collected previous row with the same fields 2 and 3 is the
                             // one compared.
-                            if (arrObj11[2].ToString() == pre_listProviderID[j] && arrObj11[3].ToString() == pre_listPatID[j])
+                            if (arrObj11[2].ToString() == pre_listResident[j] && arrObj11[3].ToString() == pre_listBehosDate[j])
                             {
                                 // When the flag is set only field 5 = "2" qualifies; otherwise
                                 // anything but "1" does. This test reads only the current row, so
@@ -205,9 +205,9 @@ namespace DradaRel.DBCtrl
             string 지난월 = (Convert.ToInt32(_curMonth) - 1).ToString("0#");
             if (지난월 == "00") { 지난년 = (Convert.ToInt32(_curYear) - 1).ToString("0###"); 지난월 = "12"; }
             else { 지난년 = Convert.ToInt32(_curYear).ToString("0###"); }
-            List<String> s환자번호 = new List<String>();
-            List<String> s요양기관번호 = new List<String>();
-            List<String> s환자고유번호 = new List<String>();
+            List<String> s환자명 = new List<String>();
+            List<String> s주민등록번호 = new List<String>();
+            List<String> s입원일 = new List<String>();
             List<Int32> k욕창0 = new List<Int32>();
             List<Int32> k욕창1 = new List<Int32>();
             List<Int32> k욕창2 = new List<Int32>();
@@ -244,9 +244,9 @@ namespace DradaRel.DBCtrl
                     #region 전월 데이터 저장
                     if (arrObj11[236].ToString().Substring(13, 2) == 지난월)
                     {
-                        s환자번호.Add(arrObj11[1].ToString());
-                        s요양기관번호.Add(arrObj11[2].ToString());
-                        s환자고유번호.Add(arrObj11[3].ToString());
+                        s환자명.Add(arrObj11[1].ToString());
+                        s주민등록번호.Add(arrObj11[2].ToString());
+                        s입원일.Add(arrObj11[3].ToString());
 
                         k욕창0.Add(Convert.ToInt32(arrObj11[180]));
                         k욕창1.Add(Convert.ToInt32(arrObj11[181]));
@@ -257,10 +257,10 @@ namespace DradaRel.DBCtrl
                     #region 당월 데이터 체크
                     else
                     {
-                        for (int j = 0; j < s요양기관번호.Count; j++)
+                        for (int j = 0; j < s주민등록번호.Count; j++)
                         {
-                            if (arrObj11[2].ToString() == s요양기관번호[j]
-                                && arrObj11[3].ToString() == s환자고유번호[j])
+                            if (arrObj11[2].ToString() == s주민등록번호[j]
+                                && arrObj11[3].ToString() == s입원일[j])
                             {
                                 if ((m_이전환자평가표적용제외할것인지 && arrObj11[5].ToString() == "2")
                                     || (!m_이전환자평가표적용제외할것인지 && arrObj11[5].ToString() != "1"))
@@ -312,10 +312,10 @@ namespace DradaRel.DBCtrl
             string 지난월 = (Convert.ToInt32(_curMonth) - 1).ToString("0#");
             if (지난월 == "00") { 지난년 = (Convert.ToInt32(_curYear) - 1).ToString("0###"); 지난월 = "12"; }
             else { 지난년 = Convert.ToInt32(_curYear).ToString("0###"); }
-            List<String> s환자번호 = new List<String>();
-            List<String> s요양기관번호 = new List<String>();
-            List<String> s환자고유번호 = new List<String>();
-            List<Int32> k체중감소 = new List<Int32>();
+            List<String> s환자명 = new List<String>();
+            List<String> s주민등록번호 = new List<String>();
+            List<String> s입원일 = new List<String>();
+            List<Int32> k체중측정여부 = new List<Int32>();
             List<decimal> k몸무게 = new List<decimal>();
             bool 비만 = false;
             bool 말기 = false;
@@ -349,30 +349,30 @@ namespace DradaRel.DBCtrl
                     #region 전월 데이터 저장
                     if (arrObj11[236].ToString().Substring(13, 2) == 지난월)
                     {
-                        s환자번호.Add(arrObj11[1].ToString());
-                        s요양기관번호.Add(arrObj11[2].ToString());
-                        s환자고유번호.Add(arrObj11[3].ToString());
+                        s환자명.Add(arrObj11[1].ToString());
+                        s주민등록번호.Add(arrObj11[2].ToString());
+                        s입원일.Add(arrObj11[3].ToString());
 
                         // The previous month's field 169 is kept as the baseline for the 5% test
                         // below.
-                        k체중감소.Add(Convert.ToInt32(arrObj11[168]));
+                        k체중측정여부.Add(Convert.ToInt32(arrObj11[168]));
                         k몸무게.Add(Convert.ToDecimal(arrObj11[169]));
                     }
                     #endregion
                     #region 당월 데이터 체크
                     else
                     {
-                        for (int i1 = 0; i1 < s요양기관번호.Count; i1++)
+                        for (int i1 = 0; i1 < s주민등록번호.Count; i1++)
                         {
-                            if (arrObj11[2].ToString() == s요양기관번호[i1]
-                               && arrObj11[3].ToString() == s환자고유번호[i1])
+                            if (arrObj11[2].ToString() == s주민등록번호[i1]
+                               && arrObj11[3].ToString() == s입원일[i1])
                             {
                                 if ((m_이전환자평가표적용제외할것인지 && arrObj11[5].ToString() == "2")
                                 || (!m_이전환자평가표적용제외할것인지 && arrObj11[5].ToString() != "1"))
                                 {
                                     // The current field is compared as the string "1" and the
                                     // previous one as the stored integer 1.
-                                    if (arrObj11[168].ToString() == "1" && k체중감소[i1] == 1)
+                                    if (arrObj11[168].ToString() == "1" && k체중측정여부[i1] == 1)
                                     {
                                         // bmi 25이상 : 비만
                                         비만 = false;
@@ -507,18 +507,18 @@ namespace DradaRel.DBCtrl
                     #region 의료고도
                     if (등급 == "")
                     {
-                        // Most items here need a score of at least 18. n배뇨, n기본동작, n이송, n인지, n감염,
-                        // n에레 and n사지2 have no score condition; n사지1 needs at least 9, and n도뇨간위
+                        // Most items here need a score of at least 18. n욕창, n발열, n화상, n통증, n경관영양,
+                        // n기관절개 and n산소요법 have no score condition; n당뇨발 needs at least 9, and n인공호흡기
                         // needs 10 or less.
-                        int n섭취1 = (Convert.ToInt32(arrObj11[120].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
-                        int n섭취2 = (Convert.ToInt32(arrObj11[123].ToString()) == 1 && 점수 >= 18
+                        int n뇌성마비 = (Convert.ToInt32(arrObj11[120].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
+                        int n척수손상 = (Convert.ToInt32(arrObj11[123].ToString()) == 1 && 점수 >= 18
                             && (Convert.ToInt32(arrObj11[117].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[118].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[119].ToString()) == 1)) ? 1 : 0;
-                        int n섭취3 = (Convert.ToInt32(arrObj11[118].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
-                        int n섭취4 = (Convert.ToInt32(arrObj11[119].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
-                        int n소화1 = (Convert.ToInt32(arrObj11[122].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
-                        int n소화2 = ((Convert.ToInt32(arrObj11[124].ToString()) == 1
+                        int n사지마비 = (Convert.ToInt32(arrObj11[118].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
+                        int n편마비 = (Convert.ToInt32(arrObj11[119].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
+                        int n파킨슨 = (Convert.ToInt32(arrObj11[122].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
+                        int n희귀난치 = ((Convert.ToInt32(arrObj11[124].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[125].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[127].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[128].ToString()) == 1
@@ -527,51 +527,51 @@ namespace DradaRel.DBCtrl
                                 || Convert.ToInt32(arrObj11[131].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[132].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[133].ToString()) == 1) && 점수 >= 18) ? 1 : 0;
-                        int n소화3 = (Convert.ToInt32(arrObj11[134].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
-                        int n소화4 = (Convert.ToInt32(arrObj11[126].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
-                        int n배뇨 = (Convert.ToInt32(arrObj11[196].ToString()) + Convert.ToInt32(arrObj11[197].ToString()) + Convert.ToInt32(arrObj11[198].ToString()) + Convert.ToInt32(arrObj11[199].ToString()) >= 2 &&
+                        int n면역결핍 = (Convert.ToInt32(arrObj11[134].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
+                        int n다발경화증 = (Convert.ToInt32(arrObj11[126].ToString()) == 1 && 점수 >= 18) ? 1 : 0;
+                        int n욕창 = (Convert.ToInt32(arrObj11[196].ToString()) + Convert.ToInt32(arrObj11[197].ToString()) + Convert.ToInt32(arrObj11[198].ToString()) + Convert.ToInt32(arrObj11[199].ToString()) >= 2 &&
                             (Convert.ToInt32(arrObj11[182].ToString()) >= 1 || Convert.ToInt32(arrObj11[183].ToString()) >= 1 ||
                                  Convert.ToInt32(arrObj11[186].ToString()) >= 1 || Convert.ToInt32(arrObj11[187].ToString()) >= 1)) ? 1 : 0;
                         // A blank field 171 would make Convert.ToInt32 throw; "2" makes it count
                         // as not 1.
                         if (arrObj11[171].ToString().Trim() == "") arrObj11[171] = "2";
-                        int n기본동작 = (Convert.ToInt32(arrObj11[149].ToString()) == 1
+                        int n발열 = (Convert.ToInt32(arrObj11[149].ToString()) == 1
                             && Convert.ToInt32(arrObj11[151].ToString()) == 1
                             && (Convert.ToInt32(arrObj11[153].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[154].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[171].ToString()) == 1
                             )
                             && Convert.ToInt32(arrObj11[152].ToString()) >= 3) ? 1 : 0;
-                        int n이송 = (Convert.ToInt32(arrObj11[191].ToString()) == 1
+                        int n화상 = (Convert.ToInt32(arrObj11[191].ToString()) == 1
                             && Convert.ToInt32(arrObj11[206].ToString()) == 1) ? 1 : 0;
-                        int n인지 = 0;
+                        int n통증 = 0;
                         if (Convert.ToInt32(arrObj11[158]) == 2
                             && ((Convert.ToInt32(arrObj11[159]) >= 7 || Convert.ToInt32(arrObj11[160]) >= 7 || Convert.ToInt32(arrObj11[161]) >= 4) && Convert.ToInt32(arrObj11[162]) == 1)
-                            ) { n인지 = 1; }
-                        // Blank fields 178 and 179 count as 0, so the n감염 test fails on them
+                            ) { n통증 = 1; }
+                        // Blank fields 178 and 179 count as 0, so the n경관영양 test fails on them
                         // instead of throwing.
                         if (arrObj11[178].ToString().Trim() == "") arrObj11[178] = "0";
                         if (arrObj11[179].ToString().Trim() == "") arrObj11[179] = "0";
-                        int n감염 = (Convert.ToInt32(arrObj11[176]) == 1
+                        int n경관영양 = (Convert.ToInt32(arrObj11[176]) == 1
                             && (Convert.ToInt32(arrObj11[178]) >= 3 ||
                                 (Convert.ToInt32(arrObj11[178]) == 2 && Convert.ToInt32(arrObj11[179]) >= 2))
                             && Convert.ToInt32(arrObj11[177]) >= 7) ? 1 : 0;
-                        int n에레 = (Convert.ToInt32(arrObj11[222].ToString()) == 1) ? 1 : 0;
-                        int n사지1 = (Convert.ToInt32(arrObj11[107]) == 1
+                        int n기관절개 = (Convert.ToInt32(arrObj11[222].ToString()) == 1) ? 1 : 0;
+                        int n당뇨발 = (Convert.ToInt32(arrObj11[107]) == 1
                             && Convert.ToInt32(arrObj11[194]) == 1
                             && Convert.ToInt32(arrObj11[202]) == 1
                             && Convert.ToInt32(arrObj11[203]) == 1 && 점수 >= 9) ? 1 : 0;
                         // Field 218 × 10 ≤ 900 holds up to 90: 90.0 gives 900 and passes, while
                         // 90.1 gives 901 and fails.
-                        int n사지2 = (Convert.ToInt32(arrObj11[217].ToString()) == 1
+                        int n산소요법 = (Convert.ToInt32(arrObj11[217].ToString()) == 1
                             && Convert.ToDecimal(arrObj11[218].ToString()) * 10 <= 900
                             && Convert.ToInt32(arrObj11[219]) >= 7) ? 1 : 0;
-                        int n도뇨간위 = (Convert.ToInt32(arrObj11[223]) == 1 || Convert.ToInt32(arrObj11[226]) == 1) && 점수 <= 10 ? 1 : 0;
+                        int n인공호흡기 = (Convert.ToInt32(arrObj11[223]) == 1 || Convert.ToInt32(arrObj11[226]) == 1) && 점수 <= 10 ? 1 : 0;
                         // The negated "< 1" means a single item set is enough.
-                        if (!(n섭취1 + n섭취2 + n섭취3 + n섭취4
-                            + n소화1 + n소화2 + n소화3 + n소화4
-                            + n배뇨 + n기본동작
-                            + n이송 + n인지 + n감염 + n에레 + n사지1 + n사지2 + n도뇨간위 < 1))
+                        if (!(n뇌성마비 + n척수손상 + n사지마비 + n편마비
+                            + n파킨슨 + n희귀난치 + n면역결핍 + n다발경화증
+                            + n욕창 + n발열
+                            + n화상 + n통증 + n경관영양 + n기관절개 + n당뇨발 + n산소요법 + n인공호흡기 < 1))
                         {
                             _list의료고도.Add(arrObj11[1].ToString().Trim());
                             등급 = "의료고도";
@@ -581,18 +581,18 @@ namespace DradaRel.DBCtrl
                     #region 의료중도
                     if (등급 == "")
                     {
-                        // The intake and digestion items here need a score from 11 to 17. A
+                        // The diagnosis items n뇌성마비 to n다발경화증 need a score from 11 to 17. A
                         // patient at 18 or above who missed 의료고도 can still qualify through the
                         // items without a score condition.
-                        int n섭취1 = (Convert.ToInt32(arrObj11[120].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
-                        int n섭취2 = (Convert.ToInt32(arrObj11[123].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)
+                        int n뇌성마비 = (Convert.ToInt32(arrObj11[120].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
+                        int n척수손상 = (Convert.ToInt32(arrObj11[123].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)
                             && (Convert.ToInt32(arrObj11[117].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[118].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[119].ToString()) == 1)) ? 1 : 0;
-                        int n섭취3 = (Convert.ToInt32(arrObj11[118].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
-                        int n섭취4 = (Convert.ToInt32(arrObj11[119].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
-                        int n소화1 = (Convert.ToInt32(arrObj11[122].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
-                        int n소화2 = ((Convert.ToInt32(arrObj11[124].ToString()) == 1
+                        int n사지마비 = (Convert.ToInt32(arrObj11[118].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
+                        int n편마비 = (Convert.ToInt32(arrObj11[119].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
+                        int n파킨슨 = (Convert.ToInt32(arrObj11[122].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
+                        int n희귀난치 = ((Convert.ToInt32(arrObj11[124].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[125].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[127].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[128].ToString()) == 1
@@ -601,30 +601,30 @@ namespace DradaRel.DBCtrl
                                 || Convert.ToInt32(arrObj11[131].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[132].ToString()) == 1
                                 || Convert.ToInt32(arrObj11[133].ToString()) == 1) && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
-                        int n소화3 = (Convert.ToInt32(arrObj11[134].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
-                        int n소화4 = (Convert.ToInt32(arrObj11[126]) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
+                        int n면역결핍 = (Convert.ToInt32(arrObj11[134].ToString()) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
+                        int n다발경화증 = (Convert.ToInt32(arrObj11[126]) == 1 && (점수 >= 11 && 점수 <= 17)) ? 1 : 0;
                         // Unlike the 의료고도 version, this one checks fields 181 and 185.
-                        int n배뇨 = (Convert.ToInt32(arrObj11[196].ToString()) + Convert.ToInt32(arrObj11[197].ToString()) + Convert.ToInt32(arrObj11[198].ToString()) + Convert.ToInt32(arrObj11[199].ToString()) >= 2 &&
+                        int n욕창 = (Convert.ToInt32(arrObj11[196].ToString()) + Convert.ToInt32(arrObj11[197].ToString()) + Convert.ToInt32(arrObj11[198].ToString()) + Convert.ToInt32(arrObj11[199].ToString()) >= 2 &&
                             (Convert.ToInt32(arrObj11[181].ToString()) >= 1 || Convert.ToInt32(arrObj11[185].ToString()) >= 1)) ? 1 : 0;
-                        int n구강위생 = (Convert.ToInt32(arrObj11[107]) == 1 && Convert.ToInt32(arrObj11[108]) == 1 &&
+                        int n인슐린 = (Convert.ToInt32(arrObj11[107]) == 1 && Convert.ToInt32(arrObj11[108]) == 1 &&
                             Convert.ToInt32(arrObj11[208]) == 2) ? 1 : 0;
-                        int n인지 = 0;
+                        int n통증 = 0;
                         if ((Convert.ToInt32(arrObj11[158]) == 2
                             && ((Convert.ToInt32(arrObj11[159]) >= 4 || Convert.ToInt32(arrObj11[160]) >= 4 || Convert.ToInt32(arrObj11[161]) >= 3) && Convert.ToInt32(arrObj11[162]) == 1))
-                            || (Convert.ToInt32(arrObj11[158]) >= 1 && (Convert.ToInt32(arrObj11[163]) == 1))) { n인지 = 1; }
-                        int n이송2 = (Convert.ToInt32(arrObj11[212]) == 1 && Convert.ToInt32(arrObj11[213]) >= 3) ? 1 : 0;
-                        int n에레 = (Convert.ToInt32(arrObj11[220].ToString()) == 1) ? 1 : 0;
-                        int n사지 = (((Convert.ToInt32(arrObj11[193]) == 1 && Convert.ToInt32(arrObj11[205]) == 1) || (Convert.ToInt32(arrObj11[192]) == 1 && Convert.ToInt32(arrObj11[202]) == 1))) ? 1 : 0;
-                        int n개방구멍및 = ((Convert.ToInt32(arrObj11[155]) == 1 || Convert.ToInt32(arrObj11[156]) == 1) &&
+                            || (Convert.ToInt32(arrObj11[158]) >= 1 && (Convert.ToInt32(arrObj11[163]) == 1))) { n통증 = 1; }
+                        int n정맥주사 = (Convert.ToInt32(arrObj11[212]) == 1 && Convert.ToInt32(arrObj11[213]) >= 3) ? 1 : 0;
+                        int n네블라이저 = (Convert.ToInt32(arrObj11[220].ToString()) == 1) ? 1 : 0;
+                        int n개방창 = (((Convert.ToInt32(arrObj11[193]) == 1 && Convert.ToInt32(arrObj11[205]) == 1) || (Convert.ToInt32(arrObj11[192]) == 1 && Convert.ToInt32(arrObj11[202]) == 1))) ? 1 : 0;
+                        int n루관리 = ((Convert.ToInt32(arrObj11[155]) == 1 || Convert.ToInt32(arrObj11[156]) == 1) &&
                                 (Convert.ToInt32(arrObj11[214]) == 1 || Convert.ToInt32(arrObj11[215]) == 1 || Convert.ToInt32(arrObj11[216]) == 1)) ? 1 : 0;
-                        int n폐쇄 = ((Convert.ToInt32(arrObj11[75]) == 1 || Convert.ToInt32(arrObj11[76]) == 1 || Convert.ToInt32(arrObj11[77]) == 1) && 
+                        int n배뇨훈련 = ((Convert.ToInt32(arrObj11[75]) == 1 || Convert.ToInt32(arrObj11[76]) == 1 || Convert.ToInt32(arrObj11[77]) == 1) && 
                             (Convert.ToInt32(arrObj11[105]) == 1 && Convert.ToInt32(arrObj11[106]) >= 7)) ? 1 : 0;
-                        int n도뇨 = (Convert.ToInt32(arrObj11[135]) == 1 && Convert.ToInt32(arrObj11[209]) == 1 &&
+                        int n문제행동 = (Convert.ToInt32(arrObj11[135]) == 1 && Convert.ToInt32(arrObj11[209]) == 1 &&
                             (Convert.ToInt32(arrObj11[39]) >= 2 || Convert.ToInt32(arrObj11[40]) >= 2 || Convert.ToInt32(arrObj11[41]) >= 2 || Convert.ToInt32(arrObj11[46]) >= 2 || Convert.ToInt32(arrObj11[51]) >= 2 || Convert.ToInt32(arrObj11[52]) >= 2)) ? 1 : 0;
 
                         // The same any-one-item rule applies as for 의료고도.
-                        if (!(n섭취1 + n섭취2 + n섭취3 + n섭취4 + n소화1 + n소화2 +
-                            n소화3 + n소화4 + n배뇨 + n구강위생 + n인지 + n이송2 + n에레 + n사지 + n개방구멍및 + n폐쇄 + n도뇨 < 1))
+                        if (!(n뇌성마비 + n척수손상 + n사지마비 + n편마비 + n파킨슨 + n희귀난치 +
+                            n면역결핍 + n다발경화증 + n욕창 + n인슐린 + n통증 + n정맥주사 + n네블라이저 + n개방창 + n루관리 + n배뇨훈련 + n문제행동 < 1))
                         {
                             _list의료중도.Add(arrObj11[1].ToString().Trim());
                             등급 = "의료중도";
