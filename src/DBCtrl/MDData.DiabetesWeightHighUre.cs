@@ -21,8 +21,8 @@ namespace DradaRel.DBCtrl
             List<string> listName = new List<string>();
             List<string> arrDateBirth = new List<string>();
             List<string> arrCheckType = new List<string>();
-            List<string> arrLeesangDate = new List<string>();
-            List<string> arrDoWhat = new List<string>();
+            List<string> arrAdmissionDate = new List<string>();
+            List<string> arrDoctorName = new List<string>();
             List<string> arrDoState = new List<string>();
             List<string> arrDoCheckState = new List<string>();
             List<string> arrDoCheckValue = new List<string>();
@@ -161,7 +161,7 @@ namespace DradaRel.DBCtrl
                                             // The first six characters fill the birth column. A
                                             // value shorter than six characters throws.
                                             arrDateBirth.Add(arrRow[(int)FieldSAM.ResidentRegNo].ToString().Substring(0,6));
-                                            arrDoWhat.Add(arrRow[(int)FieldSAM.DoctorName].ToString().Trim());
+                                            arrDoctorName.Add(arrRow[(int)FieldSAM.DoctorName].ToString().Trim());
                                             // Given the type rule above, only types 2 and 3 reach
                                             // this switch.
                                             switch (Convert.ToInt32(arrRow[(int)FieldSAM.PatientFormCheckType]))
@@ -176,7 +176,7 @@ namespace DradaRel.DBCtrl
                                                     arrCheckType.Add("이전환자평가표적용");
                                                     break;
                                             }
-                                            arrLeesangDate.Add(arrRow[(int)FieldSAM.Date_Admission].ToString().Trim());
+                                            arrAdmissionDate.Add(arrRow[(int)FieldSAM.Date_Admission].ToString().Trim());
                                             // This can be "0", because the patient may have
                                             // qualified through RealDiabetes
                                             // alone.
@@ -215,8 +215,8 @@ namespace DradaRel.DBCtrl
                                             dr[0] = listName[listName.Count - 1];
                                             dr[1] = arrDateBirth[arrDateBirth.Count - 1];
                                             dr[2] = arrCheckType[arrCheckType.Count - 1];
-                                            dr[3] = arrLeesangDate[arrLeesangDate.Count - 1];
-                                            dr[4] = arrDoWhat[arrDoWhat.Count - 1];
+                                            dr[3] = arrAdmissionDate[arrAdmissionDate.Count - 1];
+                                            dr[4] = arrDoctorName[arrDoctorName.Count - 1];
                                             dr[5] = arrDoState[arrDoState.Count - 1];
                                             dr[6] = arrDoCheckState[arrDoCheckState.Count - 1];
                                             dr[7] = arrDoCheckValue[arrDoCheckValue.Count - 1];

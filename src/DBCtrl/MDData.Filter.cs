@@ -812,10 +812,10 @@ namespace DradaRel.DBCtrl
                             drTemp[curA[7][14]] = Ox(tb_SAMData.DefaultView[i][163].ToString());
                             break;
                         case "30일 이내 낙상":
-                            drTemp[curA[7][15]] = GetUnknow(tb_SAMData.DefaultView[i][164].ToString());
+                            drTemp[curA[7][15]] = GetUnknown(tb_SAMData.DefaultView[i][164].ToString());
                             break;
                         case "31~180일 사이에 낙상":
-                            drTemp[curA[7][16]] = GetUnknow(tb_SAMData.DefaultView[i][165].ToString());
+                            drTemp[curA[7][16]] = GetUnknown(tb_SAMData.DefaultView[i][165].ToString());
                             break;
                         case "말기질환":
                             drTemp[curA[7][17]] = Ox(tb_SAMData.DefaultView[i][166].ToString());
@@ -839,7 +839,7 @@ namespace DradaRel.DBCtrl
                             }
                             break;
                         case "체중 감소":
-                            drTemp[curA[8][4]] = GetUnknow(tb_SAMData.DefaultView[i][171].ToString());
+                            drTemp[curA[8][4]] = GetUnknown(tb_SAMData.DefaultView[i][171].ToString());
                             break;
                         case "키(신장) 측정여부":
                             drTemp[curA[8][5]] = Ox(tb_SAMData.DefaultView[i][172].ToString());
@@ -906,7 +906,7 @@ namespace DradaRel.DBCtrl
                             }
                             break;
                         case "욕창(압박성 궤양) 과거력":
-                            drTemp[curA[9][10]] = GetUnknow(tb_SAMData.DefaultView[i][190].ToString());
+                            drTemp[curA[9][10]] = GetUnknown(tb_SAMData.DefaultView[i][190].ToString());
                             break;
                         case "2도이상의 화상":
                             drTemp[curA[9][11]] = Ox(tb_SAMData.DefaultView[i][191].ToString());

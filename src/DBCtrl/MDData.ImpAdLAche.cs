@@ -30,8 +30,8 @@ namespace DradaRel.DBCtrl {
             else {
                 prevYear_ImprvAdl = System.Convert.ToInt32(_year).ToString("0###");
             }
-            List<string> listPersonID = new List<string>();
-            List<string> listBirth = new List<string>();
+            List<string> listResident = new List<string>();
+            List<string> listBehosDate = new List<string>();
             List<int> listDown_P = new List<int>();
             List<int> listDown_C = new List<int>();
             List<int> listDown_B_1 = new List<int>();
@@ -114,8 +114,8 @@ namespace DradaRel.DBCtrl {
                     // Any row that is not from the previous month is taken as a current-month row.
                     // The filter leaves only these two months.
                     if ((data[236].ToString().Substring(13, 2) == prevMonth_ImprvAdl)) {
-                        listPersonID.Add(data[2].ToString());
-                        listBirth.Add(data[3].ToString());
+                        listResident.Add(data[2].ToString());
+                        listBehosDate.Add(data[3].ToString());
                         // Convert.ToInt32 throws on DBNull or non-numeric text, so every scored
                         // column must be filled for rows in the window.
                         listDown_P.Add(System.Convert.ToInt32(data[62]));
@@ -134,12 +134,12 @@ namespace DradaRel.DBCtrl {
                     }
                     else {
                         for (
-                        int j = 0; (j < listPersonID.Count); j = (j + 1)) {
+                        int j = 0; (j < listResident.Count); j = (j + 1)) {
                             // A current-month row matches a stored entry when columns 2 and 3 are
                             // equal. It must also satisfy m_이전환자평가표적용제외할것인지: when that flag is
                             // true, column 5 must be "2"; when it is false, column 5 must not be
                             // "1".
-                            if ((((data[2].ToString() == listPersonID[j])  && (data[3].ToString() == listBirth[j])) 
+                            if ((((data[2].ToString() == listResident[j])  && (data[3].ToString() == listBehosDate[j])) 
                                         && ((m_이전환자평가표적용제외할것인지  && (data[5].ToString() == "2")) 
                                         || ((m_이전환자평가표적용제외할것인지  == false) 
                                         && (data[5].ToString() != "1"))))) {
@@ -735,9 +735,9 @@ namespace DradaRel.DBCtrl {
             else {
                 prevYear_ImprvAdl = System.Convert.ToInt32(_curYear).ToString("0###");
             }
-            List<string> listPersonID = new List<string>();
-            List<string> listBirth = new List<string>();
-            List<string> listMonthRead = new List<string>();
+            List<string> listName = new List<string>();
+            List<string> listResident = new List<string>();
+            List<string> listBehosDate = new List<string>();
             List<int> listAche1 = new List<int>();
             List<int> listAche2 = new List<int>();
             List<int> listAche3 = new List<int>();
@@ -774,9 +774,9 @@ namespace DradaRel.DBCtrl {
                     // Previous-month rows store columns 1–3 and the pain items; matching below
                     // uses columns 2 and 3.
                     if ((data[236].ToString().Substring(13, 2) == prevMonth_ImprvAdl)) {
-                        listPersonID.Add(data[1].ToString());
-                        listBirth.Add(data[2].ToString());
-                        listMonthRead.Add(data[3].ToString());
+                        listName.Add(data[1].ToString());
+                        listResident.Add(data[2].ToString());
+                        listBehosDate.Add(data[3].ToString());
                         listAche1.Add(System.Convert.ToInt32(data[159]));
                         listAche2.Add(System.Convert.ToInt32(data[160]));
                         listAche3.Add(System.Convert.ToInt32(data[161]));
@@ -784,8 +784,8 @@ namespace DradaRel.DBCtrl {
                     }
                     else {
                         for (
-                        int j = 0; (j < listPersonID.Count); j = (j + 1)) {
-                            if ((((data[2].ToString() == listBirth[j])  && (data[3].ToString() == listMonthRead[j])) 
+                        int j = 0; (j < listName.Count); j = (j + 1)) {
+                            if ((((data[2].ToString() == listResident[j])  && (data[3].ToString() == listBehosDate[j])) 
                                         && ((m_이전환자평가표적용제외할것인지  && (data[5].ToString() == "2")) 
                                         || ((m_이전환자평가표적용제외할것인지  == false) 
                                         && (data[5].ToString() != "1"))))) {
@@ -893,9 +893,9 @@ namespace DradaRel.DBCtrl {
             else {
                 prevYear_ImprvAdl = System.Convert.ToInt32(_curYear).ToString("0###");
             }
-            List<string> listPersonID = new List<string>();
-            List<string> listBirth = new List<string>();
-            List<string> listMonthRead = new List<string>();
+            List<string> listName = new List<string>();
+            List<string> listResident = new List<string>();
+            List<string> listBehosDate = new List<string>();
             List<int> listHanSore1 = new List<int>();
             List<int> listHanSore2 = new List<int>();
             List<int> listHanSore3 = new List<int>();
@@ -929,9 +929,9 @@ namespace DradaRel.DBCtrl {
                         continue;
                     }
                     if ((data[236].ToString().Substring(13, 2) == prevMonth_ImprvAdl)) {
-                        listPersonID.Add(data[1].ToString());
-                        listBirth.Add(data[2].ToString());
-                        listMonthRead.Add(data[3].ToString());
+                        listName.Add(data[1].ToString());
+                        listResident.Add(data[2].ToString());
+                        listBehosDate.Add(data[3].ToString());
                         listHanSore1.Add(System.Convert.ToInt32(data[180]));
                         listHanSore2.Add(System.Convert.ToInt32(data[181]));
                         listHanSore3.Add(System.Convert.ToInt32(data[182]));
@@ -939,8 +939,8 @@ namespace DradaRel.DBCtrl {
                     }
                     else {
                         for (
-                        int j = 0; (j < listPersonID.Count); j = (j + 1)) {
-                            if ((((data[2].ToString() == listBirth[j])  && (data[3].ToString() == listMonthRead[j])) 
+                        int j = 0; (j < listName.Count); j = (j + 1)) {
+                            if ((((data[2].ToString() == listResident[j])  && (data[3].ToString() == listBehosDate[j])) 
                                         && ((m_이전환자평가표적용제외할것인지  && (data[5].ToString() == "2")) 
                                         || ((m_이전환자평가표적용제외할것인지  == false) 
                                         && (data[5].ToString() != "1"))))) {

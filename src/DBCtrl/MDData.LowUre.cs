@@ -144,7 +144,7 @@ using System.Data;
             System.Collections.Generic.List<string> nameList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> birthDateList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> judgementGbList = new System.Collections.Generic.List<string>();
-            System.Collections.Generic.List<string> crashObstacleList = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<string> comaList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> putOnTheClothesList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> washYourFaceList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> brushYourTeethList = new System.Collections.Generic.List<string>();
@@ -152,10 +152,10 @@ using System.Data;
             System.Collections.Generic.List<string> eatingList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> changePositionList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> getupList = new System.Collections.Generic.List<string>();
-            System.Collections.Generic.List<string> removeToList = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<string> moveSitList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> getOutList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> RestroomList = new System.Collections.Generic.List<string>();
-            System.Collections.Generic.List<string> urinaryIncontinenceList = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<string> bowelControlList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> paralysisOfExtremitiesList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> paraplegiaList = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> spinalCordDamageList = new System.Collections.Generic.List<string>();
@@ -259,10 +259,10 @@ using System.Data;
                                             switch (Convert.ToInt32(rowRe[33]))//의식 수준
                                             {
                                                 case 0:
-                                                    crashObstacleList.Add("아님");
+                                                    comaList.Add("아님");
                                                     break;
                                                 case 1:
-                                                    crashObstacleList.Add("혼수");
+                                                    comaList.Add("혼수");
                                                     break;
                                             }
                                             switch (Convert.ToInt32(rowRe[62]))//옷벗고입기
@@ -415,22 +415,22 @@ using System.Data;
                                             switch (Convert.ToInt32(rowRe[69]))//옮겨 앉기
                                             {
                                                 case 0:
-                                                    removeToList.Add("완전 자립");
+                                                    moveSitList.Add("완전 자립");
                                                     break;
                                                 case 1:
-                                                    removeToList.Add("감독 필요");
+                                                    moveSitList.Add("감독 필요");
                                                     break;
                                                 case 2:
-                                                    removeToList.Add("약간의 도움");
+                                                    moveSitList.Add("약간의 도움");
                                                     break;
                                                 case 3:
-                                                    removeToList.Add("상당한 도움");
+                                                    moveSitList.Add("상당한 도움");
                                                     break;
                                                 case 4:
-                                                    removeToList.Add("전적인 도움");
+                                                    moveSitList.Add("전적인 도움");
                                                     break;
                                                 case 8:
-                                                    removeToList.Add("행위 발생안함");
+                                                    moveSitList.Add("행위 발생안함");
                                                     break;
                                             }
                                             switch (Convert.ToInt32(rowRe[70]))//방 밖으로 나오기
@@ -478,16 +478,16 @@ using System.Data;
                                             switch (Convert.ToInt32(rowRe[73]))//대변조절
                                             {
                                                 case 0:
-                                                    urinaryIncontinenceList.Add("조절할 수 있음");
+                                                    bowelControlList.Add("조절할 수 있음");
                                                     break;
                                                 case 1:
-                                                    urinaryIncontinenceList.Add("가끔 실금함");
+                                                    bowelControlList.Add("가끔 실금함");
                                                     break;
                                                 case 2:
-                                                    urinaryIncontinenceList.Add("자주 실금함");
+                                                    bowelControlList.Add("자주 실금함");
                                                     break;
                                                 case 3:
-                                                    urinaryIncontinenceList.Add("조절 못함");
+                                                    bowelControlList.Add("조절 못함");
                                                     break;
                                             }
                                             switch (Convert.ToInt32(rowRe[81]))
@@ -539,7 +539,7 @@ using System.Data;
                                             row1["이름"] = nameList[nameList.Count - 1];
                                             row1["생년"] = birthDateList[birthDateList.Count - 1];
                                             row1["평가구분"] = judgementGbList[judgementGbList.Count - 1];
-                                            row1["혼수"] = crashObstacleList[crashObstacleList.Count - 1];
+                                            row1["혼수"] = comaList[comaList.Count - 1];
                                             row1["옷벗고입기"] = putOnTheClothesList[putOnTheClothesList.Count - 1];
                                             row1["세수하기"] = washYourFaceList[washYourFaceList.Count - 1];
                                             row1["양치질하기"] = brushYourTeethList[brushYourTeethList.Count - 1];
@@ -547,10 +547,10 @@ using System.Data;
                                             row1["식사하기"] = eatingList[eatingList.Count - 1];
                                             row1["체위변경하기"] = changePositionList[changePositionList.Count - 1];
                                             row1["일어나앉기"] = getupList[getupList.Count - 1];
-                                            row1["옮겨앉기"] = removeToList[removeToList.Count - 1];
+                                            row1["옮겨앉기"] = moveSitList[moveSitList.Count - 1];
                                             row1["방밖으로나오기"] = getOutList[getOutList.Count - 1];
                                             row1["화장실사용하기"] = RestroomList[RestroomList.Count - 1];
-                                            row1["대변조절"] = urinaryIncontinenceList[urinaryIncontinenceList.Count - 1];
+                                            row1["대변조절"] = bowelControlList[bowelControlList.Count - 1];
                                             row1["사지마비"] = paralysisOfExtremitiesList[paralysisOfExtremitiesList.Count - 1];
                                             row1["하지마비"] = paraplegiaList[paraplegiaList.Count - 1];
                                             row1["척수손상"] = spinalCordDamageList[spinalCordDamageList.Count - 1];

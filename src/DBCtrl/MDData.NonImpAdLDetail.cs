@@ -46,22 +46,22 @@ namespace DradaRel.DBCtrl
 
             // Previous-month data, with one entry per collected row. The same index j in every
             // list refers to the same row, so these lists must always be appended together.
-            List<string> NAMEArr = new List<string>();
-            List<string> RESNosArr = new List<string>();
+            List<string> residentList = new List<string>();
+            List<string> behosDateList = new List<string>();
 
-            List<int> wardedDailyLifeList = new List<int>();
-            List<int> wearDailyLifeList = new List<int>();
-            List<int> washingDailyLifeList = new List<int>();
-            List<int> teethcleaningDailyLifeList = new List<int>();
-            List<int> bathingDailyLifeList = new List<int>();
-            List<int> eatingDailyLifeList = new List<int>();
-            List<int> communcationList = new List<int>();
-            List<int> wardBodyPositionList = new List<int>();
-            List<int> wardGetOffPostionList = new List<int>();
-            List<int> wardToSeatList = new List<int>();
-            List<int> outOfRoomList = new List<int>();
-            List<int> toiletUseList = new List<int>();
-            List<int> hospitalPlanList = new List<int>();
+            List<int> dressList = new List<int>();
+            List<int> washFaceList = new List<int>();
+            List<int> brushTeethList = new List<int>();
+            List<int> bathList = new List<int>();
+            List<int> eatList = new List<int>();
+            List<int> bodyPositionList = new List<int>();
+            List<int> standSitList = new List<int>();
+            List<int> moveSitList = new List<int>();
+            List<int> moveOutList = new List<int>();
+            List<int> useToiletList = new List<int>();
+            List<int> comaList = new List<int>();
+            List<int> cvnList = new List<int>();
+            List<int> ventilatorList = new List<int>();
             bool borderLine1_isPassed = false, borderLine2_isPassed = false;
 
             //_month 월 : _month 평가표 입력 기준
@@ -137,32 +137,32 @@ namespace DradaRel.DBCtrl
                         // A DBNull or non-numeric value in any of these fields makes
                         // Convert.ToInt32 throw, which stops the whole report. So every
                         // previous-month row needs all thirteen fields filled with numbers.
-                        NAMEArr.Add(roww[2].ToString());
-                        RESNosArr.Add(roww[3].ToString());
+                        residentList.Add(roww[2].ToString());
+                        behosDateList.Add(roww[3].ToString());
 
-                        wardedDailyLifeList.Add(Convert.ToInt32(roww[62]));
-                        wearDailyLifeList.Add(Convert.ToInt32(roww[63]));
-                        washingDailyLifeList.Add(Convert.ToInt32(roww[64]));
-                        teethcleaningDailyLifeList.Add(Convert.ToInt32(roww[65]));
-                        bathingDailyLifeList.Add(Convert.ToInt32(roww[66]));
-                        eatingDailyLifeList.Add(Convert.ToInt32(roww[67]));
-                        communcationList.Add(Convert.ToInt32(roww[68]));
-                        wardBodyPositionList.Add(Convert.ToInt32(roww[69]));
-                        wardGetOffPostionList.Add(Convert.ToInt32(roww[70]));
-                        wardToSeatList.Add(Convert.ToInt32(roww[71]));
-                        outOfRoomList.Add(Convert.ToInt32(roww[33]));
-                        toiletUseList.Add(Convert.ToInt32(roww[226]));
-                        hospitalPlanList.Add(Convert.ToInt32(roww[223]));
+                        dressList.Add(Convert.ToInt32(roww[62]));
+                        washFaceList.Add(Convert.ToInt32(roww[63]));
+                        brushTeethList.Add(Convert.ToInt32(roww[64]));
+                        bathList.Add(Convert.ToInt32(roww[65]));
+                        eatList.Add(Convert.ToInt32(roww[66]));
+                        bodyPositionList.Add(Convert.ToInt32(roww[67]));
+                        standSitList.Add(Convert.ToInt32(roww[68]));
+                        moveSitList.Add(Convert.ToInt32(roww[69]));
+                        moveOutList.Add(Convert.ToInt32(roww[70]));
+                        useToiletList.Add(Convert.ToInt32(roww[71]));
+                        comaList.Add(Convert.ToInt32(roww[33]));
+                        cvnList.Add(Convert.ToInt32(roww[226]));
+                        ventilatorList.Add(Convert.ToInt32(roww[223]));
                         continue;
                     }
 
-                    for (int j = 0; j < NAMEArr.Count; j++)
+                    for (int j = 0; j < residentList.Count; j++)
                     {
                         // Residents are matched on fields 2 and 3 together. If a resident has two
                         // previous-month rows, the one collected first is used, since the loop
                         // leaves at the first hit. Each matching chosen-month row adds its own
                         // pair of output rows.
-                        if (roww[2].ToString() == NAMEArr[j] && roww[3].ToString() == RESNosArr[j])
+                        if (roww[2].ToString() == residentList[j] && roww[3].ToString() == behosDateList[j])
                         {
                             // With m_이전환자평가표적용제외할것인지 set, only rows whose field 5 is "2" are
                             // compared. Otherwise any row whose field 5 is not "1" is compared.
@@ -174,8 +174,8 @@ namespace DradaRel.DBCtrl
                                 // Ten-item totals for each month. Here a code of 8 counts as 8,
                                 // not as 5 as in the path score, so a current-month item coded 8
                                 // raises the current total by that full amount.
-                                int pastDailyLifcSum = wardedDailyLifeList[j] + wearDailyLifeList[j] + washingDailyLifeList[j] + teethcleaningDailyLifeList[j] + bathingDailyLifeList[j]
-                                    + eatingDailyLifeList[j] + communcationList[j] + wardBodyPositionList[j] + wardGetOffPostionList[j] + wardToSeatList[j];
+                                int pastDailyLifcSum = dressList[j] + washFaceList[j] + brushTeethList[j] + bathList[j] + eatList[j]
+                                    + bodyPositionList[j] + standSitList[j] + moveSitList[j] + moveOutList[j] + useToiletList[j];
                                 int currentDailyLifcSum = Convert.ToInt32(roww[62]) + Convert.ToInt32(roww[63])
                                     + Convert.ToInt32(roww[64]) + Convert.ToInt32(roww[65])
                                     + Convert.ToInt32(roww[66]) + Convert.ToInt32(roww[67])
@@ -189,10 +189,10 @@ namespace DradaRel.DBCtrl
                                 // from 4 to 20. For example, codes 2, 3, 8 and 1 give 3 + 4 + 5 +
                                 // 2 = 14.
                                 int pastPathScore = 0;
-                                if (bathingDailyLifeList[j] == 8) pastPathScore += 5; else pastPathScore += bathingDailyLifeList[j] + 1;
-                                if (eatingDailyLifeList[j] == 8) pastPathScore += 5; else pastPathScore += eatingDailyLifeList[j] + 1;
-                                if (wardBodyPositionList[j] == 8) pastPathScore += 5; else pastPathScore += wardBodyPositionList[j] + 1;
-                                if (wardToSeatList[j] == 8) pastPathScore += 5; else pastPathScore += wardToSeatList[j] + 1;
+                                if (eatList[j] == 8) pastPathScore += 5; else pastPathScore += eatList[j] + 1;
+                                if (bodyPositionList[j] == 8) pastPathScore += 5; else pastPathScore += bodyPositionList[j] + 1;
+                                if (moveSitList[j] == 8) pastPathScore += 5; else pastPathScore += moveSitList[j] + 1;
+                                if (useToiletList[j] == 8) pastPathScore += 5; else pastPathScore += useToiletList[j] + 1;
 
                                 int currentPathScore = 0;
                                 if (Convert.ToInt32(roww[66]) == 8) currentPathScore += 5; else currentPathScore += Convert.ToInt32(roww[66]) + 1;
@@ -204,7 +204,7 @@ namespace DradaRel.DBCtrl
                                 // 11 and at least one of fields 33, 226 and 223 equals 1. Both
                                 // flags are reassigned on every comparison, so no value carries
                                 // over from an earlier resident.
-                                if (pastPathScore >= 11 && (outOfRoomList[j] == 1 || toiletUseList[j] == 1 || hospitalPlanList[j] == 1))
+                                if (pastPathScore >= 11 && (comaList[j] == 1 || cvnList[j] == 1 || ventilatorList[j] == 1))
                                 {
                                     borderLine1_isPassed = true;
                                 }
@@ -221,16 +221,16 @@ namespace DradaRel.DBCtrl
 
                                 // Some previous-month rating must be above 1, past the two lowest
                                 // codes on the scale mapped below.
-                                if (!(wardedDailyLifeList[j] <= 1
-                                    && wearDailyLifeList[j] <= 1
-                                    && washingDailyLifeList[j] <= 1
-                                    && teethcleaningDailyLifeList[j] <= 1
-                                    && bathingDailyLifeList[j] <= 1
-                                    && eatingDailyLifeList[j] <= 1
-                                    && communcationList[j] <= 1
-                                    && wardBodyPositionList[j] <= 1
-                                    && wardGetOffPostionList[j] <= 1
-                                    && wardToSeatList[j] <= 1)
+                                if (!(dressList[j] <= 1
+                                    && washFaceList[j] <= 1
+                                    && brushTeethList[j] <= 1
+                                    && bathList[j] <= 1
+                                    && eatList[j] <= 1
+                                    && bodyPositionList[j] <= 1
+                                    && standSitList[j] <= 1
+                                    && moveSitList[j] <= 1
+                                    && moveOutList[j] <= 1
+                                    && useToiletList[j] <= 1)
                                     && !(borderLine1_isPassed && borderLine2_isPassed))
                                 {
                                     // Keeps the resident unless the ten-item total fell by 2 or
@@ -250,7 +250,7 @@ namespace DradaRel.DBCtrl
                                         string getNameToStr = roww[1].ToString();
                                         // Substring(0, 6) throws if field 2 holds fewer than six
                                         // characters.
-                                        string getResNoToStr = roww[2].ToString().Substring(0, 6);
+                                        string getBirthToStr = roww[2].ToString().Substring(0, 6);
 
                                         // Month labels carry no leading zero, for example "3월".
                                         // The previous-month label wraps January to "12월".
@@ -418,7 +418,7 @@ namespace DradaRel.DBCtrl
                                         // This is the same mapping for the stored previous-month
                                         // ratings, in the same item order, so the two output rows
                                         // line up column by column.
-                                        switch (wardedDailyLifeList[j])
+                                        switch (dressList[j])
                                         {
                                             case 0:
                                                 proprietyMonthArr.Add("완전 자립"); break;
@@ -433,7 +433,7 @@ namespace DradaRel.DBCtrl
                                             case 8:
                                                 proprietyMonthArr.Add("행위 발생안함"); break;
                                         }
-                                        switch (wearDailyLifeList[j])
+                                        switch (washFaceList[j])
                                         {
                                             case 0:
                                                 proprietyMonthArr.Add("완전 자립"); break;
@@ -448,7 +448,7 @@ namespace DradaRel.DBCtrl
                                             case 8:
                                                 proprietyMonthArr.Add("행위 발생안함"); break;
                                         }
-                                        switch (washingDailyLifeList[j])
+                                        switch (brushTeethList[j])
                                         {
                                             case 0:
                                                 proprietyMonthArr.Add("완전 자립"); break;
@@ -463,7 +463,7 @@ namespace DradaRel.DBCtrl
                                             case 8:
                                                 proprietyMonthArr.Add("행위 발생안함"); break;
                                         }
-                                        switch (teethcleaningDailyLifeList[j])
+                                        switch (bathList[j])
                                         {
                                             case 0:
                                                 proprietyMonthArr.Add("완전 자립"); break;
@@ -478,7 +478,7 @@ namespace DradaRel.DBCtrl
                                             case 8:
                                                 proprietyMonthArr.Add("행위 발생안함"); break;
                                         }
-                                        switch (bathingDailyLifeList[j])
+                                        switch (eatList[j])
                                         {
                                             case 0:
                                                 proprietyMonthArr.Add("완전 자립"); break;
@@ -493,7 +493,7 @@ namespace DradaRel.DBCtrl
                                             case 8:
                                                 proprietyMonthArr.Add("행위 발생안함"); break;
                                         }
-                                        switch (eatingDailyLifeList[j])
+                                        switch (bodyPositionList[j])
                                         {
                                             case 0:
                                                 proprietyMonthArr.Add("완전 자립"); break;
@@ -508,7 +508,7 @@ namespace DradaRel.DBCtrl
                                             case 8:
                                                 proprietyMonthArr.Add("행위 발생안함"); break;
                                         }
-                                        switch (communcationList[j])
+                                        switch (standSitList[j])
                                         {
                                             case 0:
                                                 proprietyMonthArr.Add("완전 자립"); break;
@@ -523,7 +523,7 @@ namespace DradaRel.DBCtrl
                                             case 8:
                                                 proprietyMonthArr.Add("행위 발생안함"); break;
                                         }
-                                        switch (wardBodyPositionList[j])
+                                        switch (moveSitList[j])
                                         {
                                             case 0:
                                                 proprietyMonthArr.Add("완전 자립"); break;
@@ -538,7 +538,7 @@ namespace DradaRel.DBCtrl
                                             case 8:
                                                 proprietyMonthArr.Add("행위 발생안함"); break;
                                         }
-                                        switch (wardGetOffPostionList[j])
+                                        switch (moveOutList[j])
                                         {
                                             case 0:
                                                 proprietyMonthArr.Add("완전 자립"); break;
@@ -553,7 +553,7 @@ namespace DradaRel.DBCtrl
                                             case 8:
                                                 proprietyMonthArr.Add("행위 발생안함"); break;
                                         }
-                                        switch (wardToSeatList[j])
+                                        switch (useToiletList[j])
                                         {
                                             case 0:
                                                 proprietyMonthArr.Add("완전 자립"); break;
@@ -572,7 +572,7 @@ namespace DradaRel.DBCtrl
                                         DataRow drr;
                                         drr = tempTB.NewRow();
                                         drr[0] = getNameToStr;
-                                        drr[1] = getResNoToStr;
+                                        drr[1] = getBirthToStr;
                                         // The previous month is added first and the chosen month
                                         // second, so each resident appears as two adjacent rows in
                                         // that order.
@@ -584,7 +584,7 @@ namespace DradaRel.DBCtrl
 
                                         drr = tempTB.NewRow();
                                         drr[0] = getNameToStr;
-                                        drr[1] = getResNoToStr;
+                                        drr[1] = getBirthToStr;
                                         for (int j2 = 0; j2 < proprietyMonthArrD.Count; j2++)
                                         {
                                             drr[j2 + 2] = proprietyMonthArrD[j2];

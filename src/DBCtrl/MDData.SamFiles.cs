@@ -17,14 +17,14 @@ namespace DradaRel.DBCtrl
         {
             string SAM_md_filename = "", pat_code = "";
             string yearmonth = "";
-            int N38 = 0;
+            int fileNumber = 0;
 
             if(IsLoadedSAMDB)
             {
                 if (File.Exists(_fileName))
                 {
                     //파일 포멧 맞는지 확인
-                    if (CheckSamFile(_fileName, ref SAM_md_filename, ref pat_code, ref yearmonth, ref N38) == false)
+                    if (CheckSamFile(_fileName, ref SAM_md_filename, ref pat_code, ref yearmonth, ref fileNumber) == false)
                     {
                         MessageBox.Show(_fileName + "은(는) SAM 파일 형식이 아닙니다.", "주의");
                         return;
@@ -55,7 +55,7 @@ namespace DradaRel.DBCtrl
 
                         OleDbCommand odbc_cmd;
                         string insertQuery_SAM, insertQuery_PatCal;
-                        List<string> lst_diapos_tmp;
+                        List<string> lst_eachPatScoreCal;
                         object[] tmpvalue_SAM;
 
                         //DB 파일에 테이블이 없으면 만들어줌
@@ -119,7 +119,7 @@ namespace DradaRel.DBCtrl
 
                             odbc_cmd = odbc_con.CreateCommand();
 
-                            lst_diapos_tmp = new List<string>();
+                            lst_eachPatScoreCal = new List<string>();
 
                             tmpvalue_SAM = new object[fieldDB.listInfoField_SAM.Count];
 
@@ -141,7 +141,7 @@ namespace DradaRel.DBCtrl
                                 tmpvalue_SAM[236] = SAM_md_filename;
 
                                 //레코드를 cal에 추가
-                                insertQuery_PatCal = fieldDB.GetEachPatScoreCal_FromSAMData_ForInsertQuery(tmpvalue_SAM, ref lst_diapos_tmp);
+                                insertQuery_PatCal = fieldDB.GetEachPatScoreCal_FromSAMData_ForInsertQuery(tmpvalue_SAM, ref lst_eachPatScoreCal);
                                 odbc_cmd.CommandText = "INSERT INTO " + strTableName_PatientScoreCal_tmp + " VALUES (" + insertQuery_PatCal + ")";
                                 odbc_cmd.ExecuteNonQuery();
                             }
@@ -213,7 +213,7 @@ namespace DradaRel.DBCtrl
                             OleDbCommand delete_cmd_cal = odbc_con.CreateCommand();
                             OleDbCommand delete_cmd_sam = odbc_con.CreateCommand();
 
-                            lst_diapos_tmp = new List<string>();
+                            lst_eachPatScoreCal = new List<string>();
 
                             tmpvalue_SAM = new object[fieldDB.listInfoField_SAM.Count];
 
@@ -263,7 +263,7 @@ namespace DradaRel.DBCtrl
                                     object lastNum = reader_sam[1];
 
                                     //기존 레코드가 새 레코드보다 이전이면 삭제
-                                    if (Convert.ToInt16(lastNum.ToString()) <= Convert.ToInt16(N38.ToString()))
+                                    if (Convert.ToInt16(lastNum.ToString()) <= fileNumber)
                                     {
                                         delete_cmd_cal.CommandText = "DELETE FROM " + strTableName_PatientScoreCal_tmp + " WHERE " + fieldDB.listInfoField_PatScoreCal[1][1] + " = ? and " +
                                             fieldDB.listInfoField_PatScoreCal[2][1] + " = ? and MID(" + fieldDB.listInfoField_PatScoreCal[3][1] + ", 1, 19) = ?";
@@ -301,7 +301,7 @@ namespace DradaRel.DBCtrl
                                     tmpvalue_SAM[236] = SAM_md_filename;
 
                                     //레코드를 cal에 추가
-                                    insertQuery_PatCal = fieldDB.GetEachPatScoreCal_FromSAMData_ForInsertQuery(tmpvalue_SAM, ref lst_diapos_tmp);
+                                    insertQuery_PatCal = fieldDB.GetEachPatScoreCal_FromSAMData_ForInsertQuery(tmpvalue_SAM, ref lst_eachPatScoreCal);
                                     insert_cmd.CommandText = "INSERT INTO " + strTableName_PatientScoreCal_tmp + " VALUES (" + insertQuery_PatCal + ")";
                                     insert_cmd.ExecuteNonQuery();
                                 }
@@ -337,12 +337,12 @@ namespace DradaRel.DBCtrl
         /// <summary>
         /// SAM 파일 형식 확인: 파일명(요양기호 8자리 + "_" + 년월 6자리 + ".L" + 번호 2자리)과 레코드의 평가표 버전(091, 092)
         /// </summary>
-        public bool CheckSamFile(string _fileName, ref string SAM_md_filename, ref string pat_code, ref string yearmonth, ref int N38)
+        public bool CheckSamFile(string _fileName, ref string SAM_md_filename, ref string pat_code, ref string yearmonth, ref int fileNumber)
         {
             string fileName = _fileName.Substring(_fileName.LastIndexOf("\\") + 1);
             int tmp;
 
-            if (fileName.Length < 19 || fileName[8] != '_' || !int.TryParse(fileName.Substring(9, 6), out tmp) || fileName.Substring(15, 2) != ".L" || !int.TryParse(fileName.Substring(17, 2), out N38))
+            if (fileName.Length < 19 || fileName[8] != '_' || !int.TryParse(fileName.Substring(9, 6), out tmp) || fileName.Substring(15, 2) != ".L" || !int.TryParse(fileName.Substring(17, 2), out fileNumber))
                 return false;
 
             string[] lines = File.ReadAllLines(_fileName, Encoding.Default);
@@ -499,13 +499,13 @@ namespace DradaRel.DBCtrl
         public void GetStartYearMonthFromPeriod(string _endYear, string _endMonth, int _periodMonth, ref string _startYear, ref string _startMonth)
         {
             int i_startYear, i_startMonth;
-            int caluateMonthForYear = (_periodMonth-1) / 12, caluateMonthForMonth = (_periodMonth-1) % 12;
+            int periodYears = (_periodMonth-1) / 12, periodMonths = (_periodMonth-1) % 12;
 
             i_startYear = Convert.ToInt32(_endYear);
             i_startMonth = Convert.ToInt32(_endMonth);
 
-            i_startYear = i_startYear - caluateMonthForYear;
-            i_startMonth = i_startMonth - caluateMonthForMonth;
+            i_startYear = i_startYear - periodYears;
+            i_startMonth = i_startMonth - periodMonths;
 
             if (i_startMonth < 0)
             {
@@ -584,7 +584,7 @@ namespace DradaRel.DBCtrl
 
             string beforeVal_priNum = "";
             string beforeVal_yearMonth = "";
-            DataRow nwdr;
+            DataRow newRow;
 
             
 
@@ -655,10 +655,10 @@ namespace DradaRel.DBCtrl
                     if (beforeVal_priNum != dr[fieldDB.listInfoField_PatScoreCal[2][1].Trim()].ToString().Trim())
                     {
                         //new data
-                        nwdr = tmp.NewRow();
-                        nwdr[0] = dr[fieldDB.listInfoField_PatScoreCal[1][1].Trim()].ToString().Trim();
-                        nwdr[1] = dr[fieldDB.listInfoField_PatScoreCal[2][1].Trim()].ToString().Trim();
-                        nwdr[2] = dr[fieldDB.listInfoField_PatScoreCal[3][1].Trim()].ToString().Trim();
+                        newRow = tmp.NewRow();
+                        newRow[0] = dr[fieldDB.listInfoField_PatScoreCal[1][1].Trim()].ToString().Trim();
+                        newRow[1] = dr[fieldDB.listInfoField_PatScoreCal[2][1].Trim()].ToString().Trim();
+                        newRow[2] = dr[fieldDB.listInfoField_PatScoreCal[3][1].Trim()].ToString().Trim();
 
                         beforeVal_priNum = dr[fieldDB.listInfoField_PatScoreCal[2][1].Trim()].ToString().Trim();
                         beforeVal_yearMonth = dr[fieldDB.listInfoField_PatScoreCal[3][1].Trim()].ToString().Trim().Substring(9, 6);
@@ -673,15 +673,15 @@ namespace DradaRel.DBCtrl
 
                                 fieldDB.Monthpatscore(itemArray, ref lst_eachMonthPatScore);
 
-                                nwdr[(3 + j)] = lst_eachMonthPatScore;
+                                newRow[(3 + j)] = lst_eachMonthPatScore;
                                 break;
                             }
                         }
-                        tmp.Rows.Add(nwdr);
+                        tmp.Rows.Add(newRow);
                     }
                     else
                     {
-                        DataRow nwdr2 = tmp.Rows[tmp.Rows.Count - 1];
+                        DataRow prevRow = tmp.Rows[tmp.Rows.Count - 1];
 
                         if (beforeVal_yearMonth == dr[fieldDB.listInfoField_PatScoreCal[3][1].Trim()].ToString().Trim().Substring(9, 6))
                         {
@@ -694,7 +694,7 @@ namespace DradaRel.DBCtrl
 
                             fieldDB.Monthpatscore(itemArray, ref lst_eachMonthPatScore);
 
-                            List<string> tmparr = (List<string>)nwdr2[beforeVal_yearMonth];
+                            List<string> tmparr = (List<string>)prevRow[beforeVal_yearMonth];
 
                             //16개를 넘는 필드 삭제
                             if (tmparr.Count > 16) tmparr.RemoveRange(16, tmparr.Count - 16);
@@ -704,7 +704,7 @@ namespace DradaRel.DBCtrl
                                 tmparr.Add(lst_eachMonthPatScore[j]);
                             }
 
-                            nwdr2[beforeVal_yearMonth] = tmparr;
+                            prevRow[beforeVal_yearMonth] = tmparr;
                         }
                         else
                         {
@@ -720,7 +720,7 @@ namespace DradaRel.DBCtrl
 
                                     fieldDB.Monthpatscore(itemArray, ref lst_eachMonthPatScore);
 
-                                    nwdr2[(3 + j)] = lst_eachMonthPatScore;
+                                    prevRow[(3 + j)] = lst_eachMonthPatScore;
                                     break;
                                 }
                             }

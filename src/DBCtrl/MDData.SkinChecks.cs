@@ -623,8 +623,8 @@ namespace DradaRel.DBCtrl
                                 // year, month and day.
                                 string[] setDate = this.GetCheckDate(this.tb_SAMData.DefaultView[i][6].ToString());
                                 DateTime dt = DateTime.Parse(setDate[0].ToString() + "-" + setDate[1].ToString() + "-" + setDate[2].ToString()); // 평가표작성일
-                                string[] LadyDate = this.GetCheckDate(this.tb_SAMData.DefaultView[i][113].ToString());
-                                DateTime dt1 = DateTime.Parse(LadyDate[0] + "-" + LadyDate[1] + "-" + LadyDate[2]);//최근 실시일
+                                string[] hbaDate = this.GetCheckDate(this.tb_SAMData.DefaultView[i][113].ToString());
+                                DateTime dt1 = DateTime.Parse(hbaDate[0] + "-" + hbaDate[1] + "-" + hbaDate[2]);//최근 실시일
                                 // Days counts whole days from the last test date (113) to the form
                                 // date (6). For example, a form written 95 days after the test
                                 // gives 95 and is flagged. A test dated after the form gives a
@@ -636,7 +636,7 @@ namespace DradaRel.DBCtrl
                                     data["이름"] = this.tb_SAMData.DefaultView[i][1].ToString();
                                     // The dates shown are built from the raw parts, not from the
                                     // parsed DateTime values.
-                                    data["최근실시일"] = LadyDate[0] + "년 " + LadyDate[1] + "월 " + LadyDate[2] + "일";
+                                    data["최근실시일"] = hbaDate[0] + "년 " + hbaDate[1] + "월 " + hbaDate[2] + "일";
                                     data["평가표작성일"] = setDate[0] + "년 " + setDate[1] + "월 " + setDate[2] + "일";
                                     data["평가표작성일까지의 기간"] = dtTemp.Days.ToString();
                                     results.Rows.Add(data);

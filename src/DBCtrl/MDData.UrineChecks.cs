@@ -854,7 +854,7 @@ namespace DradaRel.DBCtrl
         /// Uses the same ○ and X marks as Ox, plus a separate label for "2". Unknown codes give an
         /// empty string rather than "표시없음".
         /// </summary>
-        string GetUnknow(string strElement)
+        string GetUnknown(string strElement)
         {
             string strResult;
             switch (strElement)

@@ -358,7 +358,7 @@ namespace DradaRel.DBCtrl
         #endregion 환자 평가표 DB 처리
 
         #region 기타 함수
-        #region ****************  Get No Used Data Index Not Update to KoloRfc(평가제외)  ****************
+        #region ****************  Get No Used Data Index Not Update to 평가제외  ****************
         /// <summary>
         /// SAM,PatientScoreCal의 연월과 병원명과 파일명이 동일한 것중에서 환자성명, 주민번호와 퇴원일, 
         /// 퇴원일에 해당하는 항목에서 최근 파일이 아닌 데이터에대한 인덱스 반환
