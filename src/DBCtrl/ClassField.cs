@@ -860,24 +860,24 @@ namespace DradaRel.DBCtrl
             }
 
             int intTotalADL;
-            int bathing_score, meal_score, shirt_score, toilet_use_score;
+            int eat_score, body_position_score, move_sit_score, toilet_use_score;
 
-            // Reads eat, body position, move-sit and use-toilet (indexes 66, 67, 69, 71), whatever
-            // the variable names say. They fill PatScoreCal columns 6–9 in that order.
-            bathing_score = Convert.ToInt32(dbPatScore[66]);    //pat_eat
-            meal_score = Convert.ToInt32(dbPatScore[67]);       //pat_body_position
-            shirt_score = Convert.ToInt32(dbPatScore[69]);      //pat_move_sit
+            // Reads eat, body position, move-sit and use-toilet (indexes 66, 67, 69, 71). They fill
+            // PatScoreCal columns 6–9 in that order.
+            eat_score = Convert.ToInt32(dbPatScore[66]);    //pat_eat
+            body_position_score = Convert.ToInt32(dbPatScore[67]);       //pat_body_position
+            move_sit_score = Convert.ToInt32(dbPatScore[69]);      //pat_move_sit
             toilet_use_score = Convert.ToInt32(dbPatScore[71]); //pat_use_toilet
 
             // Raw code 8 scores 5; any other code scores one more than itself. With codes 0–4 and
             // 8, each item lands in 1–5 and the total in 4–20. Worked: codes 0, 3, 8, 2 give 1, 4,
             // 5, 3 and a total of 13.
-            if (bathing_score == 8) bathing_score = 5; else bathing_score++;
-            if (meal_score == 8) meal_score = 5; else meal_score++;
-            if (shirt_score == 8) shirt_score = 5; else shirt_score++;
+            if (eat_score == 8) eat_score = 5; else eat_score++;
+            if (body_position_score == 8) body_position_score = 5; else body_position_score++;
+            if (move_sit_score == 8) move_sit_score = 5; else move_sit_score++;
             if (toilet_use_score == 8) toilet_use_score = 5; else toilet_use_score++;
 
-            intTotalADL = bathing_score + meal_score + shirt_score + toilet_use_score;
+            intTotalADL = eat_score + body_position_score + move_sit_score + toilet_use_score;
 
             // PatMadeScore_n becomes PatScoreCal column 10 + n for n from 1 to 37, and
             // PatMadeScore_39, 40 and 41 fill columns 48, 49 and 50; there is no PatMadeScore_38.
@@ -1220,13 +1220,13 @@ namespace DradaRel.DBCtrl
             else
                 PatMadeScore_41_int = 0;
 
-            string boho_date;
+            string md_score;
             // The highest group wins: any of 1–3 gives "5", else any of 4–20 gives "4", else any
             // of 21–37 gives "3", else any of 39–41 gives "2", else "1". All flags are still
             // stored, so a "5" row can also carry 의료고도 flags.
             if (PatMadeScore_1_int + PatMadeScore_2_int + PatMadeScore_3_int >= 1)
             {
-                boho_date = "5";
+                md_score = "5";
             }
             else if (PatMadeScore_4_int + PatMadeScore_5_int +
             PatMadeScore_6_int + PatMadeScore_7_int +
@@ -1238,7 +1238,7 @@ namespace DradaRel.DBCtrl
             PatMadeScore_18_int + PatMadeScore_19_int +
             PatMadeScore_20_int >= 1)
             {
-                boho_date = "4";
+                md_score = "4";
             }
             else if (PatMadeScore_21_int + PatMadeScore_22_int +
             PatMadeScore_23_int + PatMadeScore_24_int +
@@ -1250,15 +1250,15 @@ namespace DradaRel.DBCtrl
             PatMadeScore_35_int + PatMadeScore_36_int +
             PatMadeScore_37_int >= 1)
             {
-                boho_date = "3";
+                md_score = "3";
             }
             else if (PatMadeScore_39_int + PatMadeScore_40_int + PatMadeScore_41_int >= 1)
             {
-                boho_date = "2";
+                md_score = "2";
             }
             else
             {
-                boho_date = "1";
+                md_score = "1";
             }
 
             eachPatScoreCal.Clear();
@@ -1273,9 +1273,9 @@ namespace DradaRel.DBCtrl
             eachPatScoreCal.Add(dbPatScore[4].ToString());
             eachPatScoreCal.Add(dbPatScore[5].ToString());
             // The four ADL items are stored on the 1–5 scale, not as raw codes.
-            eachPatScoreCal.Add(bathing_score.ToString());
-            eachPatScoreCal.Add(meal_score.ToString());
-            eachPatScoreCal.Add(shirt_score.ToString());
+            eachPatScoreCal.Add(eat_score.ToString());
+            eachPatScoreCal.Add(body_position_score.ToString());
+            eachPatScoreCal.Add(move_sit_score.ToString());
             eachPatScoreCal.Add(toilet_use_score.ToString());
             eachPatScoreCal.Add(intTotalADL.ToString());
             eachPatScoreCal.Add(PatMadeScore_1_int.ToString());
@@ -1327,7 +1327,7 @@ namespace DradaRel.DBCtrl
             eachPatScoreCal.Add("0");
             // Column 56, pat_md_score, is the grade as a one-character string; the month, chart
             // and pie methods switch on it.
-            eachPatScoreCal.Add(boho_date);
+            eachPatScoreCal.Add(md_score);
 
             rtnString = "";
 
@@ -1375,7 +1375,7 @@ namespace DradaRel.DBCtrl
             // Direct casts: a DBNull name or resident number throws InvalidCastException.
             patname = (string)dbMonthPatScore[1];
             patrrn = (string)dbMonthPatScore[2];
-            string bohodate;
+            string yearMonth;
             string mdgradeMonth;
             int intmdgradeMonth;
             string mddimMonth;
@@ -1435,8 +1435,8 @@ namespace DradaRel.DBCtrl
             eachPatScoreCal_Month.Add(mddimMonth);
             eachPatScoreCal_Month.Add(clientColor);
 
-            bohodate = dbMonthPatScore[3].ToString().Substring(9, 6);
-            rtnString = bohodate;
+            yearMonth = dbMonthPatScore[3].ToString().Substring(9, 6);
+            rtnString = yearMonth;
             return rtnString;
         }
 
@@ -1449,16 +1449,16 @@ namespace DradaRel.DBCtrl
         public string PatClassDec(object[] dbPatClassDec, ref List<string> eachPatScoreCal_PatClassDec)
         {
             string rtnString = "";
-            string hwanja;
+            string patientName;
             string mdgrade;
             string mdgradecolor;
             string mdclassONE = "";
-            string intermediaryproblemsubject;
+            string conditionLabel;
             string strMDClassNum;
             List<string> lstMDClass = new List<string>();
 
 
-            hwanja = (string)dbPatClassDec[1];
+            patientName = (string)dbPatClassDec[1];
             // Same grade-to-label and colour mapping as Monthpatscore.
             switch ((string)dbPatClassDec[56])
             {
@@ -1500,166 +1500,166 @@ namespace DradaRel.DBCtrl
                     switch (i)
                     {
                         case 11:
-                            intermediaryproblemsubject = "혼수";
+                            conditionLabel = "혼수";
                             break;
                         case 12:
-                            intermediaryproblemsubject = "중심정맥";
+                            conditionLabel = "중심정맥";
                             break;
                         case 13:
-                            intermediaryproblemsubject = "인공호흡";
+                            conditionLabel = "인공호흡";
                             break;
                         case 14:
-                            intermediaryproblemsubject = "(고도) 뇌성마비";
+                            conditionLabel = "(고도) 뇌성마비";
                             break;
                         case 15:
-                            intermediaryproblemsubject = "(고도) 척수손상";
+                            conditionLabel = "(고도) 척수손상";
                             break;
                         case 16:
-                            intermediaryproblemsubject = "사지마비";
+                            conditionLabel = "사지마비";
                             break;
                         case 17:
-                            intermediaryproblemsubject = "(고도) 편마비";
+                            conditionLabel = "(고도) 편마비";
                             break;
                         case 18:
-                            intermediaryproblemsubject = "(고도) 파킨슨";
+                            conditionLabel = "(고도) 파킨슨";
                             break;
                         case 19:
-                            intermediaryproblemsubject = "(고도) 신경성질환";
+                            conditionLabel = "(고도) 신경성질환";
                             break;
                         case 20:
-                            intermediaryproblemsubject = "(고도) 후천성 면역 결핍증";
+                            conditionLabel = "(고도) 후천성 면역 결핍증";
                             break;
                         case 21:
-                            intermediaryproblemsubject = "(고도) 다발경화증";
+                            conditionLabel = "(고도) 다발경화증";
                             break;
                         case 22:
-                            intermediaryproblemsubject = "3,4단계피부";
+                            conditionLabel = "3,4단계피부";
                             break;
                         case 23:
-                            intermediaryproblemsubject = "발열";
+                            conditionLabel = "발열";
                             break;
                         case 24:
-                            intermediaryproblemsubject = "2도이상화상";
+                            conditionLabel = "2도이상화상";
                             break;
                         case 25:
-                            intermediaryproblemsubject = "격렬한 통증";
+                            conditionLabel = "격렬한 통증";
                             break;
                         case 26:
-                            intermediaryproblemsubject = "경관영양";
+                            conditionLabel = "경관영양";
                             break;
                         case 27:
-                            intermediaryproblemsubject = "기관절개";
+                            conditionLabel = "기관절개";
                             break;
                         case 28:
-                            intermediaryproblemsubject = "당뇨드레싱";
+                            conditionLabel = "당뇨드레싱";
                             break;
                         case 29:
-                            intermediaryproblemsubject = "산소요법";
+                            conditionLabel = "산소요법";
                             break;
                         case 30:
-                            intermediaryproblemsubject = "최고도\nADL10이하";
+                            conditionLabel = "최고도\nADL10이하";
                             break;
                         case 31:
-                            intermediaryproblemsubject = "(중도) 뇌성마비";
+                            conditionLabel = "(중도) 뇌성마비";
                             break;
                         case 32:
-                            intermediaryproblemsubject = "(중도) 척수손상";
+                            conditionLabel = "(중도) 척수손상";
                             break;
                         case 33:
-                            intermediaryproblemsubject = "(중도) 사지마비";
+                            conditionLabel = "(중도) 사지마비";
                             break;
                         case 34:
-                            intermediaryproblemsubject = "(중도) 편마비";
+                            conditionLabel = "(중도) 편마비";
                             break;
                         case 35:
-                            intermediaryproblemsubject = "(중도) 파킨슨";
+                            conditionLabel = "(중도) 파킨슨";
                             break;
                         case 36:
-                            intermediaryproblemsubject = "(중도) 신경성질환";
+                            conditionLabel = "(중도) 신경성질환";
                             break;
                         case 37:
-                            intermediaryproblemsubject = "(중도) 후천성 면역 결핍증";
+                            conditionLabel = "(중도) 후천성 면역 결핍증";
                             break;
                         case 38:
-                            intermediaryproblemsubject = "(중도) 다발성경화증";
+                            conditionLabel = "(중도) 다발성경화증";
                             break;
                         case 39:
-                            intermediaryproblemsubject = "2단계피부";
+                            conditionLabel = "2단계피부";
                             break;
                         case 40:
-                            intermediaryproblemsubject = "당뇨매일주사";
+                            conditionLabel = "당뇨매일주사";
                             break;
                         case 41:
-                            intermediaryproblemsubject = "중등도 통증";
+                            conditionLabel = "중등도 통증";
                             break;
                         case 42:
-                            intermediaryproblemsubject = "정맥주사";
+                            conditionLabel = "정맥주사";
                             break;
                         case 43:
-                            intermediaryproblemsubject = "네블라이저";
+                            conditionLabel = "네블라이저";
                             break;
                         case 44:
-                            intermediaryproblemsubject = "수술창/개방창치료";
+                            conditionLabel = "수술창/개방창치료";
                             break;
                         case 45:
-                            intermediaryproblemsubject = "위로/요루/장루";
+                            conditionLabel = "위로/요루/장루";
                             break;
                         case 46:
-                            intermediaryproblemsubject = "배뇨훈련";
+                            conditionLabel = "배뇨훈련";
                             break;
                         case 47:
-                            intermediaryproblemsubject = "망상/환각\n초조/공격성\n탈억제/배회\n케어에대한저항";
+                            conditionLabel = "망상/환각\n초조/공격성\n탈억제/배회\n케어에대한저항";
                             break;
                         case 48:
-                            intermediaryproblemsubject = "우울/낙담\n불안\n이상운동증상/반복적행동\n수면/야간행동";
+                            conditionLabel = "우울/낙담\n불안\n이상운동증상/반복적행동\n수면/야간행동";
                             break;
                         case 49:
-                            intermediaryproblemsubject = "루관리";
+                            conditionLabel = "루관리";
                             break;
                         case 50:
-                            intermediaryproblemsubject = "전문재활";
+                            conditionLabel = "전문재활";
                             break;
                         default :
-                            intermediaryproblemsubject = "선택입원군";
+                            conditionLabel = "선택입원군";
                             break;
                     }
                 }
                 else
-                    intermediaryproblemsubject = "";
+                    conditionLabel = "";
                 // The first set flag goes to mdclassONE and every later one to lstMDClass. The
                 // num2 branch and the final branch both append, so the split is simply first
                 // versus the rest.
-                if (intermediaryproblemsubject != "" && num1 == 0)
+                if (conditionLabel != "" && num1 == 0)
                 {
-                    mdclassONE = intermediaryproblemsubject;
+                    mdclassONE = conditionLabel;
                     num1 += 1;
-                    intermediaryproblemsubject = "";
+                    conditionLabel = "";
                 }
-                else if (intermediaryproblemsubject != "" && num2 == 0)
+                else if (conditionLabel != "" && num2 == 0)
                 {
-                    lstMDClass.Add(intermediaryproblemsubject);
+                    lstMDClass.Add(conditionLabel);
                     num2 += 1;
-                    intermediaryproblemsubject = "";
+                    conditionLabel = "";
                 }
                 else 
                 {
-                    if(intermediaryproblemsubject!="")
-                    lstMDClass.Add(intermediaryproblemsubject);
-                    intermediaryproblemsubject = "";
+                    if(conditionLabel!="")
+                    lstMDClass.Add(conditionLabel);
+                    conditionLabel = "";
                 }
             }
             // ADL summary: the total, then the four item scores, e.g. "13(1,4,5,3)".
-            string hanjagrade = dbPatClassDec[10] + "(" + dbPatClassDec[6] + "," + dbPatClassDec[7] + "," + dbPatClassDec[8] + "," + dbPatClassDec[9] + ")";
+            string adlSummary = dbPatClassDec[10] + "(" + dbPatClassDec[6] + "," + dbPatClassDec[7] + "," + dbPatClassDec[8] + "," + dbPatClassDec[9] + ")";
             // Counts the values that follow it in the output: five fixed ones plus the extra
             // labels. Worked: three set flags put one label in mdclassONE and two in lstMDClass,
             // giving 7. With no flag set, mdclassONE stays empty and the count is 5.
             strMDClassNum = (5 + lstMDClass.Count).ToString();
             eachPatScoreCal_PatClassDec.Clear();
             eachPatScoreCal_PatClassDec.Add(strMDClassNum);
-            eachPatScoreCal_PatClassDec.Add(hwanja);
+            eachPatScoreCal_PatClassDec.Add(patientName);
             eachPatScoreCal_PatClassDec.Add(mdgrade);
             eachPatScoreCal_PatClassDec.Add(mdgradecolor);
-            eachPatScoreCal_PatClassDec.Add(hanjagrade);
+            eachPatScoreCal_PatClassDec.Add(adlSummary);
             eachPatScoreCal_PatClassDec.Add(mdclassONE);
             for (int i = 0; i < lstMDClass.Count; i++)
             {
@@ -2029,7 +2029,7 @@ namespace DradaRel.DBCtrl
             if (blnPassLastYearData) monthIndex = System.Convert.ToInt32(dbJukJung[236].ToString().Substring(13, 2));
 
             // These checks use the raw codes of body position, stand-sit, move-sit and move-out
-            // (indexes 67–70), not the +1 scale of Q_sBo_02, so a raw 8 counts as 4 or more.
+            // (indexes 67–70), not the +1 scale of adlTotal, so a raw 8 counts as 4 or more.
             if (Convert.ToInt32(dbJukJung[67]) >= 4) bodyPositionOver4 = 1; else bodyPositionOver4 = 0;
             if (Convert.ToInt32(dbJukJung[68]) >= 4) standSitOver4 = 1; else standSitOver4 = 0;
             if (Convert.ToInt32(dbJukJung[69]) >= 4) moveSitOver4 = 1; else moveSitOver4 = 0;
@@ -2126,53 +2126,53 @@ namespace DradaRel.DBCtrl
             listMoveOut[idxTmp] = System.Convert.ToInt32(dbJukJung[70].ToString());
             listUseToilet[idxTmp] = System.Convert.ToInt32(dbJukJung[71].ToString());
 
-            string eq = "";
+            string grade = "";
 
             // Same ADL total as GetEachPatScoreCal_FromSAMData_ForInsertQuery: eat, body position,
             // move-sit and use-toilet, each raw code + 1 with 8 mapped to 5. Worked: codes 0, 3,
             // 8, 2 give 1 + 4 + 5 + 3 = 13.
-            int Q_sBo_02 = 0;
-            if (listEat[idxTmp] == 8) Q_sBo_02 = Q_sBo_02 + 5;
-            else Q_sBo_02 = Q_sBo_02 + listEat[idxTmp] + 1;
+            int adlTotal = 0;
+            if (listEat[idxTmp] == 8) adlTotal = adlTotal + 5;
+            else adlTotal = adlTotal + listEat[idxTmp] + 1;
 
-            if (listBodyPosition[idxTmp] == 8) Q_sBo_02 = Q_sBo_02 + 5;
-            else Q_sBo_02 = Q_sBo_02 + listBodyPosition[idxTmp] + 1;
+            if (listBodyPosition[idxTmp] == 8) adlTotal = adlTotal + 5;
+            else adlTotal = adlTotal + listBodyPosition[idxTmp] + 1;
 
-            if (listMoveSit[idxTmp] == 8) Q_sBo_02 = Q_sBo_02 + 5;
-            else Q_sBo_02 = Q_sBo_02 + listMoveSit[idxTmp] + 1;
+            if (listMoveSit[idxTmp] == 8) adlTotal = adlTotal + 5;
+            else adlTotal = adlTotal + listMoveSit[idxTmp] + 1;
 
-            if (listUseToilet[idxTmp] == 8) Q_sBo_02 = Q_sBo_02 + 5;
-            else Q_sBo_02 = Q_sBo_02 + listUseToilet[idxTmp] + 1;
+            if (listUseToilet[idxTmp] == 8) adlTotal = adlTotal + 5;
+            else adlTotal = adlTotal + listUseToilet[idxTmp] + 1;
 
             // 의료최고도 needs a total of 11 or more plus coma, central venous nutrition or ventilator
-            // (indexes 33, 226, 223). Each later block runs only while eq is still empty, so the
+            // (indexes 33, 226, 223). Each later block runs only while grade is still empty, so the
             // first grade that matches wins.
-            if (Q_sBo_02 >= 11 && (Convert.ToInt32(dbJukJung[33].ToString()) == 1 || Convert.ToInt32(dbJukJung[226].ToString()) == 1 || Convert.ToInt32(dbJukJung[223].ToString()) == 1))
+            if (adlTotal >= 11 && (Convert.ToInt32(dbJukJung[33].ToString()) == 1 || Convert.ToInt32(dbJukJung[226].ToString()) == 1 || Convert.ToInt32(dbJukJung[223].ToString()) == 1))
             {
                 listTopGrade[idxTmp] = 1;
-                eq = "의료최고도";
+                grade = "의료최고도";
             }
             else
             {
                 listTopGrade[idxTmp] = 0;
             }
 
-            if (eq == "")
+            if (grade == "")
             {   //의료고도
                 // These 17 conditions repeat PatMadeScore_4 to PatMadeScore_20 of the insert-query
                 // scorer. A change to one copy changes the grade there only.
                 int RA_sBo, RB_sBo, RC_sBo, RD_sBo, RE_sBo, RF_sBo, RG_sBo, RH_sBo, RI_sBo, RJ_sBo, RK_sBo, RL_sBo, RM_sBo, RN_sBo, RO_sBo, RP_sBo, RQ_sBo;
 
-                if (Convert.ToInt32(dbJukJung[120].ToString()) == 1 && Q_sBo_02 >= 18) RA_sBo = 1; else RA_sBo = 0;
+                if (Convert.ToInt32(dbJukJung[120].ToString()) == 1 && adlTotal >= 18) RA_sBo = 1; else RA_sBo = 0;
 
-                if (Convert.ToInt32(dbJukJung[123].ToString()) == 1 && Q_sBo_02 >= 18 && (Convert.ToInt32(dbJukJung[117].ToString()) == 1 || Convert.ToInt32(dbJukJung[118].ToString()) == 1 || Convert.ToInt32(dbJukJung[119].ToString()) == 1))
+                if (Convert.ToInt32(dbJukJung[123].ToString()) == 1 && adlTotal >= 18 && (Convert.ToInt32(dbJukJung[117].ToString()) == 1 || Convert.ToInt32(dbJukJung[118].ToString()) == 1 || Convert.ToInt32(dbJukJung[119].ToString()) == 1))
                     RB_sBo = 1; else RB_sBo = 0;
 
-                if (Convert.ToInt32(dbJukJung[118]) == 1 && Q_sBo_02 >= 18) RC_sBo = 1; else RC_sBo = 0;
+                if (Convert.ToInt32(dbJukJung[118]) == 1 && adlTotal >= 18) RC_sBo = 1; else RC_sBo = 0;
 
-                if (Convert.ToInt32(dbJukJung[119].ToString()) == 1 && Q_sBo_02 >= 18) RD_sBo = 1; else RD_sBo = 0;
+                if (Convert.ToInt32(dbJukJung[119].ToString()) == 1 && adlTotal >= 18) RD_sBo = 1; else RD_sBo = 0;
 
-                if (Convert.ToInt32(dbJukJung[122].ToString()) == 1 && Q_sBo_02 >= 18) RE_sBo = 1; else RE_sBo = 0;
+                if (Convert.ToInt32(dbJukJung[122].ToString()) == 1 && adlTotal >= 18) RE_sBo = 1; else RE_sBo = 0;
 
                 if ((Convert.ToInt32(dbJukJung[124].ToString()) == 1 ||
                 Convert.ToInt32(dbJukJung[125].ToString()) == 1 ||
@@ -2182,11 +2182,11 @@ namespace DradaRel.DBCtrl
                 Convert.ToInt32(dbJukJung[130].ToString()) == 1 ||
                 Convert.ToInt32(dbJukJung[131].ToString()) == 1 ||
                 Convert.ToInt32(dbJukJung[132].ToString()) == 1 ||
-                Convert.ToInt32(dbJukJung[133].ToString()) == 1) && Q_sBo_02 >= 18) RF_sBo = 1; else RF_sBo = 0;
+                Convert.ToInt32(dbJukJung[133].ToString()) == 1) && adlTotal >= 18) RF_sBo = 1; else RF_sBo = 0;
 
-                if (Convert.ToInt32(dbJukJung[134].ToString()) == 1 && Q_sBo_02 >= 18) RG_sBo = 1; else RG_sBo = 0;
+                if (Convert.ToInt32(dbJukJung[134].ToString()) == 1 && adlTotal >= 18) RG_sBo = 1; else RG_sBo = 0;
 
-                if (Convert.ToInt32(dbJukJung[126].ToString()) == 1 && Q_sBo_02 >= 18) RH_sBo = 1; else RH_sBo = 0;
+                if (Convert.ToInt32(dbJukJung[126].ToString()) == 1 && adlTotal >= 18) RH_sBo = 1; else RH_sBo = 0;
 
                 if (Convert.ToInt32(dbJukJung[196].ToString()) + Convert.ToInt32(dbJukJung[197].ToString()) + Convert.ToInt32(dbJukJung[198].ToString()) + Convert.ToInt32(dbJukJung[199].ToString()) >= 2
                 && (Convert.ToInt32(dbJukJung[182].ToString()) >= 1 || Convert.ToInt32(dbJukJung[183].ToString()) >= 1 || Convert.ToInt32(dbJukJung[186].ToString()) >= 1 || Convert.ToInt32(dbJukJung[187].ToString()) >= 1))
@@ -2233,7 +2233,7 @@ namespace DradaRel.DBCtrl
 
                 // As in the insert-query scorer, diabetic dressing needs an ADL total of only 9,
                 // not 18.
-                if (Convert.ToInt32(dbJukJung[107]) == 1 && Convert.ToInt32(dbJukJung[194]) == 1 && Convert.ToInt32(dbJukJung[202]) == 1 && Convert.ToInt32(dbJukJung[203]) == 1 && Q_sBo_02 >= 9) RO_sBo = 1; else RO_sBo = 0;
+                if (Convert.ToInt32(dbJukJung[107]) == 1 && Convert.ToInt32(dbJukJung[194]) == 1 && Convert.ToInt32(dbJukJung[202]) == 1 && Convert.ToInt32(dbJukJung[203]) == 1 && adlTotal >= 9) RO_sBo = 1; else RO_sBo = 0;
 
                 // SpO2 is compared after scaling by 10: 90.0 gives 900 and passes, 90.1 gives 901
                 // and fails. Convert.ToDecimal reads the text in the current culture.
@@ -2241,36 +2241,36 @@ namespace DradaRel.DBCtrl
 
                 // Ventilator or central venous nutrition with an ADL total of 10 or less lands
                 // here in 의료고도, since 의료최고도 needs 11 or more.
-                if ((Convert.ToInt32(dbJukJung[223]) == 1 || Convert.ToInt32(dbJukJung[226]) == 1) && Q_sBo_02 <= 10) RQ_sBo = 1; else RQ_sBo = 0;
+                if ((Convert.ToInt32(dbJukJung[223]) == 1 || Convert.ToInt32(dbJukJung[226]) == 1) && adlTotal <= 10) RQ_sBo = 1; else RQ_sBo = 0;
 
                 if (RA_sBo + RB_sBo + RC_sBo + RD_sBo + RE_sBo + RF_sBo + RG_sBo + RH_sBo + RI_sBo + RJ_sBo + RK_sBo + RL_sBo + RM_sBo + RN_sBo + RO_sBo + RP_sBo + RQ_sBo >= 1)
                 {
-                    eq = "의료고도";
+                    grade = "의료고도";
                 }
             }
 
-            if (eq == "")
+            if (grade == "")
             {   //의료중도
                 int RR_sBo, RS_sBo, RT_sBo, RU_sBo, RV_sBo, RW_sBo, RX_sBo, RY_sBo, RZ_sBo, RAA_sBo, RAB_sBo, RAC_sBo, RAD_sBo, RAE_sBo, RAF_sBo, RAG_sBo, RAH_sBo;
 
-                if (Convert.ToInt32(dbJukJung[120]) == 1 && Q_sBo_02 >= 11 && Q_sBo_02 <= 17) RR_sBo = 1; else RR_sBo = 0;
+                if (Convert.ToInt32(dbJukJung[120]) == 1 && adlTotal >= 11 && adlTotal <= 17) RR_sBo = 1; else RR_sBo = 0;
 
-                if (Convert.ToInt32(dbJukJung[123]) == 1 && Q_sBo_02 >= 11 && Q_sBo_02 <= 17 &&
+                if (Convert.ToInt32(dbJukJung[123]) == 1 && adlTotal >= 11 && adlTotal <= 17 &&
                     (Convert.ToInt32(dbJukJung[117]) == 1 || Convert.ToInt32(dbJukJung[118]) == 1 || Convert.ToInt32(dbJukJung[119]) == 1)) RS_sBo = 1; else RS_sBo = 0;
 
-                if (Convert.ToInt32(dbJukJung[118]) == 1 && Q_sBo_02 >= 11 && Q_sBo_02 <= 17) RT_sBo = 1; else RT_sBo = 0;
+                if (Convert.ToInt32(dbJukJung[118]) == 1 && adlTotal >= 11 && adlTotal <= 17) RT_sBo = 1; else RT_sBo = 0;
 
-                if (Convert.ToInt32(dbJukJung[119]) == 1 && Q_sBo_02 >= 11 && Q_sBo_02 <= 17) RU_sBo = 1; else RU_sBo = 0;
+                if (Convert.ToInt32(dbJukJung[119]) == 1 && adlTotal >= 11 && adlTotal <= 17) RU_sBo = 1; else RU_sBo = 0;
 
-                if (Convert.ToInt32(dbJukJung[122]) == 1 && Q_sBo_02 >= 11 && Q_sBo_02 <= 17) RV_sBo = 1; else RV_sBo = 0;
+                if (Convert.ToInt32(dbJukJung[122]) == 1 && adlTotal >= 11 && adlTotal <= 17) RV_sBo = 1; else RV_sBo = 0;
 
                 if ((Convert.ToInt32(dbJukJung[124]) == 1 || Convert.ToInt32(dbJukJung[125]) == 1 || Convert.ToInt32(dbJukJung[127]) == 1 || Convert.ToInt32(dbJukJung[128]) == 1 ||
                 Convert.ToInt32(dbJukJung[129]) == 1 || Convert.ToInt32(dbJukJung[130]) == 1 || Convert.ToInt32(dbJukJung[131]) == 1 || Convert.ToInt32(dbJukJung[132]) == 1 ||
-                Convert.ToInt32(dbJukJung[133]) == 1) && Q_sBo_02 >= 11 && Q_sBo_02 <= 17) RW_sBo = 1; else RW_sBo = 0;
+                Convert.ToInt32(dbJukJung[133]) == 1) && adlTotal >= 11 && adlTotal <= 17) RW_sBo = 1; else RW_sBo = 0;
 
-                if ((Convert.ToInt32(dbJukJung[134]) == 1) && Q_sBo_02 >= 11 && Q_sBo_02 <= 17) RX_sBo = 1; else RX_sBo = 0;
+                if ((Convert.ToInt32(dbJukJung[134]) == 1) && adlTotal >= 11 && adlTotal <= 17) RX_sBo = 1; else RX_sBo = 0;
 
-                if ((Convert.ToInt32(dbJukJung[126]) == 1) && Q_sBo_02 >= 11 && Q_sBo_02 <= 17) RY_sBo = 1; else RY_sBo = 0;
+                if ((Convert.ToInt32(dbJukJung[126]) == 1) && adlTotal >= 11 && adlTotal <= 17) RY_sBo = 1; else RY_sBo = 0;
 
                 if ((Convert.ToInt32(dbJukJung[196]) + Convert.ToInt32(dbJukJung[197]) + Convert.ToInt32(dbJukJung[198]) + Convert.ToInt32(dbJukJung[199]) >= 2)
                     && (Convert.ToInt32(dbJukJung[181]) >= 1 || Convert.ToInt32(dbJukJung[185]) >= 1)) RZ_sBo = 1; else RZ_sBo = 0;
@@ -2313,11 +2313,11 @@ namespace DradaRel.DBCtrl
 
                 if (RR_sBo + RS_sBo + RT_sBo + RU_sBo + RV_sBo + RW_sBo + RX_sBo + RY_sBo + RZ_sBo + RAA_sBo + RAB_sBo + RAC_sBo + RAD_sBo + RAE_sBo + RAF_sBo + RAG_sBo + RAH_sBo >= 1)
                 {
-                    eq = "의료중도";
+                    grade = "의료중도";
                 }
             }
 
-            if (eq == "")
+            if (grade == "")
             {   //의료경도
                 int RAZ_sBo, RBA_sBo, RBB_sBo;
 
@@ -2332,18 +2332,18 @@ namespace DradaRel.DBCtrl
 
                 if (Convert.ToInt32(dbJukJung[214]) == 1 || Convert.ToInt32(dbJukJung[215]) == 1 || Convert.ToInt32(dbJukJung[216]) == 1) RBA_sBo = 1; else RBA_sBo = 0;
 
-                if (Q_sBo_02 >= 6 && Convert.ToInt32(dbJukJung[228]) >= 2) RBB_sBo = 1; else RBB_sBo = 0;
+                if (adlTotal >= 6 && Convert.ToInt32(dbJukJung[228]) >= 2) RBB_sBo = 1; else RBB_sBo = 0;
 
                 if (RAZ_sBo + RBA_sBo + RBB_sBo >= 1)
                 {
-                    eq = "의료경도";
+                    grade = "의료경도";
                 }
             }
 
             // No grade matched, so the row is 선택입원군; only then is listSelective set to 1.
-            if (eq == "")
+            if (grade == "")
             {
-                eq = "선택입원군";
+                grade = "선택입원군";
                 listSelective[idxTmp] = 1;
             }
             else
@@ -2435,7 +2435,7 @@ namespace DradaRel.DBCtrl
 
             // Rows graded 의료경도 or 선택입원군 feed the long-stay, discharge and readmission counts; the
             // three higher grades are left out.
-            if (eq != "의료최고도" && eq != "의료고도" && eq != "의료중도")
+            if (grade != "의료최고도" && grade != "의료고도" && grade != "의료중도")
             {
                 cntNonHighGrade[monthIndex]++;
 
@@ -2536,7 +2536,7 @@ namespace DradaRel.DBCtrl
 
                 //유치도뇨관
                 // 의료최고도 rows are left out of both the catheter targets and the long-use count.
-                if (eq != "의료최고도")
+                if (grade != "의료최고도")
                 {
                     cntCatheterTarget[monthIndex]++;
                     // Only rows with pat_insert_urethral (index 81) exactly "1" are summed.
