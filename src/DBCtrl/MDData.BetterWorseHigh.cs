@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using System.Drawing.Printing;
 
 using DradaRel;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data;
-using System.Data.SqlClient;
 
 namespace DradaRel.DBCtrl
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Collections.Generic;
-using Microsoft.VisualBasic;
 
 namespace DradaRel.DBCtrl
 {

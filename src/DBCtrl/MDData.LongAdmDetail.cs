@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using Microsoft.Win32;
-using System.Security.Principal;
-using System.Security.Permissions;
 
 
 namespace DradaRel.DBCtrl

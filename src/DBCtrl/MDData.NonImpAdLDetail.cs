@@ -6,9 +6,7 @@ using System.Data.OleDb;
 using System.Data;
 
 using System.Windows.Forms;
-using System.Management;
 
-using System.Diagnostics; //Stopwatch
 
 using ADOX;   //Access를 DB생성을 위한 Reference
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using System.Data.Common;
 using System.Collections.Generic;
 
 using System.IO;

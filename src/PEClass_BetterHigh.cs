@@ -1,8 +1,4 @@
 using System.Windows.Forms;
-using System.Data.SqlClient;
-using Microsoft.Office.Interop;
-using Microsoft.VisualBasic.PowerPacks.Printing;
-using System.Management;
 
 namespace DradaRel
 {
