@@ -69,15 +69,15 @@ namespace DradaRel
                 // column.
                 if (i == 0)
                 {
-                    DataGridViewTextBoxColumnEx NDGVshlce = new DataGridViewTextBoxColumnEx();
-                    NDGVshlce.Name = tb_DetailData.Columns[i].ColumnName;
-                    ndgvPEDetail.Columns.Add(NDGVshlce);
+                    DataGridViewTextBoxColumnEx column = new DataGridViewTextBoxColumnEx();
+                    column.Name = tb_DetailData.Columns[i].ColumnName;
+                    ndgvPEDetail.Columns.Add(column);
                 }
                 else
                 {
-                    DataGridViewTextBoxColumn NDGVshlce = new DataGridViewTextBoxColumn();
-                    NDGVshlce.Name = tb_DetailData.Columns[i].ColumnName;
-                    ndgvPEDetail.Columns.Add(NDGVshlce);
+                    DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
+                    column.Name = tb_DetailData.Columns[i].ColumnName;
+                    ndgvPEDetail.Columns.Add(column);
                 }
             }
 

@@ -52,20 +52,20 @@ namespace DradaRel
                 {
                     if (this.nComboBox1.Items.Count == 0)
                     {
-                        List<string> lisdt = this.myMDData.GetYears();
-                        foreach (string item in lisdt)
+                        List<string> periods = this.myMDData.GetYears();
+                        foreach (string item in periods)
                         {
-                            this.nComboBox1.Items.Add(item.ToString());
+                            this.nComboBox1.Items.Add(item);
                         }
                     }
                     else
                     {
                         // Cleared before refilling so repeated loads do not duplicate entries.
                         this.nComboBox1.Items.Clear();
-                        List<string> lisdt = this.myMDData.GetYears();
-                        foreach (string item in lisdt)
+                        List<string> periods = this.myMDData.GetYears();
+                        foreach (string item in periods)
                         {
-                            this.nComboBox1.Items.Add(item.ToString());
+                            this.nComboBox1.Items.Add(item);
                         }
                     }
 
@@ -118,19 +118,19 @@ namespace DradaRel
 
                     if (this.nComboBox1.Items.Count == 0)
                     {
-                        List<string> lisdt = this.myMDData.GetYears();
-                        foreach (string item in lisdt)
+                        List<string> periods = this.myMDData.GetYears();
+                        foreach (string item in periods)
                         {
-                            this.nComboBox1.Items.Add(item.ToString());
+                            this.nComboBox1.Items.Add(item);
                         }
                     }
                     else
                     {
                         this.nComboBox1.Items.Clear();
-                        List<string> lisdt = this.myMDData.GetYears();
-                        foreach (string item in lisdt)
+                        List<string> periods = this.myMDData.GetYears();
+                        foreach (string item in periods)
                         {
-                            this.nComboBox1.Items.Add(item.ToString());
+                            this.nComboBox1.Items.Add(item);
                         }
                     }
 
@@ -424,8 +424,8 @@ namespace DradaRel
                     this.ndgvData[6, 2 + count].Value = dr[(Convert.ToInt32(this.InitialMonth) - 1)].ToString() + "명";
                     // The ratio goes five rows below the headcount, into grid rows 8 to 10, and is
                     // also the value scored below.
-                    this.ndgvData[6, 2 + count + 5].Value = this.CalSutrct(dr[(Convert.ToInt32(this.InitialMonth) - 1)].ToString(), averPatient) + "명";
-                    weight = ToDecimal(this.CalSutrct(dr[(Convert.ToInt32(this.InitialMonth) - 1)].ToString(), averPatient));
+                    this.ndgvData[6, 2 + count + 5].Value = this.CalStructure(dr[(Convert.ToInt32(this.InitialMonth) - 1)].ToString(), averPatient) + "명";
+                    weight = ToDecimal(this.CalStructure(dr[(Convert.ToInt32(this.InitialMonth) - 1)].ToString(), averPatient));
                 }
                 else if(count == 4)                           // 다섯 번째 행은 계산 생략
                 {
@@ -550,7 +550,7 @@ namespace DradaRel
         /// <param name="value"> 해당기간 평균 의사(간호사/간호인력)수 </param>
         /// <param name="averPatient"> 해당기간 평균 환자수 </param>
         /// <returns></returns>
-        private string CalSutrct(string value,string averPatient)
+        private string CalStructure(string value,string averPatient)
         {
             double result = 0.0;
 
