@@ -14,7 +14,7 @@ namespace DradaRel.DBCtrl
         /// <param name="_year"></param>
         /// <param name="_month"></param>
         /// <returns></returns>
-        public DataTable ProprietyEstimate_diabetesNormalDetail(string _year, string _month)//81
+        public DataTable ProprietyEstimate_diabetesNormalDetail(string _year, string _month)
         {
             DataTable table = new DataTable();
             List<string> listName = new List<string>();
@@ -239,7 +239,7 @@ namespace DradaRel.DBCtrl
         /// <param name="_year"></param>
         /// <param name="_month"></param>
         /// <returns></returns>
-        public DataTable ProprietyEstimate_diabetesDetail(string _year, string _month)//83
+        public DataTable ProprietyEstimate_diabetesDetail(string _year, string _month)
         {
             DataTable table = new DataTable();
             // rowCnt always equals the number of rows added to the table.
@@ -442,7 +442,7 @@ namespace DradaRel.DBCtrl
         /// <param name="curYear"></param>
         /// <param name="curMonth"></param>
         /// <returns></returns>
-        public DataTable ProprietyEstimate_weightDetail(string curYear, string curMonth)//38
+        public DataTable ProprietyEstimate_weightDetail(string curYear, string curMonth)
         {
             DataTable table = new DataTable();
 

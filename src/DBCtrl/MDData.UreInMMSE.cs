@@ -8,50 +8,50 @@ namespace DradaRel.DBCtrl
     {
         /// <summary>
         /// Builds one month's catheter list: one row per non-의료최고도 assessment that passes the type
-        /// test, has column 0x51 = "1", and totals more than 14 days. Returns the 22 columns below
+        /// test, has column 81 = "1", and totals more than 14 days. Returns the 22 columns below
         /// with no rows when nothing matches. tb_SAMData.DefaultView keeps the filter and sort set here
         /// after the call.
         /// </summary>
         public DataTable ProprietyEstimate_UreInDetail(string _year, string _month)
         {
             DataTable tb = new DataTable();
-            int item = 0;
-            int num2 = 0;
-            string str = "";
-            int num3 = 0;
-            List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
-            List<string> list3 = new List<string>();
-            List<string> list4 = new List<string>();
-            List<string> list5 = new List<string>();
-            List<string> list6 = new List<string>();
-            List<string> list7 = new List<string>();
-            List<string> list8 = new List<string>();
-            List<string> list9 = new List<string>();
-            List<string> list10 = new List<string>();
-            List<string> list11 = new List<string>();
-            List<string> list12 = new List<string>();
-            List<string> list13 = new List<string>();
-            List<string> list14 = new List<string>();
-            List<string> list15 = new List<string>();
-            List<string> list16 = new List<string>();
-            List<string> list17 = new List<string>();
-            List<string> list18 = new List<string>();
-            List<string> list19 = new List<string>();
-            List<int> list22 = new List<int>();
-            List<int> list23 = new List<int>();
-            List<string> list24 = new List<string>();
+            int count = 0;
+            int adlTotal = 0;
+            string grade = "";
+            int catheterDays = 0;
+            List<string> names = new List<string>();
+            List<string> ages = new List<string>();
+            List<string> evalTypes = new List<string>();
+            List<string> coma = new List<string>();
+            List<string> dress = new List<string>();
+            List<string> washFace = new List<string>();
+            List<string> brushTeeth = new List<string>();
+            List<string> bathe = new List<string>();
+            List<string> eat = new List<string>();
+            List<string> changePosition = new List<string>();
+            List<string> sitUp = new List<string>();
+            List<string> moveSeat = new List<string>();
+            List<string> doctors = new List<string>();
+            List<string> bowelControl = new List<string>();
+            List<string> diplegia = new List<string>();
+            List<string> paraparesis = new List<string>();
+            List<string> spineDamage = new List<string>();
+            List<string> leaveRoom = new List<string>();
+            List<string> useToilet = new List<string>();
+            List<int> pressureUlcer3 = new List<int>();
+            List<int> pressureUlcer4 = new List<int>();
+            List<string> catheter = new List<string>();
             // "0###" pads the year to four digits and "0#" pads the month to two (7 becomes "07").
             // Convert.ToInt32 throws FormatException on a non-numeric argument and
             // OverflowException beyond the int range.
-            string str2 = Convert.ToInt32(_year).ToString("0###");
-            string str3 = Convert.ToInt32(_month).ToString("0#");
+            string year = Convert.ToInt32(_year).ToString("0###");
+            string month = Convert.ToInt32(_month).ToString("0#");
             // The DataColumn expression Substring is 1-based, so characters 10 to 15 of the field
             // must equal yyyyMM. Example: year "2023" and month "7" give "2023" + "07" = "202307".
-            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + this.fieldDB.listInfoField_SAM[0xec][1] + ", 10, 6) = '" + str2 + str3 + "'";
+            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + this.fieldDB.listInfoField_SAM[236][1] + ", 10, 6) = '" + year + month + "'";
             // Sorts by the month field, then columns 1 and 2 ascending, then column 4 descending.
             // Output rows follow this order.
-            this.tb_SAMData.DefaultView.Sort = this.fieldDB.listInfoField_SAM[0xec][1] + " ASC, " + this.fieldDB.listInfoField_SAM[1][1] + " ASC, " + this.fieldDB.listInfoField_SAM[2][1] + " ASC, " + this.fieldDB.listInfoField_SAM[4][1] + " DESC";
+            this.tb_SAMData.DefaultView.Sort = this.fieldDB.listInfoField_SAM[236][1] + " ASC, " + this.fieldDB.listInfoField_SAM[1][1] + " ASC, " + this.fieldDB.listInfoField_SAM[2][1] + " ASC, " + this.fieldDB.listInfoField_SAM[4][1] + " DESC";
 
             tb.Columns.Add("이름");
             tb.Columns.Add("생년");
@@ -78,146 +78,144 @@ namespace DradaRel.DBCtrl
 
             if (this.tb_SAMData.DefaultView.Count > 0)
             {
-                // numArray is read by view position i, so its entries are matched to the filtered,
+                // noUsed is read by view position i, so its entries are matched to the filtered,
                 // sorted view as it stands at this call. Rows whose entry is 1 are skipped.
-                int[] numArray = this.GetNoUsedData(this.tb_SAMData, 1);
+                int[] noUsed = this.GetNoUsedData(this.tb_SAMData, 1);
                 for (int i = 0; i < this.tb_SAMData.DefaultView.Count; i++)
                 {
                     DataRow row = this.tb_SAMData.DefaultView[i].Row;
                     object[] itemArray = row.ItemArray;
-                    if (numArray[i] != 1)
+                    if (noUsed[i] != 1)
                     {
-                        num2 = 0;
-                        str = "";
-                        // Score from four columns (0x42, 0x43, 0x45, 0x47). Code "8" counts 5, and
+                        adlTotal = 0;
+                        grade = "";
+                        // Score from four columns (66, 67, 69, 71). Code "8" counts 5, and
                         // any other value counts its number plus one. Example: 4, 3, 8, 2 gives 5
                         // + 4 + 5 + 3 = 17. With values 0–4 and 8, the sum stays between 4 and 20.
                         // A blank or non-numeric value other than "8" throws FormatException.
-                        if (itemArray[0x42].ToString() == "8")
+                        if (itemArray[66].ToString() == "8")
                         {
-                            num2 += 5;
+                            adlTotal += 5;
                         }
                         else
                         {
-                            num2 += Convert.ToInt32(itemArray[0x42].ToString()) + 1;
+                            adlTotal += Convert.ToInt32(itemArray[66].ToString()) + 1;
                         }
-                        if (itemArray[0x43].ToString() == "8")
+                        if (itemArray[67].ToString() == "8")
                         {
-                            num2 += 5;
-                        }
-                        else
-                        {
-                            num2 += Convert.ToInt32(itemArray[0x43].ToString()) + 1;
-                        }
-                        if (itemArray[0x45].ToString() == "8")
-                        {
-                            num2 += 5;
+                            adlTotal += 5;
                         }
                         else
                         {
-                            num2 += Convert.ToInt32(itemArray[0x45].ToString()) + 1;
+                            adlTotal += Convert.ToInt32(itemArray[67].ToString()) + 1;
                         }
-                        if (itemArray[0x47].ToString() == "8")
+                        if (itemArray[69].ToString() == "8")
                         {
-                            num2 += 5;
+                            adlTotal += 5;
                         }
                         else
                         {
-                            num2 += Convert.ToInt32(itemArray[0x47].ToString()) + 1;
+                            adlTotal += Convert.ToInt32(itemArray[69].ToString()) + 1;
                         }
-                        if ((num2 >= 11) && (((itemArray[0x21].ToString() == "1") || (itemArray[0xe2].ToString() == "1")) || (itemArray[0xdf].ToString() == "1")))
+                        if (itemArray[71].ToString() == "8")
                         {
-                            str = "의료최고도";
+                            adlTotal += 5;
+                        }
+                        else
+                        {
+                            adlTotal += Convert.ToInt32(itemArray[71].ToString()) + 1;
+                        }
+                        if ((adlTotal >= 11) && (((itemArray[33].ToString() == "1") || (itemArray[226].ToString() == "1")) || (itemArray[223].ToString() == "1")))
+                        {
+                            grade = "의료최고도";
                         }
                         // Year and month of itemArray[3], moved forward one month, with December
                         // rolling over: 2023/12 becomes 2024/1. Used only by the type "3" test
                         // below.
                         string[] checkDate = this.GetCheckDate(itemArray[3].ToString());
-                        int num6 = int.Parse(this.GetCheckDate(itemArray[3].ToString())[0]);
-                        int num7 = int.Parse(checkDate[1]);
-                        num7++;
-                        if (num7 > 12)
+                        int behosYear = int.Parse(this.GetCheckDate(itemArray[3].ToString())[0]);
+                        int behosMonth = int.Parse(checkDate[1]);
+                        behosMonth++;
+                        if (behosMonth > 12)
                         {
-                            num7 = 1;
-                            num6++;
+                            behosMonth = 1;
+                            behosYear++;
                         }
-                        int num8 = int.Parse(this.GetCheckDate(itemArray[4].ToString())[0]);
-                        int num9 = int.Parse(this.GetCheckDate(itemArray[4].ToString())[1]);
+                        int firstYear = int.Parse(this.GetCheckDate(itemArray[4].ToString())[0]);
+                        int firstMonth = int.Parse(this.GetCheckDate(itemArray[4].ToString())[1]);
                         // Keeps rows of type "2" and type "3". Any other value, "1" included, is
                         // dropped here. When m_이전환자평가표적용제외할것인지 is true, a type "3" row is dropped
-                        // only if the year and month of itemArray[4] (num8/num9) equal the month
-                        // after itemArray[3] (num6/num7). When it is false, every type "3" row is
+                        // only if the year and month of itemArray[4] (firstYear/firstMonth) equal the month
+                        // after itemArray[3] (behosYear/behosMonth). When it is false, every type "3" row is
                         // kept.
-                        if (!((itemArray[5].ToString() != "2") && ((m_이전환자평가표적용제외할것인지) || (itemArray[5].ToString() != "3")) && ((m_이전환자평가표적용제외할것인지 == false || (itemArray[5].ToString() != "3") || ((num6 == num8) && (num7 == num9))))))
+                        if (!((itemArray[5].ToString() != "2") && ((m_이전환자평가표적용제외할것인지) || (itemArray[5].ToString() != "3")) && ((m_이전환자평가표적용제외할것인지 == false || (itemArray[5].ToString() != "3") || ((behosYear == firstYear) && (behosMonth == firstMonth))))))
                         {
-                            if (itemArray[5].ToString() != "1" && str != "의료최고도")
+                            if (itemArray[5].ToString() != "1" && grade != "의료최고도")
                             {
-                                if (itemArray[0x51].ToString() == "1")
+                                if (itemArray[81].ToString() == "1")
                                 {
-                                    // Sums up to ten segments from the column pairs 0x52/0x53
-                                    // through 100/0x65. Each call gets itemArray[6] and the
+                                    // Sums up to ten segments from the column pairs 82/83
+                                    // through 100/101. Each call gets itemArray[6] and the
                                     // previous pair's second value; the first call gets an empty
                                     // string. A later step runs only while the total is still 14
                                     // or less. So once a row passes 14, the remaining columns are
                                     // never read or parsed, and a blank later field cannot throw.
-                                    num3 = 0;
-                                    num3 += this.유치도뇨관삽입일구하기(itemArray[0x52].ToString(), itemArray[0x53].ToString(), itemArray[6].ToString(), "");
-                                    if (num3 <= 14)
+                                    catheterDays = 0;
+                                    catheterDays += this.유치도뇨관삽입일구하기(itemArray[82].ToString(), itemArray[83].ToString(), itemArray[6].ToString(), "");
+                                    if (catheterDays <= 14)
                                     {
-                                        num3 += this.유치도뇨관삽입일구하기(itemArray[0x54].ToString(), itemArray[0x55].ToString(), itemArray[6].ToString(), itemArray[0x53].ToString());
+                                        catheterDays += this.유치도뇨관삽입일구하기(itemArray[84].ToString(), itemArray[85].ToString(), itemArray[6].ToString(), itemArray[83].ToString());
                                     }
-                                    if (num3 <= 14)
+                                    if (catheterDays <= 14)
                                     {
-                                        num3 += this.유치도뇨관삽입일구하기(itemArray[0x56].ToString(), itemArray[0x57].ToString(), itemArray[6].ToString(), itemArray[0x55].ToString());
+                                        catheterDays += this.유치도뇨관삽입일구하기(itemArray[86].ToString(), itemArray[87].ToString(), itemArray[6].ToString(), itemArray[85].ToString());
                                     }
-                                    if (num3 <= 14)
+                                    if (catheterDays <= 14)
                                     {
-                                        num3 += this.유치도뇨관삽입일구하기(itemArray[0x58].ToString(), itemArray[0x59].ToString(), itemArray[6].ToString(), itemArray[0x57].ToString());
+                                        catheterDays += this.유치도뇨관삽입일구하기(itemArray[88].ToString(), itemArray[89].ToString(), itemArray[6].ToString(), itemArray[87].ToString());
                                     }
-                                    if (num3 <= 14)
+                                    if (catheterDays <= 14)
                                     {
-                                        // 90 is 0x5a, so the pairs run 0x52/0x53 up to 0x64/0x65
-                                        // without a gap. The 100 below is 0x64.
-                                        num3 += this.유치도뇨관삽입일구하기(itemArray[90].ToString(), itemArray[0x5b].ToString(), itemArray[6].ToString(), itemArray[0x59].ToString());
+                                        catheterDays += this.유치도뇨관삽입일구하기(itemArray[90].ToString(), itemArray[91].ToString(), itemArray[6].ToString(), itemArray[89].ToString());
                                     }
-                                    if (num3 <= 14)
+                                    if (catheterDays <= 14)
                                     {
-                                        num3 += this.유치도뇨관삽입일구하기(itemArray[0x5c].ToString(), itemArray[0x5d].ToString(), itemArray[6].ToString(), itemArray[0x5b].ToString());
+                                        catheterDays += this.유치도뇨관삽입일구하기(itemArray[92].ToString(), itemArray[93].ToString(), itemArray[6].ToString(), itemArray[91].ToString());
                                     }
-                                    if (num3 <= 14)
+                                    if (catheterDays <= 14)
                                     {
-                                        num3 += this.유치도뇨관삽입일구하기(itemArray[0x5e].ToString(), itemArray[0x5f].ToString(), itemArray[6].ToString(), itemArray[0x5d].ToString());
+                                        catheterDays += this.유치도뇨관삽입일구하기(itemArray[94].ToString(), itemArray[95].ToString(), itemArray[6].ToString(), itemArray[93].ToString());
                                     }
-                                    if (num3 <= 14)
+                                    if (catheterDays <= 14)
                                     {
-                                        num3 += this.유치도뇨관삽입일구하기(itemArray[0x60].ToString(), itemArray[0x61].ToString(), itemArray[6].ToString(), itemArray[0x5f].ToString());
+                                        catheterDays += this.유치도뇨관삽입일구하기(itemArray[96].ToString(), itemArray[97].ToString(), itemArray[6].ToString(), itemArray[95].ToString());
                                     }
-                                    if (num3 <= 14)
+                                    if (catheterDays <= 14)
                                     {
-                                        num3 += this.유치도뇨관삽입일구하기(itemArray[0x62].ToString(), itemArray[0x63].ToString(), itemArray[6].ToString(), itemArray[0x61].ToString());
+                                        catheterDays += this.유치도뇨관삽입일구하기(itemArray[98].ToString(), itemArray[99].ToString(), itemArray[6].ToString(), itemArray[97].ToString());
                                     }
-                                    if (num3 <= 14)
+                                    if (catheterDays <= 14)
                                     {
-                                        num3 += this.유치도뇨관삽입일구하기(itemArray[100].ToString(), itemArray[0x65].ToString(), itemArray[6].ToString(), itemArray[0x63].ToString());
+                                        catheterDays += this.유치도뇨관삽입일구하기(itemArray[100].ToString(), itemArray[101].ToString(), itemArray[6].ToString(), itemArray[99].ToString());
                                     }
-                                    if (num3 <= 14)
+                                    if (catheterDays <= 14)
                                     {
                                         // int.Parse throws FormatException on an empty or
                                         // non-numeric value. It is reached only when the first ten
                                         // segments total 14 or less.
-                                        num3 += int.Parse(itemArray[0x66].ToString());
+                                        catheterDays += int.Parse(itemArray[102].ToString());
                                     }
                                     // The test is strictly greater, so a total of exactly 14 days
                                     // is not listed. Example: segments of 10 and 5 give 15, so the
                                     // row is listed and the third pair is never read.
-                                    if (num3 > 14)
+                                    if (catheterDays > 14)
                                     {
-                                        list.Add(itemArray[1].ToString().Trim());
+                                        names.Add(itemArray[1].ToString().Trim());
                                         // Substring(0, 6) throws ArgumentOutOfRangeException when
                                         // column 2 holds fewer than six characters. The value is
                                         // not trimmed first.
-                                        list2.Add(itemArray[2].ToString().Substring(0, 6));
-                                        list13.Add(itemArray[0xe5].ToString().Trim());
+                                        ages.Add(itemArray[2].ToString().Substring(0, 6));
+                                        doctors.Add(itemArray[229].ToString().Trim());
                                         // Rule for every switch below: each list must gain exactly
                                         // one entry per listed row, because the output row reads
                                         // each list's last element. A value with no case adds
@@ -228,379 +226,377 @@ namespace DradaRel.DBCtrl
                                         switch (Convert.ToInt32(itemArray[5]))
                                         {
                                             case 1:
-                                                list3.Add("입원평가");
+                                                evalTypes.Add("입원평가");
                                                 break;
 
                                             case 2:
-                                                list3.Add("계속입원평가");
+                                                evalTypes.Add("계속입원평가");
                                                 break;
 
                                             case 3:
-                                                list3.Add("이전환자평가표적용");
+                                                evalTypes.Add("이전환자평가표적용");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x21]))
+                                        switch (Convert.ToInt32(itemArray[33]))
                                         {
                                             case 0:
-                                                list4.Add("아님");
+                                                coma.Add("아님");
                                                 break;
 
                                             case 1:
-                                                list4.Add("혼수");
+                                                coma.Add("혼수");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x3e]))
+                                        switch (Convert.ToInt32(itemArray[62]))
                                         {
                                             case 0:
-                                                list5.Add("완전 자립");
+                                                dress.Add("완전 자립");
                                                 break;
 
                                             case 1:
-                                                list5.Add("감독 필요");
+                                                dress.Add("감독 필요");
                                                 break;
 
                                             case 2:
-                                                list5.Add("약간의 도움");
+                                                dress.Add("약간의 도움");
                                                 break;
 
                                             case 3:
-                                                list5.Add("상당한 도움");
+                                                dress.Add("상당한 도움");
                                                 break;
 
                                             case 4:
-                                                list5.Add("전적인 도움");
+                                                dress.Add("전적인 도움");
                                                 break;
 
                                             case 8:
-                                                list5.Add("행위 발생안함");
+                                                dress.Add("행위 발생안함");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x3f]))
+                                        switch (Convert.ToInt32(itemArray[63]))
                                         {
                                             case 0:
-                                                list6.Add("완전 자립");
+                                                washFace.Add("완전 자립");
                                                 break;
 
                                             case 1:
-                                                list6.Add("감독 필요");
+                                                washFace.Add("감독 필요");
                                                 break;
 
                                             case 2:
-                                                list6.Add("약간의 도움");
+                                                washFace.Add("약간의 도움");
                                                 break;
 
                                             case 3:
-                                                list6.Add("상당한 도움");
+                                                washFace.Add("상당한 도움");
                                                 break;
 
                                             case 4:
-                                                list6.Add("전적인 도움");
+                                                washFace.Add("전적인 도움");
                                                 break;
 
                                             case 8:
-                                                list6.Add("행위 발생안함");
+                                                washFace.Add("행위 발생안함");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x40]))
+                                        switch (Convert.ToInt32(itemArray[64]))
                                         {
                                             case 0:
-                                                list7.Add("완전 자립");
+                                                brushTeeth.Add("완전 자립");
                                                 break;
 
                                             case 1:
-                                                list7.Add("감독 필요");
+                                                brushTeeth.Add("감독 필요");
                                                 break;
 
                                             case 2:
-                                                list7.Add("약간의 도움");
+                                                brushTeeth.Add("약간의 도움");
                                                 break;
 
                                             case 3:
-                                                list7.Add("상당한 도움");
+                                                brushTeeth.Add("상당한 도움");
                                                 break;
 
                                             case 4:
-                                                list7.Add("전적인 도움");
+                                                brushTeeth.Add("전적인 도움");
                                                 break;
 
                                             case 8:
-                                                list7.Add("행위 발생안함");
+                                                brushTeeth.Add("행위 발생안함");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x41]))
+                                        switch (Convert.ToInt32(itemArray[65]))
                                         {
                                             case 0:
-                                                list8.Add("완전 자립");
+                                                bathe.Add("완전 자립");
                                                 break;
 
                                             case 1:
-                                                list8.Add("감독 필요");
+                                                bathe.Add("감독 필요");
                                                 break;
 
                                             case 2:
-                                                list8.Add("약간의 도움");
+                                                bathe.Add("약간의 도움");
                                                 break;
 
                                             case 3:
-                                                list8.Add("상당한 도움");
+                                                bathe.Add("상당한 도움");
                                                 break;
 
                                             case 4:
-                                                list8.Add("전적인 도움");
+                                                bathe.Add("전적인 도움");
                                                 break;
 
                                             case 8:
-                                                list8.Add("행위 발생안함");
+                                                bathe.Add("행위 발생안함");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x42]))
+                                        switch (Convert.ToInt32(itemArray[66]))
                                         {
                                             case 0:
-                                                list9.Add("완전 자립");
+                                                eat.Add("완전 자립");
                                                 break;
 
                                             case 1:
-                                                list9.Add("감독 필요");
+                                                eat.Add("감독 필요");
                                                 break;
 
                                             case 2:
-                                                list9.Add("약간의 도움");
+                                                eat.Add("약간의 도움");
                                                 break;
 
                                             case 3:
-                                                list9.Add("상당한 도움");
+                                                eat.Add("상당한 도움");
                                                 break;
 
                                             case 4:
-                                                list9.Add("전적인 도움");
+                                                eat.Add("전적인 도움");
                                                 break;
 
                                             case 8:
-                                                list9.Add("행위 발생안함");
+                                                eat.Add("행위 발생안함");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x43]))
+                                        switch (Convert.ToInt32(itemArray[67]))
                                         {
                                             case 0:
-                                                list10.Add("완전 자립");
+                                                changePosition.Add("완전 자립");
                                                 break;
 
                                             case 1:
-                                                list10.Add("감독 필요");
+                                                changePosition.Add("감독 필요");
                                                 break;
 
                                             case 2:
-                                                list10.Add("약간의 도움");
+                                                changePosition.Add("약간의 도움");
                                                 break;
 
                                             case 3:
-                                                list10.Add("상당한 도움");
+                                                changePosition.Add("상당한 도움");
                                                 break;
 
                                             case 4:
-                                                list10.Add("전적인 도움");
+                                                changePosition.Add("전적인 도움");
                                                 break;
 
                                             case 8:
-                                                list10.Add("행위 발생안함");
+                                                changePosition.Add("행위 발생안함");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x44]))
+                                        switch (Convert.ToInt32(itemArray[68]))
                                         {
                                             case 0:
-                                                list11.Add("완전 자립");
+                                                sitUp.Add("완전 자립");
                                                 break;
 
                                             case 1:
-                                                list11.Add("감독 필요");
+                                                sitUp.Add("감독 필요");
                                                 break;
 
                                             case 2:
-                                                list11.Add("약간의 도움");
+                                                sitUp.Add("약간의 도움");
                                                 break;
 
                                             case 3:
-                                                list11.Add("상당한 도움");
+                                                sitUp.Add("상당한 도움");
                                                 break;
 
                                             case 4:
-                                                list11.Add("전적인 도움");
+                                                sitUp.Add("전적인 도움");
                                                 break;
 
                                             case 8:
-                                                list11.Add("행위 발생안함");
+                                                sitUp.Add("행위 발생안함");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x45]))
+                                        switch (Convert.ToInt32(itemArray[69]))
                                         {
                                             case 0:
-                                                list12.Add("완전 자립");
+                                                moveSeat.Add("완전 자립");
                                                 break;
 
                                             case 1:
-                                                list12.Add("감독 필요");
+                                                moveSeat.Add("감독 필요");
                                                 break;
 
                                             case 2:
-                                                list12.Add("약간의 도움");
+                                                moveSeat.Add("약간의 도움");
                                                 break;
 
                                             case 3:
-                                                list12.Add("상당한 도움");
+                                                moveSeat.Add("상당한 도움");
                                                 break;
 
                                             case 4:
-                                                list12.Add("전적인 도움");
+                                                moveSeat.Add("전적인 도움");
                                                 break;
 
                                             case 8:
-                                                list12.Add("행위 발생안함");
+                                                moveSeat.Add("행위 발생안함");
                                                 break;
                                         }
-                                        // 70 is 0x46. It goes into list18, which feeds the 방밖으로나오기
-                                        // column, placed before the 0x47 column that follows.
+                                        // Column 70 goes into leaveRoom, which feeds the 방밖으로나오기
+                                        // column, placed before the 71 column that follows.
                                         switch (Convert.ToInt32(itemArray[70]))
                                         {
                                             case 0:
-                                                list18.Add("완전 자립");
+                                                leaveRoom.Add("완전 자립");
                                                 break;
 
                                             case 1:
-                                                list18.Add("감독 필요");
+                                                leaveRoom.Add("감독 필요");
                                                 break;
 
                                             case 2:
-                                                list18.Add("약간의 도움");
+                                                leaveRoom.Add("약간의 도움");
                                                 break;
 
                                             case 3:
-                                                list18.Add("상당한 도움");
+                                                leaveRoom.Add("상당한 도움");
                                                 break;
 
                                             case 4:
-                                                list18.Add("전적인 도움");
+                                                leaveRoom.Add("전적인 도움");
                                                 break;
 
                                             case 8:
-                                                list18.Add("행위 발생안함");
+                                                leaveRoom.Add("행위 발생안함");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x47]))
+                                        switch (Convert.ToInt32(itemArray[71]))
                                         {
                                             case 0:
-                                                list19.Add("완전 자립");
+                                                useToilet.Add("완전 자립");
                                                 break;
 
                                             case 1:
-                                                list19.Add("감독 필요");
+                                                useToilet.Add("감독 필요");
                                                 break;
 
                                             case 2:
-                                                list19.Add("약간의 도움");
+                                                useToilet.Add("약간의 도움");
                                                 break;
 
                                             case 3:
-                                                list19.Add("상당한 도움");
+                                                useToilet.Add("상당한 도움");
                                                 break;
 
                                             case 4:
-                                                list19.Add("전적인 도움");
+                                                useToilet.Add("전적인 도움");
                                                 break;
 
                                             case 8:
-                                                list19.Add("행위 발생안함");
+                                                useToilet.Add("행위 발생안함");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x49]))
+                                        switch (Convert.ToInt32(itemArray[73]))
                                         {
                                             case 0:
-                                                list14.Add("조절할 수 있음");
+                                                bowelControl.Add("조절할 수 있음");
                                                 break;
 
                                             case 1:
-                                                list14.Add("가끔 실금함");
+                                                bowelControl.Add("가끔 실금함");
                                                 break;
 
                                             case 2:
-                                                list14.Add("자주 실금함");
+                                                bowelControl.Add("자주 실금함");
                                                 break;
 
                                             case 3:
-                                                list14.Add("조절 못함");
+                                                bowelControl.Add("조절 못함");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x51]))
+                                        switch (Convert.ToInt32(itemArray[81]))
                                         {
                                             case 0:
-                                                list24.Add("안함");
+                                                catheter.Add("안함");
                                                 break;
 
                                             case 1:
-                                                list24.Add("삽입");
+                                                catheter.Add("삽입");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x76]))
+                                        switch (Convert.ToInt32(itemArray[118]))
                                         {
                                             case 0:
-                                                list15.Add("아님");
+                                                diplegia.Add("아님");
                                                 break;
 
                                             case 1:
-                                                list15.Add("사지마비");
+                                                diplegia.Add("사지마비");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x75]))
+                                        switch (Convert.ToInt32(itemArray[117]))
                                         {
                                             case 0:
-                                                list16.Add("아님");
+                                                paraparesis.Add("아님");
                                                 break;
 
                                             case 1:
-                                                list16.Add("하지마비");
+                                                paraparesis.Add("하지마비");
                                                 break;
                                         }
-                                        switch (Convert.ToInt32(itemArray[0x7b]))
+                                        switch (Convert.ToInt32(itemArray[123]))
                                         {
                                             case 0:
-                                                list17.Add("아님");
+                                                spineDamage.Add("아님");
                                                 break;
 
                                             case 1:
-                                                list17.Add("척수손상");
+                                                spineDamage.Add("척수손상");
                                                 break;
                                         }
                                         // Convert.ToInt32 throws FormatException on a blank value
-                                        // in 0xb6 or 0xb7.
-                                        list22.Add(Convert.ToInt32(itemArray[0xb6].ToString()));
-                                        list23.Add(Convert.ToInt32(itemArray[0xb7].ToString()));
-                                        item++;
+                                        // in 182 or 183.
+                                        pressureUlcer3.Add(Convert.ToInt32(itemArray[182].ToString()));
+                                        pressureUlcer4.Add(Convert.ToInt32(itemArray[183].ToString()));
+                                        count++;
                                         DataRow row2 = tb.NewRow();
                                         // Cells come from the last element of each list, which are
-                                        // the values just added for this row. A list's number is
-                                        // not its column position: list13 feeds 작성의, and list18
-                                        // and list19 come before list14.
-                                        row2["이름"] = list[list.Count - 1];
-                                        row2["생년"] = list2[list2.Count - 1];
-                                        row2["평가구분"] = list3[list3.Count - 1];
-                                        row2["작성의"] = list13[list13.Count - 1];
-                                        row2["혼수"] = list4[list4.Count - 1];
-                                        row2["옷벗고입기"] = list5[list5.Count - 1];
-                                        row2["세수하기"] = list6[list6.Count - 1];
-                                        row2["양치질하기"] = list7[list7.Count - 1];
-                                        row2["목욕하기"] = list8[list8.Count - 1];
-                                        row2["식사하기"] = list9[list9.Count - 1];
-                                        row2["체위변경하기"] = list10[list10.Count - 1];
-                                        row2["일어나앉기"] = list11[list11.Count - 1];
-                                        row2["옮겨앉기"] = list12[list12.Count - 1];
-                                        row2["방밖으로나오기"] = list18[list18.Count - 1];
-                                        row2["화장실사용하기"] = list19[list19.Count - 1];
-                                        row2["대변조절"] = list14[list14.Count - 1];
-                                        row2["사지마비"] = list15[list15.Count - 1];
-                                        row2["하지마비"] = list16[list16.Count - 1];
-                                        row2["척수손상"] = list17[list17.Count - 1];
-                                        row2["압박궤양3단계"] = list22[list22.Count - 1];
-                                        row2["압박궤양4단계"] = list23[list23.Count - 1];
-                                        row2["유치도뇨관삽입"] = list24[list24.Count - 1];
+                                        // the values just added for this row.
+                                        row2["이름"] = names[names.Count - 1];
+                                        row2["생년"] = ages[ages.Count - 1];
+                                        row2["평가구분"] = evalTypes[evalTypes.Count - 1];
+                                        row2["작성의"] = doctors[doctors.Count - 1];
+                                        row2["혼수"] = coma[coma.Count - 1];
+                                        row2["옷벗고입기"] = dress[dress.Count - 1];
+                                        row2["세수하기"] = washFace[washFace.Count - 1];
+                                        row2["양치질하기"] = brushTeeth[brushTeeth.Count - 1];
+                                        row2["목욕하기"] = bathe[bathe.Count - 1];
+                                        row2["식사하기"] = eat[eat.Count - 1];
+                                        row2["체위변경하기"] = changePosition[changePosition.Count - 1];
+                                        row2["일어나앉기"] = sitUp[sitUp.Count - 1];
+                                        row2["옮겨앉기"] = moveSeat[moveSeat.Count - 1];
+                                        row2["방밖으로나오기"] = leaveRoom[leaveRoom.Count - 1];
+                                        row2["화장실사용하기"] = useToilet[useToilet.Count - 1];
+                                        row2["대변조절"] = bowelControl[bowelControl.Count - 1];
+                                        row2["사지마비"] = diplegia[diplegia.Count - 1];
+                                        row2["하지마비"] = paraparesis[paraparesis.Count - 1];
+                                        row2["척수손상"] = spineDamage[spineDamage.Count - 1];
+                                        row2["압박궤양3단계"] = pressureUlcer3[pressureUlcer3.Count - 1];
+                                        row2["압박궤양4단계"] = pressureUlcer4[pressureUlcer4.Count - 1];
+                                        row2["유치도뇨관삽입"] = catheter[catheter.Count - 1];
                                         tb.Rows.Add(row2);
                                     }
                                 }
@@ -612,84 +608,83 @@ namespace DradaRel.DBCtrl
             return tb;
         }
         /// <summary>
-        /// Sorts one month's dementia rows (0x87 or 0xe8 is "1", and 0x21 is not "1") into the
+        /// Sorts one month's dementia rows (135 or 232 is "1", and 33 is not "1") into the
         /// caller's lists. Every such name goes to _listdemName and to exactly one of _listMMSEName
         /// or _listMMSE_Excep. The lists are appended to, not cleared, so reusing them across calls
         /// accumulates names.
         /// </summary>
         public string GetProprietyEstimate_dem_MMSE(string _year, string _month, ref List<string> _listMMSEName, ref List<string> _listdemName, ref List<string> _listMMSE_Excep)
         {
-            string str = "";
-            int item = 0;
-            int num2 = 0;
-            int count = 0;
-            string str2 = _year;
-            string str3 = Convert.ToInt32(_year).ToString("0###");
-            string str4 = Convert.ToInt32(_month).ToString("0#");
-            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + this.fieldDB.listInfoField_SAM[0xec][1] + ", 10, 6) = '" + str3 + str4 + "'";
-            this.tb_SAMData.DefaultView.Sort = this.fieldDB.listInfoField_SAM[0xec][1] + " ASC, " + this.fieldDB.listInfoField_SAM[1][1] + " ASC, " + this.fieldDB.listInfoField_SAM[2][1] + " ASC, " + this.fieldDB.listInfoField_SAM[4][1] + " DESC";
+            string result = "";
+            int demCount = 0;
+            int mmseCount = 0;
+            int exceptCount = 0;
+            string year = Convert.ToInt32(_year).ToString("0###");
+            string month = Convert.ToInt32(_month).ToString("0#");
+            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + this.fieldDB.listInfoField_SAM[236][1] + ", 10, 6) = '" + year + month + "'";
+            this.tb_SAMData.DefaultView.Sort = this.fieldDB.listInfoField_SAM[236][1] + " ASC, " + this.fieldDB.listInfoField_SAM[1][1] + " ASC, " + this.fieldDB.listInfoField_SAM[2][1] + " ASC, " + this.fieldDB.listInfoField_SAM[4][1] + " DESC";
             if (this.tb_SAMData.DefaultView.Count > 0)
             {
-                int[] numArray = this.GetNoUsedData(this.tb_SAMData, 1);
+                int[] noUsed = this.GetNoUsedData(this.tb_SAMData, 1);
                 for (int i = 0; i < this.tb_SAMData.DefaultView.Count; i++)
                 {
                     DataRow row = this.tb_SAMData.DefaultView[i].Row;
                     object[] itemArray = row.ItemArray;
-                    if (numArray[i] != 1)
+                    if (noUsed[i] != 1)
                     {
-                        if (((itemArray[0x87].ToString() == "1") || (itemArray[0xe8].ToString() == "1")) && (itemArray[0x21].ToString() != "1"))
+                        if (((itemArray[135].ToString() == "1") || (itemArray[232].ToString() == "1")) && (itemArray[33].ToString() != "1"))
                         {
                             _listdemName.Add(Convert.ToString(itemArray[1]).Trim());
-                            item++;
-                            // Without 0x35 = "1" and either 0x38 or 0x3b = "1", the name goes
+                            demCount++;
+                            // Without 53 = "1" and either 56 or 59 = "1", the name goes
                             // straight to the exception list, with no score or date checks.
-                            if ((itemArray[0x35].ToString() == "1") && ((itemArray[0x38].ToString() == "1") || (itemArray[0x3b].ToString() == "1")))
+                            if ((itemArray[53].ToString() == "1") && ((itemArray[56].ToString() == "1") || (itemArray[59].ToString() == "1")))
                             {
                                 bool flag = false;
-                                // The MMSE score in 0x36 must be 0–30. Its date in 0x37 must be
+                                // The MMSE score in 54 must be 0–30. Its date in 55 must be
                                 // exactly eight characters and not after the assessment date in
                                 // itemArray[6]. yyyyMMdd values compare correctly as integers:
                                 // 20230105 < 20230210. The length test runs before Convert.ToInt32
-                                // on 0x37, so a blank date fails the test instead of throwing. A
+                                // on 55, so a blank date fails the test instead of throwing. A
                                 // blank itemArray[6] still throws.
-                                if (((Convert.ToInt32(itemArray[0x36]) <= 30) && (Convert.ToInt32(itemArray[0x36]) >= 0)) && ((itemArray[0x37].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x37]) <= Convert.ToInt32(itemArray[6]))))
+                                if (((Convert.ToInt32(itemArray[54]) <= 30) && (Convert.ToInt32(itemArray[54]) >= 0)) && ((itemArray[55].ToString().Length == 8) && (Convert.ToInt32(itemArray[55]) <= Convert.ToInt32(itemArray[6]))))
                                 {
-                                    string[] textArray1 = this.GetCheckDate(itemArray[6].ToString());
-                                    string[] textArray2 = this.GetCheckDate(itemArray[0x37].ToString());
+                                    string[] evalDate = this.GetCheckDate(itemArray[6].ToString());
+                                    string[] testDate = this.GetCheckDate(itemArray[55].ToString());
                                     // The parts are joined as "yyyy-MM-dd" text and parsed by
                                     // Convert.ToDateTime under the current culture. An impossible
                                     // date such as month 13 throws FormatException.
-                                    DateTime time = Convert.ToDateTime(textArray1[0] + "-" + textArray1[1] + "-" + textArray1[2]);
-                                    DateTime time2 = Convert.ToDateTime(textArray2[0] + "-" + textArray2[1] + "-" + textArray2[2]);
-                                    TimeSpan span = (TimeSpan)(time - time2);
+                                    DateTime evalTime = Convert.ToDateTime(evalDate[0] + "-" + evalDate[1] + "-" + evalDate[2]);
+                                    DateTime testTime = Convert.ToDateTime(testDate[0] + "-" + testDate[1] + "-" + testDate[2]);
+                                    TimeSpan span = (evalTime - testTime);
                                     // TimeSpan.Days counts whole days. Example: 2023-07-15 minus
                                     // 2023-01-16 is 180 days and passes, and one day later fails.
                                     if (span.Days <= 180)
                                     {
-                                        // CDR in 0x39 must be 0–50 with its date in 0x3a, under
-                                        // the same date rules as the MMSE. GDS in column 60 (0x3c)
-                                        // must be 1–7 with its date in 0x3d. Either test within
+                                        // CDR in 57 must be 0–50 with its date in 58, under
+                                        // the same date rules as the MMSE. GDS in column 60
+                                        // must be 1–7 with its date in 61. Either test within
                                         // 365 days sets flag, so a recent GDS counts even beside a
                                         // CDR older than 365 days.
-                                        if (((Convert.ToInt32(itemArray[0x39]) <= 50) && (Convert.ToInt32(itemArray[0x39]) >= 0)) && ((itemArray[0x3a].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x3a]) <= Convert.ToInt32(itemArray[6]))))
+                                        if (((Convert.ToInt32(itemArray[57]) <= 50) && (Convert.ToInt32(itemArray[57]) >= 0)) && ((itemArray[58].ToString().Length == 8) && (Convert.ToInt32(itemArray[58]) <= Convert.ToInt32(itemArray[6]))))
                                         {
-                                            textArray1 = this.GetCheckDate(itemArray[6].ToString());
-                                            textArray2 = this.GetCheckDate(itemArray[0x3a].ToString());
-                                            time = Convert.ToDateTime(textArray1[0] + "-" + textArray1[1] + "-" + textArray1[2]);
-                                            time2 = Convert.ToDateTime(textArray2[0] + "-" + textArray2[1] + "-" + textArray2[2]);
-                                            span = (TimeSpan)(time - time2);
+                                            evalDate = this.GetCheckDate(itemArray[6].ToString());
+                                            testDate = this.GetCheckDate(itemArray[58].ToString());
+                                            evalTime = Convert.ToDateTime(evalDate[0] + "-" + evalDate[1] + "-" + evalDate[2]);
+                                            testTime = Convert.ToDateTime(testDate[0] + "-" + testDate[1] + "-" + testDate[2]);
+                                            span = (evalTime - testTime);
                                             if (span.Days <= 365)
                                             {
                                                 flag = true;
                                             }
                                         }
-                                        if (((Convert.ToInt32(itemArray[60]) <= 7) && (Convert.ToInt32(itemArray[60]) >= 1)) && ((itemArray[0x3d].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x3d]) <= Convert.ToInt32(itemArray[6]))))
+                                        if (((Convert.ToInt32(itemArray[60]) <= 7) && (Convert.ToInt32(itemArray[60]) >= 1)) && ((itemArray[61].ToString().Length == 8) && (Convert.ToInt32(itemArray[61]) <= Convert.ToInt32(itemArray[6]))))
                                         {
-                                            textArray1 = this.GetCheckDate(itemArray[6].ToString());
-                                            textArray2 = this.GetCheckDate(itemArray[0x3d].ToString());
-                                            time = Convert.ToDateTime(textArray1[0] + "-" + textArray1[1] + "-" + textArray1[2]);
-                                            time2 = Convert.ToDateTime(textArray2[0] + "-" + textArray2[1] + "-" + textArray2[2]);
-                                            span = (TimeSpan)(time - time2);
+                                            evalDate = this.GetCheckDate(itemArray[6].ToString());
+                                            testDate = this.GetCheckDate(itemArray[61].ToString());
+                                            evalTime = Convert.ToDateTime(evalDate[0] + "-" + evalDate[1] + "-" + evalDate[2]);
+                                            testTime = Convert.ToDateTime(testDate[0] + "-" + testDate[1] + "-" + testDate[2]);
+                                            span = (evalTime - testTime);
                                             if (span.Days <= 365)
                                             {
                                                 flag = true;
@@ -700,54 +695,54 @@ namespace DradaRel.DBCtrl
                                 if (flag)
                                 {
                                     _listMMSEName.Add(Convert.ToString(itemArray[1]).Trim());
-                                    num2++;
+                                    mmseCount++;
                                 }
                                 else
                                 {
                                     _listMMSE_Excep.Add(Convert.ToString(itemArray[1]).Trim());
-                                    count++;
+                                    exceptCount++;
                                 }
                             }
                             else
                             {
                                 _listMMSE_Excep.Add(Convert.ToString(itemArray[1]).Trim());
-                                count++;
+                                exceptCount++;
                             }
                         }
-                        if (item == 0)
+                        if (demCount == 0)
                         {
-                            item = 1;
+                            demCount = 1;
                         }
                     }
                 }
             }
-            return str;
+            return result;
         }
         /// <summary>
         /// Lists one month's dementia rows whose tests pass the checks below, one row per
-        /// assessment. As in GetProprietyEstimate_dem_MMSE, rows with 0x21 = "1" are left out.
+        /// assessment. As in GetProprietyEstimate_dem_MMSE, rows with 33 = "1" are left out.
         /// Rows that fail the checks are left out instead of being listed elsewhere.
         /// </summary>
         public DataTable ProprietyEstimate_MMSEDetail(string _year, string _month)
         {
             DataTable tb = new DataTable();
-            List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
-            List<string> list3 = new List<string>();
-            List<string> list4 = new List<string>();
-            List<string> list5 = new List<string>();
-            List<string> list6 = new List<string>();
-            List<string> list7 = new List<string>();
-            List<string> list8 = new List<string>();
-            List<string> list9 = new List<string>();
-            List<string> list10 = new List<string>();
-            List<string> list11 = new List<string>();
-            List<string> list12 = new List<string>();
-            string str = Convert.ToInt32(_year).ToString("0###");
-            string str2 = Convert.ToInt32(_month).ToString("0#");
+            List<string> names = new List<string>();
+            List<string> ages = new List<string>();
+            List<string> doctors = new List<string>();
+            List<string> evalTypes = new List<string>();
+            List<string> dementia = new List<string>();
+            List<string> evalDates = new List<string>();
+            List<string> mmseScores = new List<string>();
+            List<string> mmseDates = new List<string>();
+            List<string> cdrScores = new List<string>();
+            List<string> cdrDates = new List<string>();
+            List<string> gdsScores = new List<string>();
+            List<string> gdsDates = new List<string>();
+            string year = Convert.ToInt32(_year).ToString("0###");
+            string month = Convert.ToInt32(_month).ToString("0#");
             this.tb_SAMData.DefaultView.RowFilter = "";
-            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + this.fieldDB.listInfoField_SAM[0xec][1] + ", 10, 6) = '" + str + str2 + "'";
-            this.tb_SAMData.DefaultView.Sort = this.fieldDB.listInfoField_SAM[0xec][1] + " ASC, " + this.fieldDB.listInfoField_SAM[1][1] + " ASC, " + this.fieldDB.listInfoField_SAM[2][1] + " ASC, " + this.fieldDB.listInfoField_SAM[4][1] + " DESC";
+            this.tb_SAMData.DefaultView.RowFilter = "Substring(" + this.fieldDB.listInfoField_SAM[236][1] + ", 10, 6) = '" + year + month + "'";
+            this.tb_SAMData.DefaultView.Sort = this.fieldDB.listInfoField_SAM[236][1] + " ASC, " + this.fieldDB.listInfoField_SAM[1][1] + " ASC, " + this.fieldDB.listInfoField_SAM[2][1] + " ASC, " + this.fieldDB.listInfoField_SAM[4][1] + " DESC";
 
             tb.Columns.Add("이름");
             tb.Columns.Add("생년");
@@ -764,48 +759,48 @@ namespace DradaRel.DBCtrl
 
             if (this.tb_SAMData.DefaultView.Count > 0)
             {
-                int[] numArray = this.GetNoUsedData(this.tb_SAMData, 1);
+                int[] noUsed = this.GetNoUsedData(this.tb_SAMData, 1);
                 for (int i = 0; i < this.tb_SAMData.DefaultView.Count; i++)
                 {
                     DataRow row = this.tb_SAMData.DefaultView[i].Row;
                     object[] itemArray = row.ItemArray;
-                    if (numArray[i] == 1)
+                    if (noUsed[i] == 1)
                     {
                         continue;
                     }
-                    if (((itemArray[0x87].ToString() == "1") || (itemArray[0xe8].ToString() == "1")) && (itemArray[0x21].ToString() != "1"))
+                    if (((itemArray[135].ToString() == "1") || (itemArray[232].ToString() == "1")) && (itemArray[33].ToString() != "1"))
                     {
-                        if ((itemArray[0x35].ToString() == "1") && ((itemArray[0x38].ToString() == "1") || (itemArray[0x3b].ToString() == "1")))
+                        if ((itemArray[53].ToString() == "1") && ((itemArray[56].ToString() == "1") || (itemArray[59].ToString() == "1")))
                         {
                             bool flag = false;
-                            if (((Convert.ToInt32(itemArray[0x36]) <= 30) && (Convert.ToInt32(itemArray[0x36]) >= 0)) && ((itemArray[0x37].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x37]) <= Convert.ToInt32(itemArray[6]))))
+                            if (((Convert.ToInt32(itemArray[54]) <= 30) && (Convert.ToInt32(itemArray[54]) >= 0)) && ((itemArray[55].ToString().Length == 8) && (Convert.ToInt32(itemArray[55]) <= Convert.ToInt32(itemArray[6]))))
                             {
-                                string[] textArray1 = this.GetCheckDate(itemArray[6].ToString());
-                                string[] textArray2 = this.GetCheckDate(itemArray[0x37].ToString());
-                                DateTime time = Convert.ToDateTime(textArray1[0] + "-" + textArray1[1] + "-" + textArray1[2]);
-                                DateTime time2 = Convert.ToDateTime(textArray2[0] + "-" + textArray2[1] + "-" + textArray2[2]);
-                                TimeSpan span = (TimeSpan)(time - time2);
+                                string[] evalDate = this.GetCheckDate(itemArray[6].ToString());
+                                string[] testDate = this.GetCheckDate(itemArray[55].ToString());
+                                DateTime evalTime = Convert.ToDateTime(evalDate[0] + "-" + evalDate[1] + "-" + evalDate[2]);
+                                DateTime testTime = Convert.ToDateTime(testDate[0] + "-" + testDate[1] + "-" + testDate[2]);
+                                TimeSpan span = (evalTime - testTime);
                                 if (span.Days <= 180)
                                 {
-                                    if (((Convert.ToInt32(itemArray[0x39]) <= 50) && (Convert.ToInt32(itemArray[0x39]) >= 0)) && ((itemArray[0x3a].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x3a]) <= Convert.ToInt32(itemArray[6]))))
+                                    if (((Convert.ToInt32(itemArray[57]) <= 50) && (Convert.ToInt32(itemArray[57]) >= 0)) && ((itemArray[58].ToString().Length == 8) && (Convert.ToInt32(itemArray[58]) <= Convert.ToInt32(itemArray[6]))))
                                     {
-                                        textArray1 = this.GetCheckDate(itemArray[6].ToString());
-                                        textArray2 = this.GetCheckDate(itemArray[0x3a].ToString());
-                                        time = Convert.ToDateTime(textArray1[0] + "-" + textArray1[1] + "-" + textArray1[2]);
-                                        time2 = Convert.ToDateTime(textArray2[0] + "-" + textArray2[1] + "-" + textArray2[2]);
-                                        span = (TimeSpan)(time - time2);
+                                        evalDate = this.GetCheckDate(itemArray[6].ToString());
+                                        testDate = this.GetCheckDate(itemArray[58].ToString());
+                                        evalTime = Convert.ToDateTime(evalDate[0] + "-" + evalDate[1] + "-" + evalDate[2]);
+                                        testTime = Convert.ToDateTime(testDate[0] + "-" + testDate[1] + "-" + testDate[2]);
+                                        span = (evalTime - testTime);
                                         if (span.Days <= 365)
                                         {
                                             flag = true;
                                         }
                                     }
-                                    if (((Convert.ToInt32(itemArray[60]) <= 7) && (Convert.ToInt32(itemArray[60]) >= 1)) && ((itemArray[0x3d].ToString().Length == 8) && (Convert.ToInt32(itemArray[0x3d]) <= Convert.ToInt32(itemArray[6]))))
+                                    if (((Convert.ToInt32(itemArray[60]) <= 7) && (Convert.ToInt32(itemArray[60]) >= 1)) && ((itemArray[61].ToString().Length == 8) && (Convert.ToInt32(itemArray[61]) <= Convert.ToInt32(itemArray[6]))))
                                     {
-                                        textArray1 = this.GetCheckDate(itemArray[6].ToString());
-                                        textArray2 = this.GetCheckDate(itemArray[0x3d].ToString());
-                                        time = Convert.ToDateTime(textArray1[0] + "-" + textArray1[1] + "-" + textArray1[2]);
-                                        time2 = Convert.ToDateTime(textArray2[0] + "-" + textArray2[1] + "-" + textArray2[2]);
-                                        span = (TimeSpan)(time - time2);
+                                        evalDate = this.GetCheckDate(itemArray[6].ToString());
+                                        testDate = this.GetCheckDate(itemArray[61].ToString());
+                                        evalTime = Convert.ToDateTime(evalDate[0] + "-" + evalDate[1] + "-" + evalDate[2]);
+                                        testTime = Convert.ToDateTime(testDate[0] + "-" + testDate[1] + "-" + testDate[2]);
+                                        span = (evalTime - testTime);
                                         if (span.Days <= 365)
                                         {
                                             flag = true;
@@ -815,64 +810,62 @@ namespace DradaRel.DBCtrl
                             }
                             if (flag)
                             {
-                                list.Add(itemArray[1].ToString().Trim());
+                                names.Add(itemArray[1].ToString().Trim());
                                 // Same rule: column 2 needs at least six characters or Substring
                                 // throws.
-                                list2.Add(itemArray[2].ToString().Substring(0, 6));
-                                list3.Add(itemArray[0xe5].ToString().Trim());
+                                ages.Add(itemArray[2].ToString().Substring(0, 6));
+                                doctors.Add(itemArray[229].ToString().Trim());
                                 switch (Convert.ToInt32(itemArray[5]))
                                 {
                                     case 1:
-                                        list4.Add("입원평가");
+                                        evalTypes.Add("입원평가");
                                         break;
 
                                     case 2:
-                                        list4.Add("계속입원평가");
+                                        evalTypes.Add("계속입원평가");
                                         break;
 
                                     case 3:
-                                        list4.Add("이전환자평가표적용");
+                                        evalTypes.Add("이전환자평가표적용");
                                         break;
                                 }
-                                // The row came in through 0x87 or 0xe8 = "1", so either flag marks it 치매.
-                                switch ((itemArray[0xe8].ToString() == "1") ? 1 : Convert.ToInt32(itemArray[0x87]))
+                                // The row came in through 135 or 232 = "1", so either flag marks it 치매.
+                                switch ((itemArray[232].ToString() == "1") ? 1 : Convert.ToInt32(itemArray[135]))
                                 {
                                     case 0:
-                                        list5.Add("아님"); //치매없음
+                                        dementia.Add("아님"); //치매없음
                                         break;
 
                                     case 1:
-                                        list5.Add("치매"); // 치매
+                                        dementia.Add("치매"); // 치매
                                         break;
                                 }
                                 // Dates and scores are copied as stored strings. Only the CDR
                                 // value goes through GetCDRValue.
-                                list6.Add(itemArray[6].ToString());
-                                list7.Add(itemArray[0x36].ToString());
-                                list8.Add(itemArray[0x37].ToString());
-                                list9.Add(this.GetCDRValue(itemArray[0x39].ToString()));
-                                list10.Add(itemArray[0x3a].ToString());
+                                evalDates.Add(itemArray[6].ToString());
+                                mmseScores.Add(itemArray[54].ToString());
+                                mmseDates.Add(itemArray[55].ToString());
+                                cdrScores.Add(this.GetCDRValue(itemArray[57].ToString()));
+                                cdrDates.Add(itemArray[58].ToString());
                                 //GDS점수
-                                list11.Add(itemArray[60].ToString());
+                                gdsScores.Add(itemArray[60].ToString());
                                 //GDS실시일
-                                list12.Add(itemArray[61].ToString());
+                                gdsDates.Add(itemArray[61].ToString());
 
                                 DataRow row2 = tb.NewRow();
-                                // Index writes follow the Columns.Add order. list4 (assessment
-                                // type) goes to column 2 and list3 (column 0xe5) to column 3, the
-                                // reverse of their list numbers.
-                                row2[0] = list[list.Count - 1];
-                                row2[1] = list2[list2.Count - 1];
-                                row2[2] = list4[list4.Count - 1];
-                                row2[3] = list3[list3.Count - 1];
-                                row2[4] = list5[list5.Count - 1];
-                                row2[5] = list6[list6.Count - 1];
-                                row2[6] = list7[list7.Count - 1];
-                                row2[7] = list8[list8.Count - 1];
-                                row2[8] = list9[list9.Count - 1];
-                                row2[9] = list10[list10.Count - 1];
-                                row2[10] = list11[list11.Count - 1];
-                                row2[11] = list12[list12.Count - 1];
+                                // Index writes follow the Columns.Add order.
+                                row2[0] = names[names.Count - 1];
+                                row2[1] = ages[ages.Count - 1];
+                                row2[2] = evalTypes[evalTypes.Count - 1];
+                                row2[3] = doctors[doctors.Count - 1];
+                                row2[4] = dementia[dementia.Count - 1];
+                                row2[5] = evalDates[evalDates.Count - 1];
+                                row2[6] = mmseScores[mmseScores.Count - 1];
+                                row2[7] = mmseDates[mmseDates.Count - 1];
+                                row2[8] = cdrScores[cdrScores.Count - 1];
+                                row2[9] = cdrDates[cdrDates.Count - 1];
+                                row2[10] = gdsScores[gdsScores.Count - 1];
+                                row2[11] = gdsDates[gdsDates.Count - 1];
                                 tb.Rows.Add(row2);
                             }
                         }
