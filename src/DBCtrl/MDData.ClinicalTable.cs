@@ -440,29 +440,29 @@ namespace DradaRel.DBCtrl
             
 
 
-            List<string> listRegisterNo = new List<string>();
             List<string> listName = new List<string>();
-            List<string> listRegisterType = new List<string>();
-            List<int> list일상생활_이동 = new List<int>();
-            List<int> list이상행동 = new List<int>();
-            List<int> list식사량감소 = new List<int>();
-            List<int> list수면시간 = new List<int>();
-            List<int> list배회 = new List<int>();
-            List<int> list감정 = new List<int>();
-            List<int> list관리기준100점 = new List<int>();
-            List<int> list나이 = new List<int>();
-            List<int> list경도도구적일상생활 = new List<int>();
-            List<int> list중증도구적일상생활 = new List<int>();
-            List<int> list최고도일상생활_이동 = new List<int>();
-            List<int> list상실형 = new List<int>();
-            List<int> list저장형 = new List<int>();         
+            List<string> listResident = new List<string>();
+            List<string> listBehosDate = new List<string>();
+            List<int> list옷벗고입기 = new List<int>();
+            List<int> list세수하기 = new List<int>();
+            List<int> list양치질하기 = new List<int>();
+            List<int> list목욕하기 = new List<int>();
+            List<int> list식사하기 = new List<int>();
+            List<int> list체위변경하기 = new List<int>();
+            List<int> list일어나앉기 = new List<int>();
+            List<int> list옮겨앉기 = new List<int>();
+            List<int> list방밖으로나오기 = new List<int>();
+            List<int> list화장실사용하기 = new List<int>();
+            List<int> list혼수 = new List<int>();
+            List<int> list중심정맥영양 = new List<int>();
+            List<int> list인공호흡기 = new List<int>();         
 
 
 
 
 
-            bool is의료_초 = false;
-            bool is최고_도 = false;
+            bool is전월최고도 = false;
+            bool is당월최고도 = false;
 
 
             tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[236][1] + ", 10, 6) >= '" + startYear + startMonth + "' and Substring(" + fieldDB.listInfoField_SAM[236][1] + ", 10, 6) <= '" + endYear + endMonth + "'";
@@ -488,33 +488,33 @@ namespace DradaRel.DBCtrl
                         // Each baseline is appended to all sixteen lists together, so index j
                         // means the same row in every list. Convert.ToInt32 throws
                         // InvalidCastException on DBNull, so these columns must hold numbers.
-                        listRegisterNo.Add(os[1].ToString());
-                        listName.Add(os[2].ToString());
-                        listRegisterType.Add(os[3].ToString());
-                        list일상생활_이동.Add(Convert.ToInt32(os[62]));
-                        list이상행동.Add(Convert.ToInt32(os[63]));
-                        list식사량감소.Add(Convert.ToInt32(os[64]));
-                        list수면시간.Add(Convert.ToInt32(os[65]));
-                        list배회.Add(Convert.ToInt32(os[66]));
-                        list감정.Add(Convert.ToInt32(os[67]));
-                        list관리기준100점.Add(Convert.ToInt32(os[68]));
-                        list나이.Add(Convert.ToInt32(os[69]));
-                        list경도도구적일상생활.Add(Convert.ToInt32(os[70]));
-                        list중증도구적일상생활.Add(Convert.ToInt32(os[71]));
-                        list최고도일상생활_이동.Add(Convert.ToInt32(os[33]));
-                        list상실형.Add(Convert.ToInt32(os[226]));
-                        list저장형.Add(Convert.ToInt32(os[223]));
+                        listName.Add(os[1].ToString());
+                        listResident.Add(os[2].ToString());
+                        listBehosDate.Add(os[3].ToString());
+                        list옷벗고입기.Add(Convert.ToInt32(os[62]));
+                        list세수하기.Add(Convert.ToInt32(os[63]));
+                        list양치질하기.Add(Convert.ToInt32(os[64]));
+                        list목욕하기.Add(Convert.ToInt32(os[65]));
+                        list식사하기.Add(Convert.ToInt32(os[66]));
+                        list체위변경하기.Add(Convert.ToInt32(os[67]));
+                        list일어나앉기.Add(Convert.ToInt32(os[68]));
+                        list옮겨앉기.Add(Convert.ToInt32(os[69]));
+                        list방밖으로나오기.Add(Convert.ToInt32(os[70]));
+                        list화장실사용하기.Add(Convert.ToInt32(os[71]));
+                        list혼수.Add(Convert.ToInt32(os[33]));
+                        list중심정맥영양.Add(Convert.ToInt32(os[226]));
+                        list인공호흡기.Add(Convert.ToInt32(os[223]));
                     }
                     else
                     {
-                        // End-month rows are matched by name (os[2]) and type (os[3]) only; os[1]
-                        // is not compared. The evaluation test reads os[5] of the current row
-                        // alone, so the first baseline with the same name and type is the only one
-                        // that can ever match. If the test fails for it, it fails for all of them,
-                        // and the row is compared with nothing.
-                        for (int j = 0; j < listName.Count; j++)
+                        // End-month rows are matched by resident number (os[2]) and admission date
+                        // (os[3]) only; the name, os[1], is not compared. The evaluation test reads
+                        // os[5] of the current row alone, so the first baseline with the same number
+                        // and date is the only one that can ever match. If the test fails for it, it
+                        // fails for all of them, and the row is compared with nothing.
+                        for (int j = 0; j < listResident.Count; j++)
                         {
-                            if (os[2].ToString() == listName[j] && os[3].ToString() == listRegisterType[j])
+                            if (os[2].ToString() == listResident[j] && os[3].ToString() == listBehosDate[j])
                             {
 
 
@@ -522,7 +522,7 @@ namespace DradaRel.DBCtrl
                                  (m_이전환자평가표적용제외할것인지 == false && os[5].ToString() != "1"))
                                 {
 
-                                    int preSumValue = list일상생활_이동[j] + list이상행동[j] + list식사량감소[j] + list수면시간[j] + list배회[j] + list감정[j] + list관리기준100점[j] + list나이[j] + list경도도구적일상생활[j] + list중증도구적일상생활[j];
+                                    int preSumValue = list옷벗고입기[j] + list세수하기[j] + list양치질하기[j] + list목욕하기[j] + list식사하기[j] + list체위변경하기[j] + list일어나앉기[j] + list옮겨앉기[j] + list방밖으로나오기[j] + list화장실사용하기[j];
                                     int curSumValue = Convert.ToInt32(os[62]) + Convert.ToInt32(os[63]) + Convert.ToInt32(os[64]) + Convert.ToInt32(os[65]) + Convert.ToInt32(os[66]) + Convert.ToInt32(os[67]) + Convert.ToInt32(os[68]) + Convert.ToInt32(os[69]) + Convert.ToInt32(os[70]) + Convert.ToInt32(os[71]);
 
                                     // Only a previous ten-item sum of exactly 0 goes into
@@ -530,86 +530,86 @@ namespace DradaRel.DBCtrl
                                     if (preSumValue == 0)
                                         _list10ADLGood.Add(os[1].ToString().Trim());
 
-                                    // temp1 scores four previous-month items as value + 1, except
+                                    // preAdl scores four previous-month items as value + 1, except
                                     // that a value of 8 scores 5. For example, 0, 2, 8 and 3 give
-                                    // 1 + 3 + 5 + 4 = 13, which meets the threshold of 11. temp2
+                                    // 1 + 3 + 5 + 4 = 13, which meets the threshold of 11. curAdl
                                     // scores the same four columns of the current row in the same
                                     // way.
-                                    int temp1 = 0;
-                                    if (list배회[j] == 8)
-                                        temp1 = temp1 + 5;
+                                    int preAdl = 0;
+                                    if (list식사하기[j] == 8)
+                                        preAdl = preAdl + 5;
                                     else
-                                        temp1 = temp1 + list배회[j] + 1;
+                                        preAdl = preAdl + list식사하기[j] + 1;
 
 
-                                    if (list감정[j] == 8)
-                                        temp1 = temp1 + 5;
+                                    if (list체위변경하기[j] == 8)
+                                        preAdl = preAdl + 5;
                                     else
-                                        temp1 = temp1 + list감정[j] + 1;
+                                        preAdl = preAdl + list체위변경하기[j] + 1;
 
 
-                                    if (list나이[j] == 8)
-                                        temp1 = temp1 + 5;
+                                    if (list옮겨앉기[j] == 8)
+                                        preAdl = preAdl + 5;
                                     else
-                                        temp1 = temp1 + list나이[j] + 1;
+                                        preAdl = preAdl + list옮겨앉기[j] + 1;
 
-                                    if (list중증도구적일상생활[j] == 8)
-                                        temp1 = temp1 + 5;
+                                    if (list화장실사용하기[j] == 8)
+                                        preAdl = preAdl + 5;
                                     else
-                                        temp1 = temp1 + list중증도구적일상생활[j] + 1;
+                                        preAdl = preAdl + list화장실사용하기[j] + 1;
 
 
-                                    int temp2 = 0;
+                                    int curAdl = 0;
                                     if (Convert.ToInt32(os[66]) == 8)
-                                        temp2 = temp2 + 5;
+                                        curAdl = curAdl + 5;
                                     else
-                                        temp2 = temp2 + Convert.ToInt32(os[66]) + 1;
+                                        curAdl = curAdl + Convert.ToInt32(os[66]) + 1;
 
 
                                     if (Convert.ToInt32(os[67]) == 8)
-                                        temp2 = temp2 + 5;
+                                        curAdl = curAdl + 5;
                                     else
-                                        temp2 = temp2 + Convert.ToInt32(os[67]) + 1;
+                                        curAdl = curAdl + Convert.ToInt32(os[67]) + 1;
 
 
                                     if (Convert.ToInt32(os[69]) == 8)
-                                        temp2 = temp2 + 5;
+                                        curAdl = curAdl + 5;
                                     else
-                                        temp2 = temp2 + Convert.ToInt32(os[69]) + 1;
+                                        curAdl = curAdl + Convert.ToInt32(os[69]) + 1;
 
                                     if (Convert.ToInt32(os[71]) == 8)
-                                        temp2 = temp2 + 5;
+                                        curAdl = curAdl + 5;
                                     else
-                                        temp2 = temp2 + Convert.ToInt32(os[71]) + 1;
+                                        curAdl = curAdl + Convert.ToInt32(os[71]) + 1;
 
                                     //의.최.상.도
-                                    if ((temp1 >= 11 && (list최고도일상생활_이동[j] == 1 || list상실형[j] == 1 || list저장형[j] == 1)))
+                                    if ((preAdl >= 11 && (list혼수[j] == 1 || list중심정맥영양[j] == 1 || list인공호흡기[j] == 1)))
                                     {
-                                        is의료_초 = true;
+                                        is전월최고도 = true;
                                     }
                                     else
                                     {
-                                        is의료_초 = false;
+                                        is전월최고도 = false;
                                     }
                                     //최.의.중.도
-                                    if (temp2 >= 11 && (Convert.ToInt32(os[33]) == 1 || Convert.ToInt32(os[226]) == 1 || Convert.ToInt32(os[223]) == 1))
+                                    if (curAdl >= 11 && (Convert.ToInt32(os[33]) == 1 || Convert.ToInt32(os[226]) == 1 || Convert.ToInt32(os[223]) == 1))
                                     {
-                                        is최고_도 = true;
+                                        is당월최고도 = true;
                                     }
                                     else
                                     {
-                                        is최고_도 = false;
+                                        is당월최고도 = false;
                                     }
 
-                                    // is의료_초 comes from the previous month and is최고_도 from the
+                                    // is전월최고도 comes from the previous month and is당월최고도 from the
                                     // current month. Only a resident meeting both goes into
                                     // _list의료최고도 and is left out of the stability lists.
-                                    if (is의료_초 && is최고_도)
+                                    if (is전월최고도 && is당월최고도)
                                         _list의료최고도.Add(os[1].ToString().Trim());
 
                                     // Equal sums count as kept even when the items moved, e.g. 2 +
                                     // 0 becoming 1 + 1.
-                                    if (preSumValue != 0 && !(is의료_초 && is최고_도))
+                                    if (preSumValue != 0 && !(is전월최고도 && is당월최고도))
                                     {
                                         _listKeepADLPat.Add(os[1].ToString().Trim());
 
@@ -656,29 +656,29 @@ namespace DradaRel.DBCtrl
 
 
 
-            List<string> listRegisterNo = new List<string>();
             List<string> listName = new List<string>();
-            List<string> listRegisterType = new List<string>();
-            List<int> list일상생활_이동 = new List<int>();
-            List<int> list이상행동 = new List<int>();
-            List<int> list식사량감소 = new List<int>();
-            List<int> list수면시간 = new List<int>();
-            List<int> list배회 = new List<int>();
-            List<int> list감정 = new List<int>();
-            List<int> list관리기준100점 = new List<int>();
-            List<int> list나이 = new List<int>();
-            List<int> list경도도구적일상생활 = new List<int>();
-            List<int> list중증도구적일상생활 = new List<int>();
-            List<int> list최고도일상생활_이동 = new List<int>();
-            List<int> list상실형 = new List<int>();
-            List<int> list저장형 = new List<int>();
+            List<string> listResident = new List<string>();
+            List<string> listBehosDate = new List<string>();
+            List<int> list옷벗고입기 = new List<int>();
+            List<int> list세수하기 = new List<int>();
+            List<int> list양치질하기 = new List<int>();
+            List<int> list목욕하기 = new List<int>();
+            List<int> list식사하기 = new List<int>();
+            List<int> list체위변경하기 = new List<int>();
+            List<int> list일어나앉기 = new List<int>();
+            List<int> list옮겨앉기 = new List<int>();
+            List<int> list방밖으로나오기 = new List<int>();
+            List<int> list화장실사용하기 = new List<int>();
+            List<int> list혼수 = new List<int>();
+            List<int> list중심정맥영양 = new List<int>();
+            List<int> list인공호흡기 = new List<int>();
 
 
 
 
 
-            bool is의료_초 = false;
-            bool is최고_도 = false;
+            bool is전월최고도 = false;
+            bool is당월최고도 = false;
 
 
             tb_SAMData.DefaultView.RowFilter = "Substring(" + fieldDB.listInfoField_SAM[236][1] + ", 10, 6) >= '" + startYear + startMonth + "' and Substring(" + fieldDB.listInfoField_SAM[236][1] + ", 10, 6) <= '" + endYear + endMonth + "'";
@@ -698,28 +698,28 @@ namespace DradaRel.DBCtrl
                     //받침 자료됨
                     if (os[236].ToString().Substring(13, 2) == startMonth)
                     {
-                        listRegisterNo.Add(os[1].ToString());
-                        listName.Add(os[2].ToString());
-                        listRegisterType.Add(os[3].ToString());
-                        list일상생활_이동.Add(Convert.ToInt32(os[62]));
-                        list이상행동.Add(Convert.ToInt32(os[63]));
-                        list식사량감소.Add(Convert.ToInt32(os[64]));
-                        list수면시간.Add(Convert.ToInt32(os[65]));
-                        list배회.Add(Convert.ToInt32(os[66]));
-                        list감정.Add(Convert.ToInt32(os[67]));
-                        list관리기준100점.Add(Convert.ToInt32(os[68]));
-                        list나이.Add(Convert.ToInt32(os[69]));
-                        list경도도구적일상생활.Add(Convert.ToInt32(os[70]));
-                        list중증도구적일상생활.Add(Convert.ToInt32(os[71]));
-                        list최고도일상생활_이동.Add(Convert.ToInt32(os[33]));
-                        list상실형.Add(Convert.ToInt32(os[226]));
-                        list저장형.Add(Convert.ToInt32(os[223]));
+                        listName.Add(os[1].ToString());
+                        listResident.Add(os[2].ToString());
+                        listBehosDate.Add(os[3].ToString());
+                        list옷벗고입기.Add(Convert.ToInt32(os[62]));
+                        list세수하기.Add(Convert.ToInt32(os[63]));
+                        list양치질하기.Add(Convert.ToInt32(os[64]));
+                        list목욕하기.Add(Convert.ToInt32(os[65]));
+                        list식사하기.Add(Convert.ToInt32(os[66]));
+                        list체위변경하기.Add(Convert.ToInt32(os[67]));
+                        list일어나앉기.Add(Convert.ToInt32(os[68]));
+                        list옮겨앉기.Add(Convert.ToInt32(os[69]));
+                        list방밖으로나오기.Add(Convert.ToInt32(os[70]));
+                        list화장실사용하기.Add(Convert.ToInt32(os[71]));
+                        list혼수.Add(Convert.ToInt32(os[33]));
+                        list중심정맥영양.Add(Convert.ToInt32(os[226]));
+                        list인공호흡기.Add(Convert.ToInt32(os[223]));
                     }
                     else
                     {
-                        for (int j = 0; j < listName.Count; j++)
+                        for (int j = 0; j < listResident.Count; j++)
                         {
-                            if (os[2].ToString() == listName[j] && os[3].ToString() == listRegisterType[j])
+                            if (os[2].ToString() == listResident[j] && os[3].ToString() == listBehosDate[j])
                             {
 
 
@@ -727,91 +727,91 @@ namespace DradaRel.DBCtrl
                                  (m_이전환자평가표적용제외할것인지 == false && os[5].ToString() != "1"))
                                 {
 
-                                    int preSumValue = list일상생활_이동[j] + list이상행동[j] + list식사량감소[j] + list수면시간[j] + list배회[j] + list감정[j] + list관리기준100점[j] + list나이[j] + list경도도구적일상생활[j] + list중증도구적일상생활[j];
+                                    int preSumValue = list옷벗고입기[j] + list세수하기[j] + list양치질하기[j] + list목욕하기[j] + list식사하기[j] + list체위변경하기[j] + list일어나앉기[j] + list옮겨앉기[j] + list방밖으로나오기[j] + list화장실사용하기[j];
                                     int curSumValue = Convert.ToInt32(os[62]) + Convert.ToInt32(os[63]) + Convert.ToInt32(os[64]) + Convert.ToInt32(os[65]) + Convert.ToInt32(os[66]) + Convert.ToInt32(os[67]) + Convert.ToInt32(os[68]) + Convert.ToInt32(os[69]) + Convert.ToInt32(os[70]) + Convert.ToInt32(os[71]);
                                     // Here _list10ADLGood takes residents whose ten previous items
                                     // are each at most 1, not only those whose items sum to 0.
-                                    if (list일상생활_이동[j] <= 1 && list이상행동[j] <= 1 && list식사량감소[j] <= 1 && list수면시간[j] <= 1 && list배회[j] <= 1 && list감정[j] <= 1 && list관리기준100점[j] <= 1 && list나이[j] <= 1 && list경도도구적일상생활[j] <= 1 && list중증도구적일상생활[j] <= 1)
+                                    if (list옷벗고입기[j] <= 1 && list세수하기[j] <= 1 && list양치질하기[j] <= 1 && list목욕하기[j] <= 1 && list식사하기[j] <= 1 && list체위변경하기[j] <= 1 && list일어나앉기[j] <= 1 && list옮겨앉기[j] <= 1 && list방밖으로나오기[j] <= 1 && list화장실사용하기[j] <= 1)
                                     {
                                         _list10ADLGood.Add(os[1].ToString().Trim());
                                     }
 
 
-                                    int temp1 = 0;
-                                    if (list배회[j] == 8)
-                                        temp1 = temp1 + 5;
+                                    int preAdl = 0;
+                                    if (list식사하기[j] == 8)
+                                        preAdl = preAdl + 5;
                                     else
-                                        temp1 = temp1 + list배회[j] + 1;
+                                        preAdl = preAdl + list식사하기[j] + 1;
 
 
-                                    if (list감정[j] == 8)
-                                        temp1 = temp1 + 5;
+                                    if (list체위변경하기[j] == 8)
+                                        preAdl = preAdl + 5;
                                     else
-                                        temp1 = temp1 + list감정[j] + 1;
+                                        preAdl = preAdl + list체위변경하기[j] + 1;
 
 
-                                    if (list나이[j] == 8)
-                                        temp1 = temp1 + 5;
+                                    if (list옮겨앉기[j] == 8)
+                                        preAdl = preAdl + 5;
                                     else
-                                        temp1 = temp1 + list나이[j] + 1;
+                                        preAdl = preAdl + list옮겨앉기[j] + 1;
 
-                                    if (list중증도구적일상생활[j] == 8)
-                                        temp1 = temp1 + 5;
+                                    if (list화장실사용하기[j] == 8)
+                                        preAdl = preAdl + 5;
                                     else
-                                        temp1 = temp1 + list중증도구적일상생활[j] + 1;
+                                        preAdl = preAdl + list화장실사용하기[j] + 1;
 
 
-                                    int temp2 = 0;
+                                    int curAdl = 0;
                                     if (Convert.ToInt32(os[66]) == 8)
-                                        temp2 = temp2 + 5;
+                                        curAdl = curAdl + 5;
                                     else
-                                        temp2 = temp2 + Convert.ToInt32(os[66]) + 1;
+                                        curAdl = curAdl + Convert.ToInt32(os[66]) + 1;
 
 
                                     if (Convert.ToInt32(os[67]) == 8)
-                                        temp2 = temp2 + 5;
+                                        curAdl = curAdl + 5;
                                     else
-                                        temp2 = temp2 + Convert.ToInt32(os[67]) + 1;
+                                        curAdl = curAdl + Convert.ToInt32(os[67]) + 1;
 
 
                                     if (Convert.ToInt32(os[69]) == 8)
-                                        temp2 = temp2 + 5;
+                                        curAdl = curAdl + 5;
                                     else
-                                        temp2 = temp2 + Convert.ToInt32(os[69]) + 1;
+                                        curAdl = curAdl + Convert.ToInt32(os[69]) + 1;
 
                                     if (Convert.ToInt32(os[71]) == 8)
-                                        temp2 = temp2 + 5;
+                                        curAdl = curAdl + 5;
                                     else
-                                        temp2 = temp2 + Convert.ToInt32(os[71]) + 1;
+                                        curAdl = curAdl + Convert.ToInt32(os[71]) + 1;
 
                                     //의.최.상.도
-                                    if ((temp1 >= 11 &&
-                                           (list최고도일상생활_이동[j] == 1 || list상실형[j] == 1 || list저장형[j] == 1)))
+                                    if ((preAdl >= 11 &&
+                                           (list혼수[j] == 1 || list중심정맥영양[j] == 1 || list인공호흡기[j] == 1)))
                                     {
-                                        is의료_초 = true;
+                                        is전월최고도 = true;
                                     }
                                     else
                                     {
-                                        is의료_초 = false;
+                                        is전월최고도 = false;
                                     }
                                     //최.의.중.도
-                                    if (temp2 >= 11 && (Convert.ToInt32(os[33]) == 1 || Convert.ToInt32(os[226]) == 1 || Convert.ToInt32(os[223]) == 1))
+                                    if (curAdl >= 11 && (Convert.ToInt32(os[33]) == 1 || Convert.ToInt32(os[226]) == 1 || Convert.ToInt32(os[223]) == 1))
                                     {
-                                        is최고_도 = true;
+                                        is당월최고도 = true;
                                     }
                                     else
                                     {
-                                        is최고_도 = false;
+                                        is당월최고도 = false;
                                     }
 
-                                    if (is의료_초 && is최고_도)
+                                    if (is전월최고도 && is당월최고도)
                                         _list의료최고도.Add(os[1].ToString().Trim());
 
                                     // _listImpADLPat holds the other residents, those with an item
                                     // above 1, minus the _list의료최고도 group. _listImpADL keeps
                                     // those whose ten-item sum fell by at least 2, e.g. 24 to 22.
-                                    if (!(list일상생활_이동[j] <= 1 && list이상행동[j] <= 1 && list식사량감소[j] <= 1 && list수면시간[j] <= 1 && list배회[j] <= 1 && list감정[j] <= 1 && list관리기준100점[j] <= 1 && list나이[j] <= 1 && list경도도구적일상생활[j] <= 1 && list중증도구적일상생활[j] <= 1) &&
-                                        !(is의료_초 && is최고_도))
+                                    if (!(list옷벗고입기[j] <= 1 && list세수하기[j] <= 1 && list양치질하기[j] <= 1 && list목욕하기[j] <= 1 && list식사하기[j] <= 1 && list체위변경하기[j] <= 1 && list일어나앉기[j] <= 1 && list옮겨앉기[j] <= 1 && list방밖으로나오기[j] <= 1 && list화장실사용하기[j] <= 1) &&
+                                        !(is전월최고도 && is당월최고도))
                                     {
                                         _listImpADLPat.Add(os[1].ToString().Trim());
 
