@@ -51,7 +51,7 @@ namespace DradaRel.DBCtrl
             List<int> g_K3_before = new List<int>();
             List<int> g_K4_before = new List<int>();
 
-            List<string> g_평가서 = new List<string>();
+            List<string> g_입원일 = new List<string>();
 
             List<string> a_변경 = new List<string>();
             List<string> a_일어나 = new List<string>();
@@ -148,7 +148,7 @@ namespace DradaRel.DBCtrl
                         // in every list.
                         g_name.Add(strArray[(int)DATA.성명].ToString());
                         g_jumin.Add(strArray[(int)DATA.주민등록번호].ToString());
-                        g_평가서.Add(strArray[3].ToString());
+                        g_입원일.Add(strArray[3].ToString());
                         // Convert.ToInt32 throws on DBNull or non-numeric text, so columns 67 to
                         // 70 and 180 to 183 must hold numbers in every row of both months.
                         g_변경_before.Add(Convert.ToInt32(strArray[67]));
@@ -167,7 +167,7 @@ namespace DradaRel.DBCtrl
                         for (int k = 0; k < g_jumin.Count; k++)   //g_jumin은 명칭으로 써도 안전 안심언마은 성명을 신용 못함
                         {
                             if (strArray[(int)DATA.주민등록번호].ToString() == g_jumin[k]
-                                && strArray[3].ToString() == g_평가서[k])
+                                && strArray[3].ToString() == g_입원일[k])
                             {
                                 // With the flag set, only 평가서구분 "2" passes; without it, anything
                                 // but "1" passes. Only the current row's value is checked.
@@ -367,7 +367,7 @@ namespace DradaRel.DBCtrl
             List<int> g_K3_before = new List<int>();
             List<int> g_K4_before = new List<int>();
 
-            List<string> g_평가서 = new List<string>();
+            List<string> g_입원일 = new List<string>();
 
             string y1;
             string _addMDB_sql = "";
@@ -426,7 +426,7 @@ namespace DradaRel.DBCtrl
                     {
                         g_name.Add(strArray[(int)DATA.성명].ToString());
                         g_jumin.Add(strArray[(int)DATA.주민등록번호].ToString());
-                        g_평가서.Add(strArray[3].ToString());
+                        g_입원일.Add(strArray[3].ToString());
                         g_변경_before.Add(Convert.ToInt32(strArray[67]));
                         g_일어나_before.Add(Convert.ToInt32(strArray[68]));
                         g_옮겨앉기_before.Add(Convert.ToInt32(strArray[69]));
@@ -445,7 +445,7 @@ namespace DradaRel.DBCtrl
                         for (int k = 0; k < g_jumin.Count; k++)   //g_jumin은 명칭으로 써도 안전 안심언마은 성명을 신용 못함
                         {
                             if (strArray[(int)DATA.주민등록번호].ToString() == g_jumin[k]
-                                && strArray[3].ToString() == g_평가서[k])
+                                && strArray[3].ToString() == g_입원일[k])
                             {
                                 if (
                                     //평가서구분: 1=장기요양, 2=장애인_노인 ,0=기타
@@ -584,7 +584,7 @@ namespace DradaRel.DBCtrl
             List<int> g_K3_before = new List<int>();
             List<int> g_K4_before = new List<int>();
 
-            List<string> g_평가서 = new List<string>();
+            List<string> g_입원일 = new List<string>();
 
             List<string> a_변경 = new List<string>();
             List<string> a_일어나 = new List<string>();
@@ -659,7 +659,7 @@ namespace DradaRel.DBCtrl
                     {
                         g_name.Add(strArray[(int)DATA.성명].ToString());
                         g_jumin.Add(strArray[(int)DATA.주민등록번호].ToString());
-                        g_평가서.Add(strArray[3].ToString());
+                        g_입원일.Add(strArray[3].ToString());
                         // Convert.ToInt32 throws on DBNull or non-numeric text in these columns.
                         g_변경_before.Add(Convert.ToInt32(strArray[67]));
                         g_일어나_before.Add(Convert.ToInt32(strArray[68]));
@@ -678,7 +678,7 @@ namespace DradaRel.DBCtrl
                         for (int k = 0; k < g_jumin.Count; k++)   //g_jumin은 명칭으로 써도 안전 안심언마은 성명을 신용 못함
                         {
                             if (strArray[(int)DATA.주민등록번호].ToString() == g_jumin[k]
-                                && strArray[3].ToString() == g_평가서[k])
+                                && strArray[3].ToString() == g_입원일[k])
                             {
                                 // With the flag set, only 평가서구분 "2" passes; otherwise anything but
                                 // "1" passes.
