@@ -1,7 +1,3 @@
-using System.Windows.Forms;
-using _Excel = Microsoft.Office.Interop.Excel;
-using Microsoft.Office.Interop.Excel;
-
 namespace DradaRel
 {
     /// <summary>
