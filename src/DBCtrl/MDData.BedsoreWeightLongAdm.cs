@@ -19,7 +19,7 @@ namespace DradaRel.DBCtrl
             // fields 2 and 3, and field 1 is what gets listed.
             string resultValue = "";
 
-			#region 1. 인공호흡기 - 기본
+			#region 1. 욕창 개선 - 기본
             string curYear = _curYear;
             string curDataYear = "";
             // "0###" and "0#" pad to fixed width (month 3 becomes "03"), so the yyyyMM strings
@@ -35,17 +35,17 @@ namespace DradaRel.DBCtrl
             List<String> pre_listName = new List<String>();
             List<String> pre_listResident = new List<String>();
             List<String> pre_listBehosDate = new List<String>();
-            List<Int32> pre_list1 = new List<Int32>();
-            List<Int32> pre_list2 = new List<Int32>();
-            List<Int32> pre_list3 = new List<Int32>();
-            List<Int32> pre_list4 = new List<Int32>();
+            List<Int32> pre_listStage1 = new List<Int32>();
+            List<Int32> pre_listStage2 = new List<Int32>();
+            List<Int32> pre_listStage3 = new List<Int32>();
+            List<Int32> pre_listStage4 = new List<Int32>();
             int sumPre;
             int sumNow;
             #endregion
 
 			#region 모니터링 계산 로직
 
-			#region 인공호흡기 변화비율 모니터링 처리
+			#region 욕창 개선 모니터링 처리
 			// 당월 또는 전월 자료만 따로 모아서 조회하는 테이블 생성
 			DataView dv = tb_SAMData.DefaultView;
 			// DataColumn expression Substring is 1-based, so start 10 length 6 reads the same
@@ -88,10 +88,10 @@ namespace DradaRel.DBCtrl
                         pre_listResident.Add(arrObj11[2].ToString());
                         pre_listBehosDate.Add(arrObj11[3].ToString());
 
-                        pre_list1.Add(Convert.ToInt32(arrObj11[180]));
-                        pre_list2.Add(Convert.ToInt32(arrObj11[181]));
-                        pre_list3.Add(Convert.ToInt32(arrObj11[182]));
-                        pre_list4.Add(Convert.ToInt32(arrObj11[183]));
+                        pre_listStage1.Add(Convert.ToInt32(arrObj11[180]));
+                        pre_listStage2.Add(Convert.ToInt32(arrObj11[181]));
+                        pre_listStage3.Add(Convert.ToInt32(arrObj11[182]));
+                        pre_listStage4.Add(Convert.ToInt32(arrObj11[183]));
 					}
                     #endregion
                     #region 당월 데이터 체크
@@ -114,21 +114,21 @@ namespace DradaRel.DBCtrl
                                     // non-zero previous value in fields 181 to 183 are scored
                                     // below; a previous row with only field 180 set is passed
                                     // over.
-                                    sumPre = pre_list1[j] + pre_list2[j] + pre_list3[j] + pre_list4[j];
+                                    sumPre = pre_listStage1[j] + pre_listStage2[j] + pre_listStage3[j] + pre_listStage4[j];
                                     sumNow = int.Parse(arrObj11[180].ToString()) + int.Parse(arrObj11[181].ToString()) + int.Parse(arrObj11[182].ToString()) + int.Parse(arrObj11[183].ToString());
 
                                     // 전월 자료에 데이터가 있는 환자인지 체크 - int로 변경해서 체크(sql로 처리하려면 속도 문제 발생)
-                                    if (pre_list2[j] + pre_list3[j] + pre_list4[j] > 0)
+                                    if (pre_listStage2[j] + pre_listStage3[j] + pre_listStage4[j] > 0)
                                     {
                                         // 전월 자료 중증도 체크
                                         int weightPre = 0;
                                         // The weight is the position of the highest non-zero
                                         // field: 4 for field 183 down to 1 for field 180, and 0
                                         // when all are zero.
-                                        if (pre_list4[j] > 0) weightPre = 4;
-                                        else if (pre_list3[j] > 0) weightPre = 3;
-                                        else if (pre_list2[j] > 0) weightPre = 2;
-                                        else if (pre_list1[j] > 0) weightPre = 1;
+                                        if (pre_listStage4[j] > 0) weightPre = 4;
+                                        else if (pre_listStage3[j] > 0) weightPre = 3;
+                                        else if (pre_listStage2[j] > 0) weightPre = 2;
+                                        else if (pre_listStage1[j] > 0) weightPre = 1;
 
                                         // 당월 자료 중증도 체크
                                         int weightNow = 0;
