@@ -444,8 +444,8 @@ namespace DradaRel.DBCtrl
             List<string> listGubun = new List<string>();
             List<string> listDoc = new List<string>();
             List<string> listResult = new List<string>();
-            List<string> listHbA1cTestResultDate = new List<string>();
-            List<string> listHbA1cTestResultValue = new List<string>();
+            List<string> listBehosDate = new List<string>();
+            List<string> listHbA1cCheckState = new List<string>();
             List<string> listHbA1cResult = new List<string>();
             List<string> listHbA1cTestDate = new List<string>();
             List<string> listEvalDate = new List<string>();
@@ -544,7 +544,7 @@ namespace DradaRel.DBCtrl
                                             case 3: listResult.Add("이전환자평가표적용");
                                                 break;
                                         }
-                                        listHbA1cTestResultDate.Add(list[(int)DATA.입원일].ToString().Trim());
+                                        listBehosDate.Add(list[(int)DATA.입원일].ToString().Trim());
                                         // The 당뇨 column follows 진단명당뇨 only, so a patient selected
                                         // through 실제당뇨상병 with 진단명당뇨 at 0 shows 아님.
                                         switch (Convert.ToInt32(list[(int)DATA.진단명당뇨]))
@@ -566,9 +566,9 @@ namespace DradaRel.DBCtrl
 
                                         switch (Convert.ToInt32(etc))
                                         {
-                                            case 0: listHbA1cTestResultValue.Add("안함");
+                                            case 0: listHbA1cCheckState.Add("안함");
                                                 break;
-                                            case 1: listHbA1cTestResultValue.Add("실시");
+                                            case 1: listHbA1cCheckState.Add("실시");
                                                 break;
                                         }
                                         listHbA1cResult.Add(list[(int)DATA.HBA1C결과].ToString());
@@ -579,10 +579,10 @@ namespace DradaRel.DBCtrl
                                         row2[0] = listName[listName.Count - 1];
                                         row2[1] = listDate[listDate.Count - 1];
                                         row2[2] = listResult[listResult.Count - 1];
-                                        row2[3] = listHbA1cTestResultDate[listHbA1cTestResultDate.Count - 1];
+                                        row2[3] = listBehosDate[listBehosDate.Count - 1];
                                         row2[4] = listDoc[listDoc.Count - 1];
                                         row2[5] = listGubun[listGubun.Count - 1];
-                                        row2[6] = listHbA1cTestResultValue[listHbA1cTestResultValue.Count - 1];
+                                        row2[6] = listHbA1cCheckState[listHbA1cCheckState.Count - 1];
                                         row2[7] = listHbA1cResult[listHbA1cResult.Count - 1];
                                         row2[8] = listHbA1cTestDate[listHbA1cTestDate.Count - 1];
                                         row2[9] = listEvalDate[listEvalDate.Count - 1];
@@ -607,7 +607,7 @@ namespace DradaRel.DBCtrl
                                         case 3: listResult.Add("이전환자평가표적용");
                                             break;
                                     }
-                                    listHbA1cTestResultDate.Add(list[(int)DATA.입원일].ToString().Trim());
+                                    listBehosDate.Add(list[(int)DATA.입원일].ToString().Trim());
                                     switch (Convert.ToInt32(list[(int)DATA.진단명당뇨]))
                                     {
                                         case 0: listGubun.Add("아님");
@@ -625,9 +625,9 @@ namespace DradaRel.DBCtrl
 
                                     switch (Convert.ToInt32(etc))
                                     {
-                                        case 0: listHbA1cTestResultValue.Add("안함");
+                                        case 0: listHbA1cCheckState.Add("안함");
                                             break;
-                                        case 1: listHbA1cTestResultValue.Add("실시");
+                                        case 1: listHbA1cCheckState.Add("실시");
                                             break;
                                     }
 
@@ -639,10 +639,10 @@ namespace DradaRel.DBCtrl
                                     row2[0] = listName[listName.Count - 1];
                                     row2[1] = listDate[listDate.Count - 1];
                                     row2[2] = listResult[listResult.Count - 1];
-                                    row2[3] = listHbA1cTestResultDate[listHbA1cTestResultDate.Count - 1];
+                                    row2[3] = listBehosDate[listBehosDate.Count - 1];
                                     row2[4] = listDoc[listDoc.Count - 1];
                                     row2[5] = listGubun[listGubun.Count - 1];
-                                    row2[6] = listHbA1cTestResultValue[listHbA1cTestResultValue.Count - 1];
+                                    row2[6] = listHbA1cCheckState[listHbA1cCheckState.Count - 1];
                                     row2[7] = listHbA1cResult[listHbA1cResult.Count - 1];
                                     row2[8] = listHbA1cTestDate[listHbA1cTestDate.Count - 1];
                                     row2[9] = listEvalDate[listEvalDate.Count - 1];
